@@ -1,0 +1,972 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+public partial class Game : MonoBehaviour
+{
+  public virtual void OnGUI()
+  {
+    int temp;
+    int firstPos;
+
+    int move_x_txt;
+    int money, myGet;
+    float x;
+    int mm, ss;
+    string ggg, hhh;
+    float move_x;
+
+    int idbug = 0;
+
+    float h;
+
+    int nnn;
+    GameObject fbObj;
+    int nnn2;
+    int giftbuy, fails;
+    Vector3 pos;
+
+    // Only the race state draws this HUD, and nothing is drawn until both init flags are set.
+    // Every other state hands the whole GUI pass to gambleOnGUI.
+    if (curState == STATE_RACE)
+    {
+      if (!hInited || !gInited)
+      {
+        return;
+      }
+    }
+    else
+    {
+      gambleOnGUI();
+      return;
+    }
+
+    // Widths over 500 use the large layout with unscaled pixel offsets. Narrower screens use the
+    // small assets, and every offset is multiplied by kge.z.
+    if (kge.w > 500)
+    {
+      GUI.skin = horse_skin;
+      kge.drawImage(pauseImg, kge.w - pauseImg.width - 5, 130);
+
+      // Centers the 540 px progress bar. On a 960 px screen temp is 210.
+      temp = (Screen.width - 540) / 2;
+
+      GUI.DrawTexture(new Rect(temp, Screen.height - 45, 540, 35), barImg);
+      GUI.Label(new Rect((kge.w - 180) / 2, kge.h - 40, 180, 36), MainScene.txts[156] + hStage);
+
+      // Picks the index that gets the player icon from the player's sideways x, as (x + 6) / 2.
+      // For example, x = 2 gives 4. Any result at or above H_MAX - 1 falls back to 5.
+      move_x_txt = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
+      if (move_x_txt >= H_MAX - 1)
+      {
+        move_x_txt = 5;
+      }
+
+      for (int k = 0; k < H_MAX; k++)
+      {
+        // Maps forward distance onto the 490 px track of the bar, as z / RaceM * 490. Halfway
+        // through the race gives 245. The value is clamped to 490 so a finished runner's icon
+        // stays on the bar.
+        firstPos = (int)(hHorse[0].position.z / RaceM * 1.0f * 490);
+        h = (int)(hHorse[k].position.z / RaceM * 1.0f * 490);
+        if (firstPos > 490)
+          firstPos = 490;
+
+        if (h > 490)
+          h = 490;
+
+        // The player icon is drawn at the player's own progress, but only in the loop pass whose
+        // index equals move_x_txt. Each pass also shifts the icon by k * 2 px right and k * 3 px
+        // down.
+        if (k == move_x_txt)
+        {
+          GUI.DrawTexture(new Rect(temp + firstPos + k * 2 + 8, Screen.height - 75 + k * 3 + 10, 42, 39), hicon1Img);
+        }
+
+
+        // Index 0 is the player and already has hicon1, so only the other runners get hicon2.
+        if (k != 0)
+        {
+          GUI.DrawTexture(new Rect(temp + h + k * 2 + 8, Screen.height - 75 + k * 3 + 10, 42, 39), hicon2Img);
+        }
+      }
+    }
+    else
+    {
+      GUI.skin = horse_skin1;
+      kge.drawImage1(pauseImg, (int)(kge.w - pauseImg.width * kge.z - 5 * kge.z), (int)(150 * kge.z));
+
+      temp = (int)((Screen.width - 540 * kge.z) / 2);
+
+      GUI.DrawTexture(new Rect(temp, Screen.height - 45 * kge.z, 540 * kge.z, 35 * kge.z), barImg);
+      GUI.Label(new Rect((kge.w - 180 * kge.z) / 2, kge.h - 47 * kge.z, 180 * kge.z, 36), MainScene.txts[156] + hStage);
+
+      // Same lane and progress mapping as the large layout, but with every offset scaled by kge.z.
+      move_x_txt = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
+      if (move_x_txt >= H_MAX - 1)
+      {
+        move_x_txt = 5;
+      }
+
+      for (int k = 0; k < H_MAX; k++)
+      {
+        firstPos = (int)(hHorse[0].position.z / RaceM * 1.0f * 490);
+        h = (int)(hHorse[k].position.z / RaceM * 1.0f * 490);
+        if (firstPos > 490)
+          firstPos = 490;
+
+        if (h > 490)
+          h = 490;
+
+        if (k == move_x_txt)
+        {
+          GUI.DrawTexture(new Rect(temp + firstPos * kge.z + k * 2 * kge.z + 8 * kge.z, Screen.height - 75 * kge.z + k * 3 * kge.z + 10 * kge.z, 42 * kge.z, 39 * kge.z), hicon1Img);
+        }
+
+
+        if (k != 0)
+        {
+          GUI.DrawTexture(new Rect(temp + h * kge.z + k * 2 * kge.z + 8 * kge.z, Screen.height - 75 * kge.z + k * 3 * kge.z + 10 * kge.z, 42 * kge.z, 39 * kge.z), hicon2Img);
+        }
+      }
+    }
+
+    if (kge.w > 500)
+    {
+      // The steering strip is 5 tiles wide and the rush button 2 tiles wide. ctrlFid and rushFid
+      // choose which tile is shown.
+      kge.drawTile(ctrlImg, 40, kge.h - ctrlImg.height - 20, ctrlImg.width / 5, ctrlImg.height, ctrlFid);
+      kge.drawTile(rushImg, kge.w - rushImg.width / 2 - 23, kge.h - rushImg.height - 32, rushImg.width / 2, rushImg.height, rushFid);
+    }
+    else
+    {
+      kge.drawTile(ctrlImg1, (int)(40 * kge.z), (int)(kge.h - ctrlImg1.height - 20 * kge.z), ctrlImg1.width / 5, ctrlImg1.height, ctrlFid);
+      kge.drawTile(rushImg1, (int)(kge.w - rushImg1.width / 2 - 30 * kge.z), (int)(kge.h - rushImg1.height - 40 * kge.z), rushImg1.width / 2, rushImg1.height, rushFid);
+    }
+
+    // Counts OnGUI calls, not frames or seconds. Unity can call OnGUI several times per frame, so
+    // the countdown speed follows the event count. The count stops while paused.
+    if (!isPause)
+      readyTimes++;
+
+    // 操作按钮
+    if (kge.w > 960)
+    {
+      // 力度
+      GUI.DrawTexture(new Rect(kge.w - rushImg.width / 2 - 63 * kge.z, kge.h - rushImg.height - 72 * kge.z, power36Img[0].width * kge.z, power36Img[0].height * kge.z), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(kge.w - rushImg.width / 2 + 75 * kge.z, kge.h - rushImg.height - 126 * kge.z, powerImgNum[0].width * kge.z, powerImgNum[0].height * kge.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+    }
+    else if (kge.w > 500)
+    {
+      GUI.DrawTexture(new Rect(kge.w - rushImg.width / 2 - 61 * kge.z, kge.h - rushImg.height - 71 * kge.z, power36Img[0].width * kge.z, power36Img[0].height * kge.z), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(kge.w - rushImg.width / 2 + 75 * kge.z, kge.h - rushImg.height - 126 * kge.z, powerImgNum[0].width * kge.z, powerImgNum[0].height * kge.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+    }
+    else
+    {
+      GUI.DrawTexture(new Rect(kge.w - rushImg1.width / 2 - 60 * kge.z, kge.h - rushImg1.height - 71 * kge.z, power36Img[0].width * kge.z, power36Img[0].height * kge.z), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(kge.w - rushImg1.width / 2 + 75 * kge.z, kge.h - rushImg1.height - 126 * kge.z, powerImgNum[0].width * kge.z, powerImgNum[0].height * kge.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+    }
+
+    // The countdown runs while readyTimes is under RTMAX. It is split into five equal slices by
+    // integer division: ready, one, two, three, go. With RTMAX = 100 each slice lasts 20 calls.
+    if (readyTimes < RTMAX)
+    {
+      if (fireup)
+      {
+        Drawbutton1();
+        Drawbutton2();
+      }
+
+      // The countdown image climbs 30 px per call, scaled by gameSpeed. Within a 50 px band around
+      // mid-screen it slows to 1 px per call, so it lingers there.
+      if (moveTimes >= Screen.height / 2 && moveTimes <= Screen.height / 2 + 50)
+      {
+        moveTimes = (int)(moveTimes + 1 * gameSpeed);
+      }
+      else
+      {
+        moveTimes = (int)(moveTimes + 30 * gameSpeed);
+      }
+
+      if (readyTimes >= 0 && readyTimes < RTMAX / 5 * 1)
+      {
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), readyImg);
+        // On the last call of each slice moveTimes goes back to 0, so the next image starts again
+        // from the bottom edge.
+        if (readyTimes == RTMAX / 5 * 1 - 1)
+        {
+          moveTimes = 0;
+        }
+      }
+      else if (readyTimes >= RTMAX / 5 * 1 && readyTimes < RTMAX / 5 * 2)
+      {
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), oneImg);
+        if (readyTimes == RTMAX / 5 * 2 - 1)
+        {
+          moveTimes = 0;
+        }
+      }
+      else if (readyTimes >= RTMAX / 5 * 2 && readyTimes < RTMAX / 5 * 3)
+      {
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), twoImg);
+        if (readyTimes == RTMAX / 5 * 3 - 1)
+        {
+          moveTimes = 0;
+        }
+      }
+      else if (readyTimes >= RTMAX / 5 * 3 && readyTimes < RTMAX / 5 * 4)
+      {
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), threeImg);
+        if (readyTimes == RTMAX / 5 * 4 - 1)
+        {
+          moveTimes = 0;
+        }
+      }
+      else if (readyTimes >= RTMAX / 5 * 4 && readyTimes < RTMAX / 5 * 5)
+      {
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), goImg);
+        // The gStart guard makes the race start only once during the go slice. It sets all runners
+        // moving and records startTime once.
+        if (!gStart)
+        {
+          gStart = true;
+          fireup = false;
+
+          setAllHorsePlay(true);
+          startTime = k_getTimestamp();
+        }
+        if (readyTimes == RTMAX - 1)
+        {
+          moveTimes = 0;
+        }
+      }
+
+    }
+
+    // 已经操作过并获得力度
+    if (hPower[0] >= 30 && hPower[0] <= 36)
+    {
+      GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), hsImg);
+    }
+    if (hPower[0] >= 12 && hPower[0] < 30)
+    {
+      Drawhs1();
+    }
+    if (hPower[0] >= 0 && hPower[0] < 12)
+    {
+      Drawhs2();
+    }
+
+    GUI.DrawTexture(new Rect(10 * kge.z, 15 * kge.z, 250 * kge.z, 110 * kge.z), tdImg);
+    // Money, food, time and distance are drawn only during the Repaint event, not during layout or
+    // input passes.
+    if (Event.current.type == EventType.Repaint)
+    {
+
+      // Centers a 400 px-wide block that holds money on the left and food on the right.
+      x = (Screen.width - 400 * kge.z) / 2;
+      if (kge.w > 500)
+      {
+        kge.drawImage(dollerImg, (int)x, 20);
+        kge.drawNumberString(num1Img, (int)(x + 50), 28, myMoney + "", -2);
+
+        kge.drawImage(foodImg, (int)(x + 240), 20);
+        kge.drawNumberString(num1Img, (int)(x + 290), 28, myFood + "", -2);
+      } else
+      {
+        kge.drawImage1(dollerImg, (int)x, (int)(20 * kge.z));
+        kge.drawNumberString(num1Imgsmall, (int)(x + 50 * kge.z), (int)(28 * kge.z), myMoney + "", -2);
+
+        kge.drawImage1(foodImg, (int)(x + 300 * kge.z), (int)(20 * kge.z));
+        kge.drawNumberString(num1Imgsmall, (int)(x + 350 * kge.z), (int)(28 * kge.z), myFood + "", -2);
+      }
+
+      // The timestamp difference is treated as seconds. For example, 125 s gives mm = 2 and ss =
+      // 5, shown as "02" and "05".
+      mm = (k_getTimestamp() - startTime) / 60;
+      ss = k_getTimestamp() - startTime - mm * 60;
+
+
+      // While racing, the running time is copied into mmTemp and ssTemp. After the finish those
+      // frozen values are shown. Before the start, 00:00 is shown.
+      if (gStart && !gOver)
+      {
+        mmTemp = mm;
+        ssTemp = ss;
+      }
+      if (!gStart || gOver)
+      {
+        mm = 0;
+        ss = 0;
+      }
+
+      ggg = mm + "";
+      hhh = ss + "";
+
+      if (gOver)
+      {
+        ggg = mmTemp + "";
+        hhh = ssTemp + "";
+      }
+
+      if (gOver)
+      {
+        if (mmTemp < 10)
+          ggg = "0" + mmTemp;
+        if (ssTemp < 10)
+          hhh = "0" + ssTemp;
+      }
+      else
+      {
+        if (mm < 10)
+          ggg = "0" + mm;
+        if (ss < 10)
+          hhh = "0" + ss;
+      }
+
+      // Remaining distance is the stage length hStageM[hStage - 1] minus the player's z. hStage
+      // counts from 1.
+      x = hHorse[0].position.z;
+
+      if (kge.w > 500)
+      {
+        kge.drawNumberString(num2Img, (int)(130 * kge.z - 12), (int)(35 * kge.z - 1), ggg, -2);
+        kge.drawNumberString(num2Img, (int)(190 * kge.z - 4), (int)(35 * kge.z - 1), hhh + "", -2);
+
+        kge.drawImage(mhImg, (int)(4 + 173 * kge.z - 8), (int)(35 * kge.z - 1));
+        // Clamping z to the stage length keeps the remaining distance from going negative after
+        // the line.
+        if (x > hStageM[hStage - 1])
+          x = hStageM[hStage - 1];
+        kge.drawNumberString(num3Img, (int)(130 * kge.z - 8), (int)(78 * kge.z - 1), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
+      }
+      else
+      {
+        kge.drawNumberString(num2Imgsmall, (int)(130 * kge.z), (int)(35 * kge.z), ggg, -2);
+        kge.drawNumberString(num2Imgsmall, (int)(190 * kge.z), (int)(35 * kge.z), hhh + "", -2);
+
+        kge.drawImage1(mhImg, (int)(173 * kge.z), (int)(35 * kge.z));
+        if (x > hStageM[hStage - 1])
+          x = hStageM[hStage - 1];
+        kge.drawNumberString(num3Imgsmall, (int)(130 * kge.z), (int)(78 * kge.z), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
+      }
+    }
+
+    if (gOver)
+    {
+      // The result screen appears only once the player's z is past 100.
+      if (!(hHorse[0].position.z <= 100))
+      {
+        // The box extends 50 px past every edge so the dimmed backdrop covers the whole screen.
+        GUI.Box(new Rect((float)(-50 * kge.z), (float)(-50 * kge.z), (float)(kge.w + 100 * kge.z), (float)(kge.h + 100 * kge.z)), "");
+
+        x = (Screen.width - resultImg.width * kge.z) / 2;
+        float resulty = (Screen.height - resultImg.height * kge.z) / 2;
+        // First phase: the finish image rises. It slows to 1 px per call within a band around
+        // mid-screen, and ends once overTimes reaches the screen height.
+        if (overTimes < Screen.height)
+        {
+          if (overTimes >= Screen.height / 2 - 40 && overTimes <= Screen.height / 2 + 20)
+          {
+            overTimes++;
+          }
+          else
+          {
+            overTimes = (int)(overTimes + 20 * gameSpeed);
+          }
+          if (kge.w > 500)
+          {
+            kge.drawImage(finishImg, (Screen.width - finishImg.width) / 2, (Screen.height - overTimes));
+          }
+          else
+          {
+            kge.drawImage1(finishImg, (int)((Screen.width - finishImg.width * kge.z) / 2), (int)((Screen.height - overTimes * kge.z)));
+          }
+        }
+        else
+        {
+          // Second phase: the panel slides up from below as overTimes keeps growing. It stops 50 *
+          // kge.z above the vertically centered position.
+          overTimes = (int)(overTimes + 20 * gameSpeed);
+          resulty += Screen.height - (overTimes * kge.z - Screen.height);
+          if (resulty < (Screen.height - resultImg.height * kge.z) / 2 - 50 * kge.z)
+            resulty = (Screen.height - resultImg.height * kge.z) / 2 - 50 * kge.z;
+          if (kge.w > 500)
+          {
+            // Ranks above 3 count as a loss and use the losing panel.
+            if (hMySort > 3)
+            {
+              kge.drawImage(resultImg1, (int)(x - 60), (int)resulty);
+            }
+            else
+            {
+              kge.drawImage(resultImg, (int)(x - 60), (int)resulty);
+            }
+            kge.drawNumberString(num1Img, (int)(x + 118 - 60), (int)(resulty + 224), getMoney + "", -2);
+            kge.drawNumberString(num1Img, (int)(x + 345 - 60), (int)(resulty + 224), getPts + "", -2);
+            // hMySort is a 1-based rank, so rank 1 uses sortImg[0].
+            kge.drawImage(sortImg[(int)(hMySort - 1)], (int)(40 + x + (resultImg.width - 320) / 2 - 60), (int)(resulty + 75));
+          }
+          else
+          {
+            if (hMySort > 3)
+            {
+              kge.drawImage1(resultImg1, (int)x, (int)resulty);
+            }
+            else
+            {
+              kge.drawImage1(resultImg, (int)x, (int)resulty);
+            }
+            kge.drawNumberString(num1Imgsmall, (int)(x + 118 * kge.z), (int)(resulty + 224 * kge.z), getMoney + "", -2);
+            kge.drawNumberString(num1Imgsmall, (int)(x + 345 * kge.z), (int)(resulty + 224 * kge.z), getPts + "", -2);
+            kge.drawImage1(sortImg[(int)(hMySort - 1)], (int)(20 + x + (resultImg.width * kge.z - 320 * kge.z) / 2), (int)(resulty + 75 * kge.z));
+          }
+
+          if (hMySort > 3)
+          {
+            if (kge.w > 500)
+              kge.drawImage(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 - 60), (int)(resulty + 130));
+            else
+              kge.drawImage1(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 * kge.z), (int)(resulty + 130 * kge.z));
+          }
+          else
+          {
+            if (kge.w > 500)
+            {
+              // The wins sheet has one 110 x 100 tile per podium place, indexed by rank - 1.
+              kge.drawTile(winsImg, (int)(x + (resultImg.width - 110) / 2 - 60), (int)(resulty + 125), 110, 100, hMySort - 1);
+            }
+            else
+            {
+              kge.drawTile(winsImg1, (int)(x + (resultImg.width * kge.z - 110 * kge.z) / 2), (int)(resulty + 125 * kge.z), (int)(110 * kge.z), (int)(100 * kge.z), hMySort - 1);
+            }
+          }
+
+          if (hMySort > 3)
+          {
+            racewin = false;
+          }
+          else
+          {
+            racewin = true;
+          }
+
+          // Fails are counted only on stages 1 to 5. The addfails flag keeps the repeated GUI
+          // passes from counting one race more than once.
+          if (hMySort > 3)
+          {
+            if (hStage <= 5)
+            {
+              if (!addfails)
+              {
+                // The fail count persists in PlayerPrefs across sessions.
+                failstime = PlayerPrefs.GetInt("failstime") + 1;
+                PlayerPrefs.SetInt("failstime", failstime);
+                addfails = true;
+              }
+            }
+          }
+
+          // These reused locals hold the offsets of the retry and home buttons. They are set
+          // differently depending on whether a next-stage button is shown.
+          money = 0;
+          move_x = 0;
+          nnn2 = 0;
+          mm = 0;
+
+          // Next stage is offered only after a win, when a further stage is already unlocked and
+          // this is not the last stage.
+          if (hStage < openStage && hStage < H_STAGE_MAX && racewin)
+          {
+            if (kge.w >= 800)
+            {
+              if (GUI.Button(new Rect(x + money * kge.z + 80 * kge.z - 100, resulty + resultImg.height * kge.z + 20 + 20 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[119]))
+              {
+                Debug.LogError("hihi");
+                buttonAudio();
+                if (starslevel == 0)
+                {
+                  // With starslevel 0 the selected stage stops at 14. With starslevel 1 it
+                  // increases without a limit here.
+                  if (MainScene.stageSelect >= 14)
+                    MainScene.stageSelect = 14;
+                  else
+                    MainScene.stageSelect++;
+                }
+                else if (starslevel == 1)
+                {
+                  MainScene.stageSelect++;
+                }
+
+                // Starts a short countdown. At 498, two calls later, the menu scene loads.
+                // Meanwhile the txts[162] label is drawn.
+                runTimes = 500;
+              }
+            }
+            else
+            {
+              if (GUI.Button(new Rect((Screen.width - resultImg.width * kge.z) / 2,
+                                      resulty + resultImg.height * kge.z + 20 * kge.z - 10, 200 * kge.z, 60 * kge.z), MainScene.txts[119]))
+              {
+                Debug.LogError("hihi");
+
+                // Find returns null if no object has this name, and SendMessage would then throw.
+                fbObj = GameObject.Find("FacebookAnalytics");
+                fbObj.SendMessage("LogWinScoreEvent", hMySort);
+                buttonAudio();
+                if (starslevel == 0)
+                {
+                  if (MainScene.stageSelect >= 14)
+                    MainScene.stageSelect = 14;
+                  else
+                    MainScene.stageSelect++;
+                }
+                else if (starslevel == 1)
+                {
+                  MainScene.stageSelect++;
+                }
+
+                runTimes = 500;
+              }
+            }
+
+            // After a win the retry button sits 240 units across and the home button shifts down
+            // by 70 * kge.z.
+            move_x = 240;
+            nnn2 = (int)(money * kge.z + 140 * kge.z);
+            mm = (int)(70 * kge.z);
+          }
+          else
+          {
+            move_x = 240;
+            nnn2 = (int)(money * kge.z + 20 * kge.z);
+            mm = (int)(0 * kge.z);
+
+            // The gift offer appears only if the gift was never bought, there are at least 3
+            // recorded fails, and the selected stage is below 5.
+            giftbuy = PlayerPrefs.GetInt("giftbuy");
+            if (giftbuy == 0)
+            {
+              fails = PlayerPrefs.GetInt("failstime");
+              if (fails >= 3)
+              {
+                if (MainScene.stageSelect < 5)
+                {
+                  nnn = 0;
+                  idbug = 0;
+                  if (kge.w >= 800)
+                  {
+                    nnn = 40;
+                    idbug = 20;
+                  }
+                  else
+                  {
+                    nnn = 60;
+                    idbug = 0;
+                  }
+                  if (GUI.Button(new Rect(nnn + x + money * kge.z + 60 * kge.z - 60, idbug + resulty + resultImg.height * kge.z + 90 * kge.z, 350 * kge.z, 60 * kge.z), MainScene.txts[121]))
+                  {
+                    Debug.LogError("hihi");
+
+                    if (starslevel == 0)
+                    {
+                      MainScene.state = MainScene.ST_STAGE;
+                      Application.LoadLevel(0);
+                      MainScene.openWindow(25, MainScene.WM_DECLARE);
+                    }
+                  }
+                }
+              }
+            }
+          }
+
+          temp = 0;
+          idbug = 0;
+          // A width of exactly 480 gets its own button offsets.
+          if (kge.w == 480)
+          {
+            temp = -15;
+            idbug = -30;
+          }
+
+          if (GUI.Button(new Rect(temp + x + move_x * kge.z + 60 * kge.z + 30 - 40, idbug + resulty + resultImg.height * kge.z + 20 + 20 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[120]))
+          {
+            Debug.LogError("hihi");
+
+            // 消耗食物和代币
+            nnn = checkFoodAndMoney(hStage);
+            if (nnn > 0)
+            {
+              // Runner id 4 races with tiger1 and id 5 with mybug1. Any other id races with
+              // horse1, together with its rider horse1Man and jiangshi.
+              if (MainScene.nowHorseId == 4)
+              {
+                if (hHorse != null)
+                {
+                  for (idbug = 0; idbug < H_MAX; idbug++)
+                  {
+                    // All runners go back to their recorded start positions before the models are
+                    // swapped.
+                    hHorse[idbug].position = horseposition[idbug];
+                  }
+                }
+
+                // Only the chosen model's Horse component and renderers are enabled. The others
+                // are hidden and moved about 100 units away so they stay out of view.
+                tiger1.GetComponent("Horse").active = true;
+                horse1.GetComponent("Horse").active = false;
+                mybug1.GetComponent("Horse").active = false;
+                hrchr1.GetComponent("Horse").active = false;
+                drago1.GetComponent("Horse").active = false;
+
+
+                foreach (SkinnedMeshRenderer skm in tiger1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = true;
+                }
+
+                foreach (SkinnedMeshRenderer skm in horse1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in horse1Man.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in mybug1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in jiangshi.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in hrchr1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in drago1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                horse1.position = horseposition[0];
+                pos = horse1.position;
+                pos.z = pos.z - 100;
+                horse1.position = pos;
+                pos = horse1.position;
+                pos.x = pos.x - 100;
+                horse1.position = pos;
+
+                mybug1.position = horseposition[0];
+                pos = mybug1.position;
+                pos.z = pos.z - 100;
+                mybug1.position = pos;
+                pos = mybug1.position;
+                pos.x = pos.x - 100;
+                mybug1.position = pos;
+
+                horse1Man.position = horseman1position;
+                pos = horse1Man.position;
+                pos.z = pos.z - 100;
+                horse1Man.position = pos;
+                pos = horse1Man.position;
+                pos.x = pos.x - 100;
+                horse1Man.position = pos;
+
+                jiangshi.position = jiangshiposition;
+                pos = jiangshi.position;
+                pos.z = -100;
+                jiangshi.position = pos;
+                pos = jiangshi.position;
+                pos.x = -100;
+                jiangshi.position = pos;
+
+                setAllHorseRewind();
+              }
+              else if (MainScene.nowHorseId == 5)
+              {
+                if (hHorse != null)
+                {
+                  for (idbug = 0; idbug < H_MAX; idbug++)
+                  {
+                    hHorse[idbug].position = horseposition[idbug];
+                  }
+                }
+
+                tiger1.GetComponent("Horse").active = false;
+                horse1.GetComponent("Horse").active = false;
+                mybug1.GetComponent("Horse").active = true;
+
+                foreach (SkinnedMeshRenderer skm in tiger1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in horse1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in horse1Man.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in mybug1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = true;
+                }
+
+                foreach (SkinnedMeshRenderer skm in jiangshi.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                horse1.position = horseposition[0];
+                pos = horse1.position;
+                pos.z = pos.z - 100;
+                horse1.position = pos;
+                pos = horse1.position;
+                pos.x = pos.x - 100;
+                horse1.position = pos;
+
+                tiger1.position = horseposition[0];
+                pos = tiger1.position;
+                pos.z = -100;
+                tiger1.position = pos;
+                pos = tiger1.position;
+                pos.x = -100;
+                tiger1.position = pos;
+
+                horse1Man.position = horseman1position;
+                pos = horse1Man.position;
+                pos.z = pos.z - 100;
+                horse1Man.position = pos;
+                pos = horse1Man.position;
+                pos.x = pos.x - 100;
+                horse1Man.position = pos;
+
+                jiangshi.position = jiangshiposition;
+                pos = jiangshi.position;
+                pos.z = -100;
+                jiangshi.position = pos;
+                pos = jiangshi.position;
+                pos.x = -100;
+                jiangshi.position = pos;
+
+                setAllHorseRewind();
+              }
+              else
+              {
+                if (hHorse != null)
+                {
+                  for (idbug = 0; idbug < H_MAX; idbug++)
+                  {
+                    hHorse[idbug].position = horseposition[idbug];
+                  }
+                }
+
+                tiger1.GetComponent("Horse").active = false;
+                horse1.GetComponent("Horse").active = true;
+                mybug1.GetComponent("Horse").active = false;
+
+                foreach (SkinnedMeshRenderer skm in tiger1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in horse1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = true;
+                }
+
+                foreach (SkinnedMeshRenderer skm in horse1Man.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = true;
+                }
+
+                foreach (SkinnedMeshRenderer skm in mybug1.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = false;
+                }
+
+                foreach (SkinnedMeshRenderer skm in jiangshi.GetComponentsInChildren(typeof(SkinnedMeshRenderer)))
+                {
+                  skm.active = true;
+                }
+
+                horse1Man.position = horseman1position;
+                jiangshi.position = jiangshiposition;
+
+                tiger1.position = tigerposition;
+                pos = tiger1.position;
+                pos.z = -100;
+                tiger1.position = pos;
+                pos = tiger1.position;
+                pos.y = -100;
+                tiger1.position = pos;
+                pos = tiger1.position;
+                pos.x = -100;
+                tiger1.position = pos;
+
+                mybug1.position = mybugposition;
+                pos = mybug1.position;
+                pos.y = -100;
+                mybug1.position = pos;
+                pos = mybug1.position;
+                pos.z = -100;
+                mybug1.position = pos;
+                pos = mybug1.position;
+                pos.x = -100;
+                mybug1.position = pos;
+                setAllHorseRewind();
+              }
+
+              arrow1.position = arrowposition1;
+              // Power is reset to its full value of 36 before the gauge images are reloaded and
+              // the stage restarts.
+              hPower[0] = 36; // 力度初始为36
+              LoadPowerImage();
+              runStage(hStage);
+
+            }
+            else if (nnn == -1)
+            { // your food not enough!	
+              // The starslevel value decides which stage-select screen the menu returns to.
+              if (starslevel == 0)
+              {
+                MainScene.state = MainScene.ST_STAGE;
+                Application.LoadLevel(0);
+                MainScene.openWindow(11, MainScene.WM_BACKBUY);
+                // Resets MainScene.startTimes as the race is left.
+                MainScene.startTimes = 0;
+              }
+              else if (starslevel == 1)
+              {
+                MainScene.state = MainScene.ST_STAGEPDL;
+                Application.LoadLevel(0);
+                MainScene.openWindow(11, MainScene.WM_BACKBUY);
+                MainScene.startTimes = 0;
+              }
+
+            }
+            else if (nnn == -2)
+            { // your money not enough!			
+              if (starslevel == 0)
+              {
+                MainScene.state = MainScene.ST_STAGE;
+                Application.LoadLevel(0);
+                MainScene.openWindow(18, MainScene.WM_BACK);
+                MainScene.startTimes = 0;
+              }
+              else if (starslevel == 1)
+              {
+                MainScene.state = MainScene.ST_STAGEPDL;
+                Application.LoadLevel(0);
+                MainScene.openWindow(18, MainScene.WM_BACK);
+                MainScene.startTimes = 0;
+              }
+
+            }
+          }
+
+          temp = 0;
+          idbug = 0;
+          myGet = 0;
+
+          // The home button offsets depend on the screen width and on win or loss, because the
+          // buttons around it differ in each case.
+          if (kge.w == 480)
+          {
+            temp = 15;
+            myGet = 0;
+            if (hMySort > 3)
+            {
+              idbug = -26;
+              temp = -9;
+            }
+          }
+          else
+          {
+            temp = 30;
+            idbug = 15;
+            myGet = 60;
+
+            if (hMySort > 3)
+            {
+              idbug = -22;
+              temp = 18;
+            }
+          }
+
+          if (GUI.Button(new Rect(idbug + x + nnn2 * kge.z + 60 * kge.z - myGet, temp + resulty + resultImg.height * kge.z + mm * kge.z + 20 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[117]))
+          {
+            buttonAudio();
+
+            // The rank is reported to the object named FacebookAnalytics before returning to the
+            // menu.
+            fbObj = GameObject.Find("FacebookAnalytics");
+            fbObj.SendMessage("LogWinScoreEvent", hMySort);
+            Application.LoadLevel(0);
+          }
+        }
+      }
+    }
+    if (isPause)
+    {
+      // Pause overlay: it blocks the HUD behind it and offers a menu button (txts[117]) or a
+      // resume button (txts[118]).
+      GUI.Box(new Rect((float)(-50), (float)(-50), (float)(kge.w + 100), (float)(kge.h + 100)), "");
+      if (kge.w > 500)
+      {
+        GUI.Label(new Rect((kge.w - 150) / 2, kge.h / 2 - 50, 150 * kge.z, 36), MainScene.txts[116]);
+
+        if (GUI.Button(new Rect((kge.w - 450 * kge.z) / 2, kge.h / 2 + 20 * kge.z, 150 * kge.z, 60 * kge.z), MainScene.txts[117]))
+        {
+          Debug.LogError("hihi");
+          buttonAudio();
+          Application.LoadLevel(0);
+        }
+        if (GUI.Button(new Rect((kge.w - 450 * kge.z) / 2 + 300 * kge.z, kge.h / 2 + 20 * kge.z, 150 * kge.z, 60 * kge.z), MainScene.txts[118]))
+        {
+          Debug.LogError("hihi");
+          buttonAudio();
+          isPause = false;
+        }
+      }
+      else
+      {
+        GUI.Label(new Rect((kge.w - 150 * kge.z) / 2, kge.h / 2 - 50 * kge.z, 150 * kge.z, 36), MainScene.txts[116]);
+
+        if (GUI.Button(new Rect((kge.w - 450 * kge.z) / 2, kge.h / 2 + 20 * kge.z, 150 * kge.z, 60 * kge.z), MainScene.txts[117]))
+        {
+          Debug.LogError("hihi");
+          buttonAudio();
+          Application.LoadLevel(0);
+        }
+        if (GUI.Button(new Rect((kge.w - 450 * kge.z) / 2 + 300 * kge.z, kge.h / 2 + 20 * kge.z, 150 * kge.z, 60 * kge.z), MainScene.txts[118]))
+        {
+          Debug.LogError("hihi");
+          buttonAudio();
+          isPause = false;
+        }
+      }
+    }
+
+    // runTimes was set to 500 by the next-stage button. It counts down once per OnGUI call.
+    if (runTimes > 0)
+    {
+      runTimes--;
+      if (runTimes == 498)
+      {
+        Application.LoadLevel(0);
+      }
+      GUI.Label(new Rect((kge.w - 200 * kge.z) / 2, 55 * kge.z, 200 * kge.z, 38), MainScene.txts[162]);
+    }
+  }
+}

@@ -1,0 +1,2435 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+public partial class MainScene : MonoBehaviour
+{
+	/// <summary>
+	/// Immediate-mode GUI pass, run by Unity several times per frame (layout, repaint and input
+	/// events). It draws one of four screens picked by state (title, mount page, Earth stage map,
+	/// Pandora stage map) and then any open pop-up on top. Every counter stepped here (presstimes,
+	/// the slide offsets, startTimes, checkTimes) therefore advances once per OnGUI call, not once
+	/// per rendered frame.
+	/// </summary>
+	public virtual void OnGUI()
+	{
+		this.SetFonts();
+		if (kge.w < 500)
+		{
+			GUI.skin.button.fontSize = 16;
+			GUI.skin = this.hosre_skin1;
+			this.hosre_skin1.button.fontSize = 16;
+			this.hosre_skin1.label.fontSize = 16;
+			this.hosre_skin1.window.fontSize = 16;
+			Vector2 contentOffset = this.hosre_skin1.window.contentOffset;
+			contentOffset.y = 16f;
+			this.hosre_skin1.window.contentOffset = contentOffset;
+		}
+		else
+		{
+			GUI.skin.button.fontSize = 32;
+			GUI.skin = this.horse_skin;
+			this.horse_skin.button.fontSize = 32;
+			this.horse_skin.label.fontSize = 36;
+			this.horse_skin.window.fontSize = 32;
+			Vector2 contentOffset = this.horse_skin.window.contentOffset;
+			contentOffset.y = 32f;
+			this.horse_skin.window.contentOffset = contentOffset;
+		}
+		int currentState = this.state;
+		if (currentState == ST_MAIN)
+		{
+			if (Input.GetKeyDown(KeyCode.Escape))
+			{
+				Application.Quit();
+			}
+			else
+			{
+				if (Input.GetKeyDown(KeyCode.Delete))
+				{
+					PlayerPrefs.DeleteAll();
+				}
+			}
+			if (this.presstimes > 0)
+			{
+				this.presstimes--;
+				if (this.presstimes == 0)
+				{
+					this.showpress = true;
+				}
+			}
+			else
+			{
+				this.showpress = true;
+			}
+			if (this.stateAction == SA_IN)
+			{
+				// SA_IN raises the offset toward 0 at 5 × speed per call and clamps it there.
+				// SA_OUT lowers it to MAIN_INIT_Y and then switches to the mount page.
+				this.mainTimes = (int)((float)this.mainTimes + 5f * kge.speed);
+				if (this.mainTimes > 0)
+				{
+					this.mainTimes = 0;
+				}
+				this.horsestageunload();
+			}
+			if (this.stateAction == SA_OUT)
+			{
+				this.mainTimes = (int)((float)this.mainTimes - 5f * kge.speed);
+				if (this.mainTimes <= this.MAIN_INIT_Y)
+				{
+					this.mainTimes = this.MAIN_INIT_Y;
+					this.state = ST_HORSE;
+					this.stateAction = SA_IN;
+					this.horsestageload();
+				}
+			}
+			if (this.mainImg == null)
+			{
+				this.mainImg = (Texture2D)Resources.Load("GUI/mainbg", typeof(Texture2D));
+			}
+			if (kge.w > 500)
+			{
+				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainImg);
+			}
+			else
+			{
+				GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainImg);
+			}
+			if (this.start[5] == null)
+			{
+				this.start[5] = (Texture2D)Resources.Load("GUI/start6", typeof(Texture2D));
+			}
+			if (kge.w > 500)
+			{
+				if (!this.showWindow)
+				{
+					if (this.starttouched)
+					{
+						if (kge.w > 960)
+						{
+							kge.drawImage3(this.start[5], (int)(((float)kge.w - 250f * kge.z) / 2f - 60f * kge.z), (int)(300f * kge.z));
+						}
+						else
+						{
+							kge.drawImage3(this.start[5], (int)(((float)kge.w - 250f * kge.z) / 2f - 10f * kge.z), (int)(280f * kge.z));
+						}
+					}
+					else
+					{
+						if (kge.w > 960)
+						{
+							this.Drawbutton();
+						}
+						else
+						{
+							this.Drawbutton1();
+						}
+					}
+					if (this.abouttouched)
+					{
+						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)kge.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[1]);
+					}
+					else
+					{
+						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)kge.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[0]);
+					}
+					if (this.moregamestouched)
+					{
+						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f, (float)kge.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[1]);
+					}
+					else
+					{
+						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f, (float)kge.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[0]);
+					}
+				}
+			}
+			else
+			{
+				if (!this.showWindow)
+				{
+					if (this.starttouched)
+					{
+						kge.drawImage3(this.start[5], (int)(((float)kge.w - 250f * kge.z) / 2f - 10f * kge.z), (int)(280f * kge.z));
+					}
+					else
+					{
+						this.Drawbutton1();
+					}
+					if (this.abouttouched)
+					{
+						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f - (float)this.about[0].width * kge.z, (float)kge.h - (float)this.about[0].height * kge.z * 0.9f, (float)this.about[0].width * 0.9f * kge.z, (float)this.about[0].height * 0.9f * kge.z), this.about[1]);
+					}
+					else
+					{
+						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f - (float)this.about[0].width * kge.z, (float)kge.h - (float)this.about[0].height * kge.z * 0.9f, (float)this.about[0].width * 0.9f * kge.z, (float)this.about[0].height * 0.9f * kge.z), this.about[0]);
+					}
+					if (this.moregamestouched)
+					{
+						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f, (float)kge.h - (float)this.moregames[0].height * kge.z * 0.9f, (float)this.moregames[0].width * 0.9f * kge.z, (float)this.moregames[0].height * 0.9f * kge.z), this.moregames[1]);
+					}
+					else
+					{
+						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f, (float)kge.h - (float)this.moregames[0].height * kge.z * 0.9f, (float)this.moregames[0].width * 0.9f * kge.z, (float)this.moregames[0].height * 0.9f * kge.z), this.moregames[0]);
+					}
+				}
+			}
+			if (kge.w > 500)
+			{
+				GUI.DrawTexture(new Rect(((float)kge.w - (float)this.titleBigImg.width * 0.8f) / 2f + 16f, -20f, (float)this.titleBigImg.width * 0.8f, (float)this.titleBigImg.height * 0.8f), this.titleBigImg);
+			}
+			else
+			{
+				kge.drawImage1(this.titleBigImg, (int)(((float)kge.w - (float)this.titleBigImg.width * kge.z) / 2f + 16f * kge.z), (int)(-50f * kge.z));
+			}
+			GUI.DrawTexture(new Rect(0f * kge.z, (float)kge.h - (float)this.horsebgImg.height * 0.8f * kge.z, (float)this.horsebgImg.width * 0.8f * kge.z, (float)this.horsebgImg.height * 0.8f * kge.z), this.horsebgImg);
+			// The skin is set again after drawing because drawImage calls may change GUI.skin.
+			// Without this reset, the pop-ups below would inherit the wrong font sizes.
+			if (kge.w < 500)
+			{
+				GUI.skin.button.fontSize = 16;
+				GUI.skin = this.hosre_skin1;
+				this.hosre_skin1.button.fontSize = 16;
+				this.hosre_skin1.label.fontSize = 16;
+				this.hosre_skin1.window.fontSize = 16;
+				Vector2 contentOffset = this.hosre_skin1.window.contentOffset;
+				contentOffset.y = 16f;
+				this.hosre_skin1.window.contentOffset = contentOffset;
+			}
+			else
+			{
+				GUI.skin.button.fontSize = 32;
+				GUI.skin = this.horse_skin;
+				this.horse_skin.button.fontSize = 32;
+				this.horse_skin.label.fontSize = 36;
+				this.horse_skin.window.fontSize = 32;
+				Vector2 contentOffset = this.horse_skin.window.contentOffset;
+				contentOffset.y = 32f;
+				this.horse_skin.window.contentOffset = contentOffset;
+			}
+		}
+		else
+		{
+			if (currentState == ST_HORSE)
+			{
+				// Entering the mount page unloads the title start-button frames once. start[5]
+				// acts as the "still loaded" flag, so all six must be nulled together.
+				if (this.start[5] != null)
+				{
+					this.start[0] = null;
+					this.start[1] = null;
+					this.start[2] = null;
+					this.start[3] = null;
+					this.start[4] = null;
+					this.start[5] = null;
+					Resources.UnloadUnusedAssets();
+				}
+				float leftX = 10f * kge.z;
+				float rightX = (float)Screen.width - (float)this.dlgImg.width * kge.z - 15f * kge.z;
+				int offsetY = 0;
+				this.stopdrawgift = true;
+				if (this.presstimes > 0)
+				{
+					this.presstimes--;
+					if (this.presstimes == 0)
+					{
+						this.showpress = true;
+					}
+				}
+				else
+				{
+					this.showpress = true;
+				}
+				// horseTimes reaches 0 only once the slide-in has finished. checkTimes is never
+				// reset here, so the daily food check fires on the fifth settled OnGUI call after
+				// this screen is reached.
+				if (this.horseTimes == 0)
+				{
+					this.checkTimes++;
+					if (this.checkTimes == 5)
+					{
+						this.todayGetFood = Game.checkFoodAdd();
+						if (this.todayGetFood > 0)
+						{
+							this.openWindow(13, WM_BACK);
+						}
+					}
+				}
+				if (this.stateAction == SA_IN)
+				{
+					this.horseTimes = (int)((float)this.horseTimes + 10f * kge.speed);
+					if (this.horseTimes > 0)
+					{
+						this.horseTimes = 0;
+					}
+					offsetY = this.horseTimes;
+					this.mainstageunload();
+					this.pdlstageunload();
+					this.earthstageunload();
+				}
+				if (this.stateAction == SA_OUT)
+				{
+					// Slide-out ends once the offset passes HORSE_INIT_Y × z. stateGo then picks
+					// the next screen: 0 goes to the title, 1 to the Earth map, 4 to the Pandora
+					// map. Any other stateGo value leaves the page stuck off-screen.
+					this.horseTimes = (int)((float)this.horseTimes - 10f * kge.speed);
+					if ((float)this.horseTimes <= (float)this.HORSE_INIT_Y * kge.z)
+					{
+						if (this.stateGo == 0)
+						{
+							this.horseTimes = (int)((float)this.HORSE_INIT_Y * kge.z);
+							this.state = ST_MAIN;
+							this.stateAction = SA_IN;
+							this.mainTimes = (int)((float)this.MAIN_INIT_Y * kge.z);
+							this.mainstageload();
+						}
+						else
+						{
+							if (this.stateGo == 1)
+							{
+								this.state = ST_STAGE;
+								this.stageTimes = (int)((float)this.STAGE_INIT_Y * kge.z);
+								this.stateAction = SA_IN;
+								this.earthstageload();
+							}
+							else
+							{
+								if (this.stateGo == 4)
+								{
+									this.state = ST_STAGEPDL;
+									this.stageTimes = (int)((float)this.STAGE_INIT_Y * kge.z);
+									this.stateAction = SA_IN;
+									this.pdlstageload();
+								}
+							}
+						}
+					}
+					offsetY = this.horseTimes;
+				}
+				if (kge.w > 500)
+				{
+					GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
+					GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
+				}
+				else
+				{
+					GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainBgImg);
+					kge.drawImage1(this.titleImg, 0, (int)(-20f * kge.z));
+				}
+				// dispOffY shifts every panel drawn between here and its subtraction further down.
+				// The Back and Start buttons and the gift are laid out without it.
+				offsetY += this.dispOffY;
+				GUI.DrawTexture(new Rect(leftX + 50f * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
+				GUI.DrawTexture(new Rect(leftX + (float)(this.dlgImg.width - 80) * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
+				GUI.DrawTexture(new Rect(leftX, (float)offsetY + 65f * kge.z - 25f * kge.z, (float)this.dlgImg.width * kge.z, (float)this.dlgImg.height * kge.z), this.dlgImg);
+				GUI.DrawTexture(new Rect(rightX + 50f * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
+				GUI.DrawTexture(new Rect(rightX + (float)(this.dlgImg.width - 80) * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
+				GUI.DrawTexture(new Rect(rightX, (float)offsetY + 65f * kge.z - 25f * kge.z, (float)this.dlgImg.width * kge.z, (float)this.dlgImg.height * kge.z), this.dlgImg);
+				GUI.DrawTexture(new Rect(leftX + 80f * kge.z, (float)offsetY + 100f * kge.z, 240f * kge.z, 240f * kge.z), this.horseRender[this.nowHorseId]);
+				if (!this.showWindow && Game.buyHorse[this.nowHorseId] == 0)
+				{
+					if (GUI.Button(new Rect(leftX + 260f * kge.z, (float)offsetY + 250f * kge.z, 124f * kge.z, 58f * kge.z), this.txts[90]))
+					{
+						if (this.nowHorseId == 1)
+						{
+							this.openWindow(7, WM_DECLARE);
+						}
+						if (this.nowHorseId == 2)
+						{
+							this.openWindow(8, WM_DECLARE);
+						}
+						if (this.nowHorseId == 3)
+						{
+							this.openWindow(15, WM_DECLARE);
+						}
+						if (this.nowHorseId == 4)
+						{
+							this.openWindow(20, WM_DECLARE);
+						}
+						if (this.nowHorseId == 5)
+						{
+							this.openWindow(21, WM_DECLARE);
+						}
+						if (this.nowHorseId == 6)
+						{
+							this.openWindow(26, WM_DECLARE);
+						}
+						if (this.nowHorseId == 7)
+						{
+							this.openWindow(27, WM_DECLARE);
+						}
+					}
+				}
+				GUI.DrawTexture(new Rect(leftX + 40f * kge.z, (float)offsetY + 180f * kge.z, (float)this.prevImg.width * kge.z, (float)this.prevImg.height * kge.z), this.prevImg);
+				GUI.DrawTexture(new Rect(leftX + 350f * kge.z, (float)offsetY + 180f * kge.z, (float)this.nextImg.width * kge.z, (float)this.nextImg.height * kge.z), this.nextImg);
+				if (kge.w > 500)
+				{
+					GUI.Label(new Rect(leftX + 132f * kge.z, (float)offsetY + 65f * kge.z, 160f, 36f), this.txts[18]);
+				}
+				else
+				{
+					GUI.Label(new Rect(leftX + 132f * kge.z, (float)offsetY + 65f * kge.z, 160f * kge.z, 36f), this.txts[18]);
+				}
+				// Star count by horse: ids 0 to 3 show id + 1 stars, ids 4 and 5 show 4 stars, and
+				// ids 6 and up show 5.
+				if (this.nowHorseId > 5)
+				{
+					for (int i = 0; i < 5; i++)
+					{
+						GUI.DrawTexture(new Rect(leftX + 40f * kge.z + (float)i * (float)this.starImg.width * 0.51f * kge.z, 250f * kge.z + (float)offsetY, (float)this.starImg.width * 0.5f * kge.z, (float)this.starImg.height * 0.5f * kge.z), this.starImg);
+					}
+				}
+				else
+				{
+					if (this.nowHorseId > 3 && this.nowHorseId < 6)
+					{
+						for (int j = 0; j < 4; j++)
+						{
+							GUI.DrawTexture(new Rect(leftX + 40f * kge.z + (float)j * (float)this.starImg.width * 0.51f * kge.z, 250f * kge.z + (float)offsetY, (float)this.starImg.width * 0.5f * kge.z, (float)this.starImg.height * 0.5f * kge.z), this.starImg);
+						}
+					}
+					else
+					{
+						for (int k = 0; k < this.nowHorseId + 1; k++)
+						{
+							GUI.DrawTexture(new Rect(leftX + 40f * kge.z + (float)k * (float)this.starImg.width * 0.51f * kge.z, 250f * kge.z + (float)offsetY, (float)this.starImg.width * 0.5f * kge.z, (float)this.starImg.height * 0.5f * kge.z), this.starImg);
+						}
+					}
+				}
+				GUI.DrawTexture(new Rect(leftX + 40f * kge.z, (float)offsetY + 325f * kge.z, (float)this.infoImg.width * kge.z, (float)this.infoImg.height * kge.z), this.infoImg);
+				// The four property bars are drawn at (3 + nowHorseId)/10 of full width. Horse 0
+				// gets 30% and horse 7 gets 100%, so ids above 7 would overflow the frame.
+				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 332f * kge.z, (float)this.property.width * kge.z * (float)(3 + this.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 394f * kge.z, (float)this.property.width * kge.z * (float)(3 + this.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 456f * kge.z, (float)this.property.width * kge.z * (float)(3 + this.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 518f * kge.z, (float)this.property.width * kge.z * (float)(3 + this.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 325f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 387f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 449f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 511f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+				for (int l = 0; l < 4; l++)
+				{
+					if (l == 0)
+					{
+						this.a1 = Game.mySpeedPower[this.nowHorseId];
+						this.a2 = Game.mySpeedPower_def[this.nowHorseId];
+						this.a3 = Game.mySpeedPower_max[this.nowHorseId];
+					}
+					if (l == 1)
+					{
+						this.a1 = Game.mySpeed[this.nowHorseId];
+						this.a2 = Game.mySpeed_def[this.nowHorseId];
+						this.a3 = Game.mySpeed_max[this.nowHorseId];
+					}
+					if (l == 2)
+					{
+						this.a1 = Game.myRecovery[this.nowHorseId];
+						this.a2 = Game.myRecovery_def[this.nowHorseId];
+						this.a3 = Game.myRecovery_max[this.nowHorseId];
+					}
+					if (l == 3)
+					{
+						this.a1 = Game.myStamina[this.nowHorseId];
+						this.a2 = Game.myStamina_def[this.nowHorseId];
+						this.a3 = Game.myStamina_max[this.nowHorseId];
+					}
+					// Each stat is mapped to 0..1 between its default and its max. Stamina (l ==
+					// 3) is computed with both sides negated, which gives the same value. Example:
+					// def 10, max 20, current 15 gives 0.5, so level 5 and a rate of 50 (%). If
+					// def equals max, the division is by zero.
+					float ratio = (this.a1 - this.a2) / (this.a3 - this.a2);
+					if (l == 3)
+					{
+						ratio = (this.a2 - this.a1) / (this.a2 - this.a3);
+					}
+					// The level is truncated to an int. The loop below draws level + 1 bars, so
+					// even an untrained stat shows one bar. The a1rate..a4rate values feed the
+					// percentage shown in info windows 0 to 3.
+					int level = UnityBuiltins.parseInt(ratio * 10f);
+					if (l == 0)
+					{
+						this.a1rate = level * 10;
+					}
+					if (l == 1)
+					{
+						this.a2rate = level * 10;
+					}
+					if (l == 2)
+					{
+						this.a3rate = level * 10;
+					}
+					if (l == 3)
+					{
+						this.a4rate = level * 10;
+					}
+					for (int m = 0; m < level + 1; m++)
+					{
+						// The bar width grows with both nowHorseId and level. Example: horse 2 at
+						// level 5 gives width × (1 + 2 + 1.0) / 10 = 0.4 × the image width, scaled
+						// by z.
+						GUI.DrawTexture(new Rect(leftX + 32f * kge.z + 160f * kge.z, (float)offsetY + ((float)(325 + 62 * l) * kge.z + 7f * kge.z), (float)this.iImg[0].width * kge.z * (1f + (float)this.nowHorseId + (float)level * 0.2f) / 10f, (float)this.iImg[0].height * kge.z), this.iImg[l]);
+					}
+				}
+				if (kge.w > 500)
+				{
+					GUI.Label(new Rect(rightX + 50f * kge.z, (float)offsetY + 65f * kge.z, 180f, 36f), this.txts[19]);
+				}
+				else
+				{
+					GUI.Label(new Rect(rightX + 50f * kge.z, (float)offsetY + 65f * kge.z, 180f * kge.z, 36f), this.txts[19]);
+				}
+				GUI.DrawTexture(new Rect(rightX + 48f * kge.z, (float)offsetY + 140f * kge.z, (float)this.winsImg.width * kge.z, (float)this.winsImg.height * kge.z), this.winsImg);
+				if (kge.w > 500)
+				{
+					GUI.Label(new Rect(rightX + 220f * kge.z - 30f * kge.z, (float)offsetY + 66f * kge.z, 180f * kge.z, 36f), Game.myPts + string.Empty);
+					kge.drawNumberString(this.numImg, (int)(rightX + 40f * kge.z + 30f), (int)((float)offsetY + 266f * kge.z), Game.my1 + string.Empty, -2);
+					kge.drawNumberString(this.numImg, (int)(rightX + 160f * kge.z + 20f), (int)((float)offsetY + 266f * kge.z), Game.my2 + string.Empty, -2);
+					kge.drawNumberString(this.numImg, (int)(rightX + 280f * kge.z + 20f), (int)((float)offsetY + 266f * kge.z), Game.my3 + string.Empty, -2);
+				}
+				else
+				{
+					GUI.Label(new Rect(rightX + 220f * kge.z - 40f * kge.z, (float)offsetY + 66f * kge.z, 180f * kge.z, 36f), Game.myPts + string.Empty);
+					kge.drawNumberString(this.numImgsmall1, (int)(rightX + 50f * kge.z + 20f * kge.z), (int)((float)offsetY + 266f * kge.z), Game.my1 + string.Empty, -2);
+					kge.drawNumberString(this.numImgsmall1, (int)(rightX + 170f * kge.z + 20f * kge.z), (int)((float)offsetY + 266f * kge.z), Game.my2 + string.Empty, -2);
+					kge.drawNumberString(this.numImgsmall1, (int)(rightX + 290f * kge.z + 20f * kge.z), (int)((float)offsetY + 266f * kge.z), Game.my3 + string.Empty, -2);
+				}
+				if (Game.myFood < 50)
+				{
+					if (kge.w > 500)
+					{
+						kge.drawNumberString(this.numImg2, (int)(rightX + 300f * kge.z), (int)((float)offsetY + 431f * kge.z), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+					}
+					else
+					{
+						kge.drawNumberString(this.numImgsmall2, (int)(rightX + 300f * kge.z), (int)((float)offsetY + 431f * kge.z), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+					}
+				}
+				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 352f * kge.z, 100f * kge.z, 36f), this.txts[20]);
+				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 422f * kge.z, 100f * kge.z, 36f), this.txts[21]);
+				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 492f * kge.z, 100f * kge.z, 36f), this.txts[22]);
+				if (kge.w > 500)
+				{
+					kge.drawImage(this.dollerImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 346f * kge.z));
+					kge.drawImage(this.foodImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 416f * kge.z));
+					kge.drawImage(this.bianzi, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 486f * kge.z));
+				}
+				else
+				{
+					kge.drawImage1(this.dollerImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 346f * kge.z));
+					kge.drawImage1(this.foodImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 416f * kge.z));
+					kge.drawImage1(this.bianzi, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 486f * kge.z));
+				}
+				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 357f * kge.z, 180f * kge.z, 36f), Game.myMoney + string.Empty);
+				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 427f * kge.z, 180f * kge.z, 36f), Game.myFood + string.Empty);
+				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 492f * kge.z, 180f * kge.z, 36f), Game.horsetame[this.nowHorseId] + "/" + Game.horsetame_max[this.nowHorseId]);
+				if (!this.showWindow)
+				{
+					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 352f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 422f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 492f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+				}
+				offsetY -= this.dispOffY;
+				if (!this.showWindow)
+				{
+					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z + (float)offsetY, 200f * kge.z, 60f * kge.z), this.txts[5]))
+					{
+						this.buttonAudio();
+						this.showpress = false;
+						this.presstimes = 200;
+						this.stateAction = SA_OUT;
+						this.stateGo = 0;
+						MainCamvas.SSS(this.nowHorseId, false);
+					}
+				}
+				int startShift = 0;
+				if (kge.w >= 800)
+				{
+					startShift = 17;
+				}
+				if (!this.showWindow)
+				{
+					if (GUI.Button(new Rect((float)startShift + (float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z + (float)offsetY, 200f * kge.z, 60f * kge.z), this.txts[24]))
+					{
+						this.buttonAudio();
+						this.showpress = false;
+						this.presstimes = 200;
+						// An unbought mount opens its purchase window instead of starting. The
+						// window ids map horse 1..7 to 7, 8, 15, 20, 21, 26 and 27, and the same
+						// ids pick the price branches in the WM_DECLARE block below.
+						if (Game.buyHorse[this.nowHorseId] <= 0)
+						{
+							if (this.nowHorseId == 1)
+							{
+								this.openWindow(7, WM_DECLARE);
+							}
+							if (this.nowHorseId == 2)
+							{
+								this.openWindow(8, WM_DECLARE);
+							}
+							if (this.nowHorseId == 3)
+							{
+								this.openWindow(15, WM_DECLARE);
+							}
+							if (this.nowHorseId == 4)
+							{
+								this.openWindow(20, WM_DECLARE);
+							}
+							if (this.nowHorseId == 5)
+							{
+								this.openWindow(21, WM_DECLARE);
+							}
+							if (this.nowHorseId == 6)
+							{
+								this.openWindow(26, WM_DECLARE);
+							}
+							if (this.nowHorseId == 7)
+							{
+								this.openWindow(27, WM_DECLARE);
+							}
+						}
+						else
+						{
+							MainCamvas.SSS(this.nowHorseId, false);
+							this.stateAction = SA_OUT;
+							// starslevel chooses which world map the Start button leads to. 0
+							// means Earth (stateGo 1) and 1 means Pandora (stateGo 4). Any other
+							// value keeps the old stateGo, while stateAction is still set to
+							// SA_OUT.
+							if (Game.starslevel == 0)
+							{
+								this.stateAction = SA_OUT;
+								this.stateGo = 1;
+							}
+							else
+							{
+								if (Game.starslevel == 1)
+								{
+									this.stateAction = SA_OUT;
+									this.stateGo = 4;
+								}
+							}
+						}
+					}
+				}
+				if (!this.showWindow && PlayerPrefs.GetInt("giftbuy") == 0 && this.isReg == 1)
+				{
+					this.Drawgift(offsetY);
+				}
+				// The rating reward is granted at most once. getreword is set to 1 in the same
+				// step, so later OnGUI calls skip it. The same check is repeated in both stage-map
+				// states.
+				int rated = PlayerPrefs.GetInt("isdafened");
+				if (rated == 1)
+				{
+					int rewarded = PlayerPrefs.GetInt("getreword");
+					if (rewarded == 0)
+					{
+						this.openWindow(70, WM_BACK);
+						Game.myMoney += 5000;
+						Game.myFood += 100;
+						PlayerPrefs.SetInt("myMoney", Game.myMoney);
+						PlayerPrefs.SetInt("myFood", Game.myFood);
+						PlayerPrefs.SetInt("getreword", 1);
+						this.showHit("GET 5000 Gold & 100 Food!");
+					}
+				}
+			}
+			else
+			{
+				if (currentState == ST_STAGE)
+				{
+					if (this.mapImg == null)
+					{
+						this.mapImg = (Texture2D)Resources.Load("GUI/stagemap", typeof(Texture2D));
+					}
+					float mapX = (float)(kge.w - this.mapImg.width * kge.z) / 2f;
+					int mapOffsetY = 0;
+					if (this.presstimes > 0)
+					{
+						this.presstimes--;
+						if (this.presstimes == 0)
+						{
+							this.showpress = true;
+						}
+					}
+					else
+					{
+						this.showpress = true;
+					}
+					if (this.stateAction == SA_IN)
+					{
+						this.stageTimes = (int)((float)this.stageTimes + 10f * kge.speed);
+						if (this.stageTimes > 0)
+						{
+							this.stageTimes = 0;
+						}
+						this.horsestageunload();
+						this.pdlstageunload();
+					}
+					if (this.stateAction == SA_OUT)
+					{
+						this.stageTimes = (int)((float)this.stageTimes - 10f * kge.speed);
+						if (this.stageTimes <= this.MAIN_INIT_Y)
+						{
+							if (this.stateGo == 0)
+							{
+								this.mainTimes = this.MAIN_INIT_Y;
+								this.state = ST_HORSE;
+								this.stateAction = SA_IN;
+								this.horsestageload();
+							}
+							else
+							{
+								if (this.stateGo == 1)
+								{
+									this.mainTimes = this.MAIN_INIT_Y;
+									this.state = ST_STAGEPDL;
+									this.stateAction = SA_IN;
+									this.pdlstageload();
+								}
+							}
+							this.stageTimes = this.MAIN_INIT_Y;
+						}
+					}
+					if (this.mainBgImg == null)
+					{
+						this.mainBgImg = (Texture2D)Resources.Load("GUI/mbg", typeof(Texture2D));
+					}
+					if (kge.w > 500)
+					{
+						GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
+						GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
+					}
+					else
+					{
+						GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainBgImg);
+						kge.drawImage1(this.titleImg, 0, (int)(-20f * kge.z));
+					}
+					mapOffsetY = this.stageTimes;
+					GUI.DrawTexture(new Rect(mapX - 55f * kge.z, -(float)mapOffsetY + 30f * kge.z, (float)this.mapImg.width * kge.z * 0.95f, (float)this.mapImg.height * kge.z * 0.95f), this.mapImg);
+					GUI.DrawTexture(new Rect((float)kge.w - 240f * kge.z, -(float)mapOffsetY + 130f * kge.z, (float)this.stageInfoImg.width * kge.z, (float)this.stageInfoImg.height * kge.z), this.stageInfoImg);
+					GUI.Label(new Rect((float)kge.w - 280f * kge.z, -(float)mapOffsetY + 184f * kge.z + 0f * kge.z, 300f * kge.z, 36f), Game.mapname[this.stageSelect]);
+					GUI.Label(new Rect((float)kge.w - 270f * kge.z, -(float)mapOffsetY + 184f * kge.z + 102f * kge.z, 300f * kge.z, 36f), Game.hStageM[this.stageSelect] + this.txts[171] + "/" + (Game.hStageF[this.stageSelect] + this.nowHorseId) + this.txts[170]);
+					GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)mapOffsetY + 184f * kge.z + 204f * kge.z, 300f * kge.z, 36f), Game.hStageD[this.stageSelect] + this.txts[203]);
+					GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)mapOffsetY + 184f * kge.z + 306f * kge.z, 300f * kge.z, 36f), Game.hStageG[this.stageSelect] + this.txts[203]);
+					if (Game.openStage - 1 <= 14)
+					{
+						this.Drawlight((int)mapX, mapOffsetY);
+					}
+					GUI.DrawTexture(new Rect(mapX - 48f * kge.z + (float)Game.mapx[this.stageSelect] * kge.z * 0.95f - 3f * kge.z, -(float)mapOffsetY + 30f * kge.z + (float)Game.mapy[this.stageSelect] * kge.z * 0.95f - 40f * kge.z, (float)this.flagImg.width * kge.z, (float)this.flagImg.height * kge.z), this.flagImg);
+					GUI.DrawTexture(new Rect(719f * kge.z, -(float)mapOffsetY + 184f * kge.z + 0f * kge.z, (float)this.trackline.width * kge.z, (float)this.trackline.height * kge.z), this.trackline);
+					GUI.DrawTexture(new Rect(718f * kge.z, -(float)mapOffsetY + 131f * kge.z + 0f * kge.z, (float)this.star2.width * kge.z, (float)this.star2.height * kge.z), this.star2);
+					// The register window returns from OnGUI early. The full-screen Box is drawn
+					// after the window so it blocks clicks on the map beneath. The pop-up block at
+					// the end is skipped for as long as isShowReg stays true.
+					if (this.isShowReg)
+					{
+						string text = this.GetStr(new string[]
+						{
+							this.txts[227],
+							"\n",
+							"\n",
+							"\n",
+							this.txts[228],
+							"\n",
+							this.txts[229],
+							"\n",
+							this.txts[230],
+							"\n",
+							this.txts[231],
+							"\n",
+							this.txts[232]
+						});
+						GUI.Window(1, new Rect(((float)kge.w - 500f * kge.z) * 0.5f, ((float)kge.h - 600f * kge.z) * 0.5f, 500f * kge.z, 600f * kge.z), new GUI.WindowFunction(this.doREG), text);
+						GUI.Box(new Rect(-50f, -50f, (float)(kge.w + 100), (float)(kge.h + 100)), string.Empty);
+						return;
+					}
+					if (!this.showWindow)
+					{
+						if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z - (float)mapOffsetY, 220f * kge.z, 60f * kge.z), this.txts[5]))
+						{
+							MainCamvas.SSS(this.nowHorseId, true);
+							this.buttonAudio();
+							this.showpress = false;
+							this.presstimes = 200;
+							this.stateAction = SA_OUT;
+							this.stateGo = 0;
+						}
+					}
+					float barX = ((float)kge.w - 400f * kge.z) / 2f;
+					if (Game.myFood < 50)
+					{
+						if (kge.w > 500)
+						{
+							kge.drawNumberString(this.numImg2, (int)(barX + 420f * kge.z - 50f * kge.z), (int)((float)kge.h - 50f * kge.z - (float)mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+						}
+						else
+						{
+							kge.drawNumberString(this.numImgsmall2, (int)(barX + 420f * kge.z - 50f * kge.z), (int)((float)kge.h - 50f * kge.z - (float)mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+						}
+					}
+					if (kge.w > 500)
+					{
+						kge.drawImage(this.dollerImg, (int)(barX - 50f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
+						kge.drawImage(this.addImg, (int)(barX + 150f * kge.z - 10f), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
+						GUI.Label(new Rect(barX - 10f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myMoney + string.Empty);
+						kge.drawImage(this.foodImg, (int)(barX + 235f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
+						kge.drawImage(this.addImg, (int)(barX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
+						GUI.Label(new Rect(barX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
+					}
+					else
+					{
+						kge.drawImage1(this.dollerImg, (int)(barX - 50f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
+						kge.drawImage1(this.addImg, (int)(barX + 185f * kge.z - 10f), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
+						GUI.Label(new Rect(barX - 10f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myMoney + string.Empty);
+						kge.drawImage1(this.foodImg, (int)(barX + 235f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
+						kge.drawImage1(this.addImg, (int)(barX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
+						GUI.Label(new Rect(barX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
+					}
+					if (!this.showWindow)
+					{
+						if (GUI.Button(new Rect((float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z - (float)mapOffsetY, 220f * kge.z, 60f * kge.z), this.txts[107]))
+						{
+							GameObject admob = GameObject.Find("Admob");
+							admob.SendMessage("HideBanner");
+							admob.SendMessage("ShowInterstitial");
+							GameObject analytics = GameObject.Find("FacebookAnalytics");
+							analytics.SendMessage("LogStartPlayGame");
+							GameObject interstitialHost = GameObject.Find("Admob");
+							interstitialHost.SendMessage("ShowInterstitial");
+							// Stages 0 to 2 are playable without registering. Beyond that, an
+							// unregistered player gets the register window, and startTimes is not
+							// set, so no race starts.
+							if (this.isReg != 1 && this.stageSelect > 2)
+							{
+								UnityEngine.Debug.Log("----REG show----");
+								this.isShowReg = true;
+								return;
+							}
+							this.buttonAudio();
+							this.startTimes = 500;
+						}
+					}
+					if (this.startTimes > 0)
+					{
+						// While the register gate applies (unregistered and stageSelect above 2),
+						// OnGUI returns here every call. startTimes is never decremented, and
+						// everything after this point is skipped, including the skin reset and the
+						// reward check.
+						if (this.isReg != 1 && this.stageSelect > 2)
+						{
+							return;
+						}
+						GUI.Label(new Rect(((float)kge.w - 200f * kge.z) / 2f, (float)(kge.h / 4 * 3) + ((float)kge.h - 640f * kge.z) / 3f, 200f * kge.z, 38f), this.txts[162]);
+						// The race check runs on exactly one tick of the 500-step countdown.
+						// startTimes starts at 500 and is decremented below, so the check runs on
+						// the third OnGUI call after the press. The "Loading" label from the line
+						// above gets drawn first. If startTimes is ever set to something that
+						// skips 498, the race never starts.
+						if (this.startTimes == 498)
+						{
+							// The stage number passed in is 1-based (stageSelect + 1). A positive
+							// result starts the race. -2 opens window 18, -1 opens the buy prompt
+							// (window 4). Any other non-positive value leaves the countdown
+							// running to zero with no feedback.
+							int checkResult = Game.checkFoodAndMoney(this.stageSelect + 1);
+							if (checkResult > 0)
+							{
+								UnityEngine.Debug.Log("rrrrrrrrrrrrrrrrrrrrrr");
+								Game.curState = Game.STATE_RACE;
+								UnityEngine.Debug.Log("tttttttttttttttttttttttt");
+								Game.init(this.stageSelect + 1);
+								UnityEngine.Debug.Log("hhhhhhhhhhhhhhhhhhhhhhhhhhh");
+								// LoadLevel takes mapid indexed by the 0-based stageSelect, while
+								// Game.init gets the 1-based number. Keep the two offsets in step
+								// if either array changes.
+								Application.LoadLevel(Game.mapid[this.stageSelect]);
+								UnityEngine.Debug.Log("jjjjjjjjjjjjjjjjjjjjjjjjjjjjj");
+							}
+							else
+							{
+								if (checkResult == -2)
+								{
+									this.openWindow(18, WM_BACK);
+									this.startTimes = 0;
+								}
+								else
+								{
+									if (checkResult == -1)
+									{
+										this.openWindow(4, WM_BACKBUY);
+										this.startTimes = 0;
+									}
+								}
+							}
+						}
+						this.startTimes--;
+					}
+					if (kge.w < 500)
+					{
+						GUI.skin.button.fontSize = 16;
+						GUI.skin = this.hosre_skin1;
+						this.hosre_skin1.button.fontSize = 16;
+						this.hosre_skin1.label.fontSize = 16;
+						this.hosre_skin1.window.fontSize = 16;
+						Vector2 contentOffset = this.hosre_skin1.window.contentOffset;
+						contentOffset.y = 16f;
+						this.hosre_skin1.window.contentOffset = contentOffset;
+					}
+					else
+					{
+						GUI.skin.button.fontSize = 32;
+						GUI.skin = this.horse_skin;
+						this.horse_skin.button.fontSize = 32;
+						this.horse_skin.label.fontSize = 36;
+						this.horse_skin.window.fontSize = 32;
+						Vector2 contentOffset = this.horse_skin.window.contentOffset;
+						contentOffset.y = 32f;
+						this.horse_skin.window.contentOffset = contentOffset;
+					}
+					int rated = PlayerPrefs.GetInt("isdafened");
+					if (rated == 0 && Game.openStage > 3)
+					{
+						int ratedTime = PlayerPrefs.GetInt("isdafenedtime");
+						if (ratedTime == 0)
+						{
+							PlayerPrefs.SetInt("isdafenedtime", 1);
+						}
+					}
+					if (rated == 1)
+					{
+						int rewarded = PlayerPrefs.GetInt("getreword");
+						if (rewarded == 0)
+						{
+							this.openWindow(70, WM_BACK);
+							Game.myMoney += 5000;
+							Game.myFood += 100;
+							PlayerPrefs.SetInt("myMoney", Game.myMoney);
+							PlayerPrefs.SetInt("myFood", Game.myFood);
+							PlayerPrefs.SetInt("getreword", 1);
+							this.showHit("GET 5000 Gold & 100 Food!");
+						}
+					}
+				}
+				else
+				{
+					if (currentState == ST_STAGEPDL)
+					{
+						if (this.pdl == null)
+						{
+							this.pdl = (Texture2D)Resources.Load("GUI/pdl", typeof(Texture2D));
+						}
+						float pdlX = (float)(kge.w - this.pdl.width * kge.z) / 2f;
+						int pdlOffsetY = 0;
+						if (this.presstimes > 0)
+						{
+							this.presstimes--;
+							if (this.presstimes == 0)
+							{
+								this.showpress = true;
+							}
+						}
+						else
+						{
+							this.showpress = true;
+						}
+						if (this.stateAction == SA_IN)
+						{
+							this.stageTimes = (int)((float)this.stageTimes + 10f * kge.speed);
+							if (this.stageTimes > 0)
+							{
+								this.stageTimes = 0;
+							}
+							this.horsestageunload();
+							this.earthstageunload();
+						}
+						if (this.stateAction == SA_OUT)
+						{
+							this.stageTimes = (int)((float)this.stageTimes - 10f * kge.speed);
+							if (this.stageTimes <= this.MAIN_INIT_Y)
+							{
+								if (this.stateGo == 0)
+								{
+									this.mainTimes = this.MAIN_INIT_Y;
+									this.stateAction = SA_IN;
+									this.state = ST_HORSE;
+									this.horsestageload();
+								}
+								else
+								{
+									if (this.stateGo == 1)
+									{
+										this.mainTimes = this.MAIN_INIT_Y;
+										this.stateAction = SA_IN;
+										this.state = ST_STAGE;
+										this.earthstageload();
+									}
+								}
+								this.stageTimes = this.MAIN_INIT_Y;
+							}
+						}
+						if (this.mainBgImg == null)
+						{
+							this.mainBgImg = (Texture2D)Resources.Load("GUI/mbg", typeof(Texture2D));
+						}
+						if (kge.w > 500)
+						{
+							GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
+						}
+						else
+						{
+							GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainBgImg);
+							kge.drawImage1(this.titleImg, 0, (int)(-20f * kge.z));
+						}
+						pdlOffsetY = this.stageTimes;
+						GUI.DrawTexture(new Rect(pdlX - 55f * kge.z, -(float)pdlOffsetY + 30f * kge.z, (float)this.pdl.width * kge.z * 0.95f, (float)this.pdl.height * kge.z * 0.95f), this.pdl);
+						GUI.DrawTexture(new Rect((float)kge.w - 240f * kge.z, -(float)pdlOffsetY + 130f * kge.z, (float)this.stageInfoImg.width * kge.z, (float)this.stageInfoImg.height * kge.z), this.stageInfoImg);
+						GUI.Label(new Rect((float)kge.w - 280f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 0f * kge.z, 300f * kge.z, 36f), Game.mapname[this.stageSelect]);
+						GUI.Label(new Rect((float)kge.w - 270f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 102f * kge.z, 300f * kge.z, 36f), Game.hStageM[this.stageSelect] + this.txts[171] + "/" + (Game.hStageF[this.stageSelect] + this.nowHorseId) + this.txts[170]);
+						GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 204f * kge.z, 300f * kge.z, 36f), Game.hStageD[this.stageSelect] + this.txts[203]);
+						GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 306f * kge.z, 300f * kge.z, 36f), Game.hStageG[this.stageSelect] + this.txts[203]);
+						int firstPoint = 0;
+						if (Game.openStage - 1 > 14)
+						{
+							firstPoint = Game.openStage;
+						}
+						else
+						{
+							firstPoint = 15;
+						}
+						for (int pointIndex = firstPoint; pointIndex < Game.H_STAGE_MAX; pointIndex++)
+						{
+							GUI.DrawTexture(new Rect(pdlX - 55f * kge.z + (float)Game.mapx[pointIndex] * kge.z * 0.95f - 3f * kge.z, -(float)pdlOffsetY + 30f * kge.z + (float)Game.mapy[pointIndex] * kge.z * 0.95f - 3f * kge.z, (float)this.pointImg.width * kge.z, (float)this.pointImg.height * kge.z), this.pointImg);
+						}
+						if (Game.openStage - 1 > 14)
+						{
+							this.Drawlight((int)pdlX, pdlOffsetY);
+						}
+						else
+						{
+							this.Drawlight1((int)pdlX, pdlOffsetY, 16);
+							this.Drawlight1((int)pdlX, pdlOffsetY, 17);
+						}
+						GUI.DrawTexture(new Rect(pdlX - 48f * kge.z + (float)Game.mapx[this.stageSelect] * kge.z * 0.95f - 3f * kge.z, -(float)pdlOffsetY + 30f * kge.z + (float)Game.mapy[this.stageSelect] * kge.z * 0.95f - 40f * kge.z, (float)this.flagImg.width * kge.z, (float)this.flagImg.height * kge.z), this.flagImg);
+						GUI.DrawTexture(new Rect(80f * kge.z, -(float)pdlOffsetY + 154f * kge.z + 306f * kge.z, (float)this.star1.width * kge.z, (float)this.star1.height * kge.z), this.star1);
+						if (!this.showWindow)
+						{
+							if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z - (float)pdlOffsetY, 220f * kge.z, 60f * kge.z), this.txts[5]))
+							{
+								UnityEngine.Debug.Log("111111111111111111");
+								MainCamvas.SSS(this.nowHorseId, true);
+								this.buttonAudio();
+								UnityEngine.Debug.Log("222222222222222222222222222");
+								this.showpress = false;
+								UnityEngine.Debug.Log("3333333333333333333333333");
+								this.presstimes = 200;
+								UnityEngine.Debug.Log("444444444444444444444444");
+								this.stateAction = SA_OUT;
+								UnityEngine.Debug.Log("555555555555555555555555555");
+								this.stateGo = 0;
+								UnityEngine.Debug.Log("6666666666666666666666666666666");
+							}
+						}
+						float pdlBarX = ((float)kge.w - 400f * kge.z) / 2f;
+						if (Game.myFood < 50)
+						{
+							if (kge.w > 500)
+							{
+								kge.drawNumberString(this.numImg2, (int)(pdlBarX + 420f * kge.z - 50f * kge.z), (int)((float)kge.h - 50f * kge.z - (float)pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+							}
+							else
+							{
+								kge.drawNumberString(this.numImgsmall2, (int)(pdlBarX + 420f * kge.z - 50f * kge.z), (int)((float)kge.h - 50f * kge.z - (float)pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+							}
+						}
+						if (kge.w > 500)
+						{
+							kge.drawImage(this.dollerImg, (int)(pdlBarX - 50f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
+							kge.drawImage(this.addImg, (int)(pdlBarX + 185f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX - 10f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myMoney + string.Empty);
+							kge.drawImage(this.foodImg, (int)(pdlBarX + 235f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
+							kge.drawImage(this.addImg, (int)(pdlBarX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
+						}
+						else
+						{
+							kge.drawImage1(this.dollerImg, (int)(pdlBarX - 50f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
+							kge.drawImage1(this.addImg, (int)(pdlBarX + 185f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX - 10f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myMoney + string.Empty);
+							kge.drawImage1(this.foodImg, (int)(pdlBarX + 235f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
+							kge.drawImage1(this.addImg, (int)(pdlBarX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
+						}
+						if (!this.showWindow)
+						{
+							if (GUI.Button(new Rect((float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z - (float)pdlOffsetY, 220f * kge.z, 60f * kge.z), this.txts[107]))
+							{
+								this.buttonAudio();
+								this.startTimes = 500;
+							}
+						}
+						if (this.startTimes > 0)
+						{
+							GUI.Label(new Rect(((float)kge.w - 200f * kge.z) / 2f, (float)(kge.h / 4 * 3) + ((float)kge.h - 640f * kge.z) / 3f, 200f * kge.z, 38f), this.txts[162]);
+							if (this.startTimes == 498)
+							{
+								int pdlCheckResult = Game.checkFoodAndMoney(this.stageSelect + 1);
+								if (pdlCheckResult > 0)
+								{
+									UnityEngine.Debug.Log("aaaaaaaaaaaaaaaaaaaaaaaaaaa");
+									Game.curState = Game.STATE_RACE;
+									UnityEngine.Debug.Log("bbbbbbbbbbbbbbbbbbbbbbbbb");
+									Game.init(this.stageSelect + 1);
+									UnityEngine.Debug.Log("cccccccccccccccccccccccccccccccccccc");
+									Application.LoadLevel(Game.mapid[this.stageSelect]);
+									UnityEngine.Debug.Log("dddddddddddddddddddddddddddddddddddddddd");
+								}
+								else
+								{
+									if (pdlCheckResult == -2)
+									{
+										this.openWindow(18, WM_BACK);
+										this.startTimes = 0;
+									}
+									else
+									{
+										if (pdlCheckResult == -1)
+										{
+											this.openWindow(4, WM_BACKBUY);
+											this.startTimes = 0;
+										}
+									}
+								}
+							}
+							this.startTimes--;
+						}
+						if (kge.w < 500)
+						{
+							GUI.skin.button.fontSize = 16;
+							GUI.skin = this.hosre_skin1;
+							this.hosre_skin1.button.fontSize = 16;
+							this.hosre_skin1.label.fontSize = 16;
+							this.hosre_skin1.window.fontSize = 16;
+							Vector2 contentOffset = this.hosre_skin1.window.contentOffset;
+							contentOffset.y = 16f;
+							this.hosre_skin1.window.contentOffset = contentOffset;
+						}
+						else
+						{
+							GUI.skin.button.fontSize = 32;
+							GUI.skin = this.horse_skin;
+							this.horse_skin.button.fontSize = 32;
+							this.horse_skin.label.fontSize = 36;
+							this.horse_skin.window.fontSize = 32;
+							Vector2 contentOffset = this.horse_skin.window.contentOffset;
+							contentOffset.y = 32f;
+							this.horse_skin.window.contentOffset = contentOffset;
+						}
+						int rated = PlayerPrefs.GetInt("isdafened");
+						if (rated == 1)
+						{
+							int rewarded = PlayerPrefs.GetInt("getreword");
+							if (rewarded == 0)
+							{
+								this.openWindow(70, WM_BACK);
+								Game.myMoney += 5000;
+								Game.myFood += 100;
+								PlayerPrefs.SetInt("myMoney", Game.myMoney);
+								PlayerPrefs.SetInt("myFood", Game.myFood);
+								PlayerPrefs.SetInt("getreword", 1);
+								this.showHit("GET 5000 Gold & 100 Food!");
+							}
+						}
+					}
+				}
+			}
+		}
+		// The Box covers the screen plus a 50 px margin so clicks behind the pop-up are swallowed.
+		// A window id below zero shows nothing even when showWindow is set.
+		if (this.showWindow && this.windowId >= 0)
+		{
+			GUI.Box(new Rect(-50f, -50f, (float)(kge.w + 100), (float)(kge.h + 100)), string.Empty);
+			this.windowHeight = (int)(550f * kge.z);
+			this.windowWidth = (int)(500f * kge.z);
+			if (this.windowId == 0)
+			{
+				if (Game.mySpeedPower[this.nowHorseId] != Game.mySpeedPower_max[this.nowHorseId])
+				{
+					this.infostr = this.GetStr(new string[]
+					{
+						this.txts[26],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[34],
+						((this.nowHorseId + 1) * 1000).ToString(),
+						this.txts[35],
+						"\n",
+						this.txts[36],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[31],
+						this.a1rate.ToString(),
+						"%"
+					});
+				}
+				else
+				{
+					this.infostr = this.GetStr(new string[]
+					{
+						this.txts[26],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[28],
+						"\n",
+						this.txts[29],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[31],
+						"\n",
+						this.a1rate.ToString(),
+						"%"
+					});
+				}
+			}
+			if (this.windowId == 1)
+			{
+				if (Game.mySpeed[this.nowHorseId] != Game.mySpeed_max[this.nowHorseId])
+				{
+					this.infostr = this.GetStr(new string[]
+					{
+						this.txts[40],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[34],
+						((this.nowHorseId + 1) * 1000).ToString(),
+						this.txts[35],
+						"\n",
+						this.txts[50],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[52],
+						this.a2rate.ToString(),
+						"%"
+					});
+				}
+				else
+				{
+					this.infostr = this.GetStr(new string[]
+					{
+						this.txts[40],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[28],
+						"\n",
+						this.txts[43],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[31],
+						this.a2rate.ToString(),
+						"%"
+					});
+				}
+			}
+			if (this.windowId == 2)
+			{
+				if (Game.myRecovery[this.nowHorseId] != Game.myRecovery_max[this.nowHorseId])
+				{
+					this.infostr = this.GetStr(new string[]
+					{
+						this.txts[54],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[34],
+						((this.nowHorseId + 1) * 1000).ToString(),
+						this.txts[35],
+						"\n ",
+						this.txts[64],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[66],
+						this.a3rate.ToString(),
+						"%"
+					});
+				}
+				else
+				{
+					this.infostr = this.GetStr(new string[]
+					{
+						this.txts[54],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[28],
+						"\n",
+						this.txts[57],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[31],
+						this.a3rate.ToString(),
+						"%"
+					});
+				}
+			}
+			if (this.windowId == 3)
+			{
+				if (Game.myStamina[this.nowHorseId] != Game.myStamina_max[this.nowHorseId])
+				{
+					this.infostr = this.GetStr(new string[]
+					{
+						this.txts[68],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[34],
+						((this.nowHorseId + 1) * 1000).ToString(),
+						this.txts[35],
+						"\n ",
+						this.txts[78],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[80],
+						this.a4rate.ToString(),
+						"%"
+					});
+				}
+				else
+				{
+					this.infostr = this.GetStr(new string[]
+					{
+						this.txts[68],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[28],
+						"\n",
+						this.txts[71],
+						"\n",
+						"-------------------",
+						"\n",
+						this.txts[31],
+						this.a4rate.ToString(),
+						"%"
+					});
+				}
+			}
+			if (this.windowId == 4)
+			{
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[82],
+					"\n",
+					this.txts[83]
+				});
+				this.windowWidth = (int)(500f * kge.z);
+				if (kge.w > 480)
+				{
+					this.windowHeight = (int)(360f * kge.z);
+				}
+				else
+				{
+					this.windowHeight = (int)(360f * kge.z);
+				}
+			}
+			if (this.windowId == 0 || this.windowId == 1 || this.windowId == 2 || this.windowId == 3)
+			{
+				this.windowHeight = (int)(550f * kge.z);
+				this.windowWidth = (int)(500f * kge.z);
+			}
+			if (this.windowId == 5)
+			{
+				this.infostr = this.txts[89] + "\n";
+				this.windowWidth = (int)(500f * kge.z);
+				this.windowHeight = (int)(230f * kge.z);
+			}
+			if (this.windowId == 6)
+			{
+				this.infostr = this.txts[88] + "\n";
+				this.windowWidth = (int)(500f * kge.z);
+				if (kge.w > 480)
+				{
+					this.windowHeight = (int)(360f * kge.z);
+				}
+				else
+				{
+					this.windowHeight = (int)(360f * kge.z);
+				}
+			}
+			if (this.windowId == 16)
+			{
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[134],
+					"\n",
+					"-------------------",
+					"\n",
+					this.txts[135]
+				});
+			}
+			if (this.windowId == 9)
+			{
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[130],
+					"\n",
+					"-------------------",
+					"\n",
+					this.txts[131],
+					"\n ",
+					this.txts[132]
+				});
+			}
+			if (this.windowId == 10)
+			{
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[137],
+					"\n",
+					"-------------------",
+					"\n",
+					this.txts[138],
+					"\n ",
+					this.txts[139]
+				});
+			}
+			if (this.windowId == 18)
+			{
+				this.windowWidth = (int)(500f * kge.z);
+				if (kge.w < 500)
+				{
+					this.windowHeight = (int)(245f * kge.z);
+				}
+				else
+				{
+					this.windowHeight = (int)(230f * kge.z);
+				}
+				this.infostr = this.txts[138];
+			}
+			if (this.windowId == 19)
+			{
+				this.infostr = this.GetStr(new string[]
+				{
+					"Training",
+					"\n",
+					"-------------------",
+					"\n",
+					"Would you like to spend 0.99$ to fill the Tame points of this mount?"
+				});
+			}
+			if (this.windowId == 11)
+			{
+				this.infostr = this.GetStr(new string[]
+				{
+					"Warning",
+					"\n",
+					"-------------------",
+					"\n",
+					this.txts[82],
+					"\n",
+					"gold,Please buy some first!"
+				});
+			}
+			if (this.windowId == 12)
+			{
+				this.windowWidth = (int)(550f * kge.z);
+				this.windowHeight = (int)(550f * kge.z);
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[216],
+					"\n",
+					"\n",
+					this.txts[217],
+					"\n",
+					this.txts[218],
+					"\n",
+					this.txts[219],
+					"\n",
+					this.txts[220],
+					"\n",
+					this.txts[221],
+					"\n",
+					this.txts[222],
+					"\n",
+					this.txts[223],
+					"\n",
+					this.txts[224],
+					"\n",
+					this.txts[225],
+					"\n",
+					this.txts[226]
+				});
+			}
+			if (this.windowId == 60)
+			{
+				this.windowWidth = (int)(500f * kge.z);
+				this.windowHeight = (int)(550f * kge.z);
+				this.infostr = this.GetStr(new string[]
+				{
+					"Warning",
+					"\n",
+					"-------------------",
+					"\n",
+					"Haven't purchased the mount ",
+					"\n",
+					"yet, the mount is locked, ",
+					"\n",
+					"you can't use it!"
+				});
+			}
+			if (this.windowId == 13)
+			{
+				this.windowWidth = (int)(500f * kge.z);
+				this.windowHeight = (int)(550f * kge.z);
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[164],
+					"\n",
+					"-------------------",
+					"\n",
+					this.txts[165],
+					this.todayGetFood.ToString(),
+					this.txts[166]
+				});
+			}
+			if (this.windowId == 22)
+			{
+				this.windowWidth = (int)(500f * kge.z);
+				this.windowHeight = (int)(550f * kge.z);
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[93],
+					"\n",
+					"-------------------",
+					"\n",
+					this.txts[95]
+				});
+			}
+			if (this.windowId == 23)
+			{
+				this.windowWidth = (int)(500f * kge.z);
+				this.windowHeight = (int)(550f * kge.z);
+				this.infostr = this.GetStr(new string[]
+				{
+					"Food",
+					"\n",
+					"-------------------",
+					"\n",
+					"Race mode will cost food of the horse",
+					"\n",
+					",click the Feed button to add 10 food for your horse"
+				});
+			}
+			if (this.windowId == 24)
+			{
+				this.windowWidth = (int)(500f * kge.z);
+				this.windowHeight = (int)(550f * kge.z);
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[97],
+					"\n",
+					"-------------------",
+					"\n",
+					"You can play 2 demo stages on Pandora now,and the other stages will be opened if you finish all the stages on Earth."
+				});
+			}
+			if (this.windowId == 50)
+			{
+				this.windowWidth = (int)(500f * kge.z);
+				this.windowHeight = (int)(550f * kge.z);
+				this.infostr = this.GetStr(new string[]
+				{
+					this.txts[97],
+					"\n",
+					"-------------------",
+					string.Empty,
+					"\n",
+					"\n",
+					this.txts[99]
+				});
+			}
+			if (this.windowId == 70)
+			{
+				this.windowWidth = (int)(500f * kge.z);
+				this.windowHeight = (int)(550f * kge.z);
+				this.infostr = this.GetStr(new string[]
+				{
+					"Reward",
+					"\n",
+					"-------------------",
+					"\n",
+					"\n",
+					"Thank you for your" + "\n",
+					"comment! You've got 5000 ",
+					"\n",
+					"coins and 100 foods!"
+				});
+			}
+			if (this.windowId == 14)
+			{
+				this.windowWidth = (int)(350f * kge.z);
+				this.windowHeight = (int)(300f * kge.z);
+			}
+			// The default window is centred horizontally. Vertically it sits 25 × z above centre,
+			// because 50 × z is taken from the height before halving.
+			int windowX = (int)(((float)kge.w - (float)this.windowWidth) / 2f);
+			float windowY = ((float)(kge.h - this.windowHeight) - 50f * kge.z) / 2f;
+			// Purchase windows use a picture texture as their content. The skin names are crossed:
+			// a small screen uses skin3 but sets skin2's font, and a large screen does the
+			// reverse.
+			if (this.windowMode == WM_DECLARE)
+			{
+				if (kge.w < 500)
+				{
+					GUI.skin = this.hosre_skin3;
+					this.hosre_skin2.window.fontSize = 16;
+					Vector2 contentOffset = this.hosre_skin2.window.contentOffset;
+					contentOffset.y = 16f;
+					this.hosre_skin2.window.contentOffset = contentOffset;
+				}
+				else
+				{
+					GUI.skin = this.hosre_skin2;
+					this.hosre_skin3.window.fontSize = 32;
+					Vector2 contentOffset = this.hosre_skin3.window.contentOffset;
+					contentOffset.y = 32f;
+					this.hosre_skin3.window.contentOffset = contentOffset;
+				}
+				if (this.windowId == 25)
+				{
+					if (kge.w > 960)
+					{
+						this.giftpic = (Texture2D)Resources.Load("GUI/giftpic1", typeof(Texture2D));
+						windowX = (int)(((float)kge.w - (float)this.giftpic.width * kge.z) / 2f);
+						windowY = ((float)kge.h - (float)this.giftpic.height * kge.z) / 2f;
+						GUI.Window(0, new Rect((float)windowX, windowY, (float)this.giftpic.width * kge.z, (float)this.giftpic.height * kge.z), new GUI.WindowFunction(this.DoWindow), this.giftpic);
+					}
+					else
+					{
+						this.giftpic = (Texture2D)Resources.Load("GUI/giftpic1", typeof(Texture2D));
+						windowX = (int)(((float)kge.w - (float)this.giftpic.width * kge.z) / 2f);
+						windowY = ((float)kge.h - (float)this.giftpic.height * kge.z) / 2f;
+						GUI.Window(0, new Rect((float)windowX, windowY, (float)this.giftpic.width * kge.z, (float)this.giftpic.height * kge.z), new GUI.WindowFunction(this.DoWindow), this.giftpic);
+					}
+				}
+				else
+				{
+					if (this.windowId == 7)
+					{
+						if (kge.w > 960)
+						{
+							this.spanishhorse = (Texture2D)Resources.Load("GUI/spanish", typeof(Texture2D));
+							windowX = (int)(((float)kge.w - (float)this.spanishhorse.width * kge.z) / 2f);
+							windowY = ((float)kge.h - (float)this.spanishhorse.height * kge.z) / 2f;
+							GUI.Window(0, new Rect((float)windowX, windowY, (float)this.spanishhorse.width * kge.z * 0.8f, (float)this.spanishhorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
+						}
+						else
+						{
+							this.spanishhorse = (Texture2D)Resources.Load("GUI/spanish", typeof(Texture2D));
+							windowX = (int)(((float)kge.w - (float)this.spanishhorse.width * kge.z) / 2f + 80f * kge.z);
+							windowY = ((float)kge.h - (float)this.spanishhorse.height * kge.z) / 2f;
+							GUI.Window(0, new Rect((float)windowX, windowY, (float)this.spanishhorse.width * kge.z * 0.8f, (float)this.spanishhorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
+						}
+					}
+					else
+					{
+						if (this.windowId == 8)
+						{
+							if (kge.w > 960)
+							{
+								this.germanhorse = (Texture2D)Resources.Load("GUI/german", typeof(Texture2D));
+								windowX = (int)(((float)kge.w - (float)this.germanhorse.width * kge.z * 0.8f) / 2f);
+								windowY = ((float)kge.h - (float)this.germanhorse.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+								GUI.Window(0, new Rect((float)windowX, windowY, (float)this.germanhorse.width * kge.z * 0.8f, (float)this.germanhorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
+							}
+							else
+							{
+								this.germanhorse = (Texture2D)Resources.Load("GUI/german", typeof(Texture2D));
+								windowX = (int)(((float)kge.w - (float)this.germanhorse.width * kge.z * 0.8f) / 2f);
+								windowY = ((float)kge.h - (float)this.germanhorse.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+								GUI.Window(0, new Rect((float)windowX, windowY, (float)this.germanhorse.width * kge.z * 0.8f, (float)this.germanhorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
+							}
+						}
+						else
+						{
+							if (this.windowId == 15)
+							{
+								if (kge.w > 960)
+								{
+									this.zombiehorse = (Texture2D)Resources.Load("GUI/zombie", typeof(Texture2D));
+									windowX = (int)(((float)kge.w - (float)this.zombiehorse.width * kge.z * 0.8f) / 2f);
+									windowY = ((float)kge.h - (float)this.zombiehorse.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+									GUI.Window(0, new Rect((float)windowX, windowY, (float)this.zombiehorse.width * kge.z * 0.8f, (float)this.zombiehorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
+								}
+								else
+								{
+									this.zombiehorse = (Texture2D)Resources.Load("GUI/zombie", typeof(Texture2D));
+									windowX = (int)(((float)kge.w - (float)this.zombiehorse.width * kge.z * 0.8f) / 2f);
+									windowY = ((float)kge.h - (float)this.zombiehorse.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+									GUI.Window(0, new Rect((float)windowX, windowY, (float)this.zombiehorse.width * kge.z * 0.8f, (float)this.zombiehorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
+								}
+							}
+							else
+							{
+								if (this.windowId == 20)
+								{
+									if (kge.w > 960)
+									{
+										this.liger = (Texture2D)Resources.Load("GUI/liger", typeof(Texture2D));
+										windowX = (int)(((float)kge.w - (float)this.liger.width * kge.z * 0.8f) / 2f);
+										windowY = ((float)kge.h - (float)this.liger.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+										GUI.Window(0, new Rect((float)windowX, windowY, (float)this.liger.width * kge.z * 0.8f, (float)this.liger.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
+									}
+									else
+									{
+										this.liger = (Texture2D)Resources.Load("GUI/liger", typeof(Texture2D));
+										windowX = (int)(((float)kge.w - (float)this.liger.width * kge.z * 0.8f) / 2f);
+										windowY = ((float)kge.h - (float)this.liger.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+										GUI.Window(0, new Rect((float)windowX, windowY, (float)this.liger.width * kge.z * 0.8f, (float)this.liger.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
+									}
+								}
+								else
+								{
+									if (this.windowId == 21)
+									{
+										if (kge.w > 960)
+										{
+											this.eyeworm = (Texture2D)Resources.Load("GUI/eyeworm", typeof(Texture2D));
+											windowX = (int)(((float)kge.w - (float)this.eyeworm.width * kge.z * 0.8f) / 2f);
+											windowY = ((float)kge.h - (float)this.eyeworm.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+											GUI.Window(0, new Rect((float)windowX, windowY, (float)this.eyeworm.width * kge.z * 0.8f, (float)this.eyeworm.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
+										}
+										else
+										{
+											this.eyeworm = (Texture2D)Resources.Load("GUI/eyeworm", typeof(Texture2D));
+											windowX = (int)(((float)kge.w - (float)this.eyeworm.width * kge.z * 0.8f) / 2f);
+											windowY = ((float)kge.h - (float)this.eyeworm.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+											GUI.Window(0, new Rect((float)windowX, windowY, (float)this.eyeworm.width * kge.z * 0.8f, (float)this.eyeworm.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
+										}
+									}
+									else
+									{
+										if (this.windowId == 26)
+										{
+											if (kge.w > 960)
+											{
+												this.horse7 = (Texture2D)Resources.Load("GUI/horse7", typeof(Texture2D));
+												windowX = (int)(((float)kge.w - (float)this.horse7.width * kge.z * 0.8f) / 2f);
+												windowY = ((float)kge.h - (float)this.horse7.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+												GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse7.width * kge.z * 0.8f, (float)this.horse7.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
+											}
+											else
+											{
+												this.horse7 = (Texture2D)Resources.Load("GUI/horse7", typeof(Texture2D));
+												windowX = (int)(((float)kge.w - (float)this.horse7.width * kge.z * 0.8f) / 2f);
+												windowY = ((float)kge.h - (float)this.horse7.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+												GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse7.width * kge.z * 0.8f, (float)this.horse7.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
+											}
+										}
+										else
+										{
+											if (this.windowId == 27)
+											{
+												if (kge.w > 960)
+												{
+													this.horse8 = (Texture2D)Resources.Load("GUI/horse8", typeof(Texture2D));
+													windowX = (int)(((float)kge.w - (float)this.horse8.width * kge.z * 0.8f) / 2f);
+													windowY = ((float)kge.h - (float)this.horse8.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+													GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse8.width * kge.z * 0.8f, (float)this.horse8.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
+												}
+												else
+												{
+													this.horse8 = (Texture2D)Resources.Load("GUI/horse8", typeof(Texture2D));
+													windowX = (int)(((float)kge.w - (float)this.horse8.width * kge.z * 0.8f) / 2f);
+													windowY = ((float)kge.h - (float)this.horse8.height * kge.z * 0.8f) / 2f - 60f * kge.z;
+													GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse8.width * kge.z * 0.8f, (float)this.horse8.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			else
+			{
+				GUI.Window(0, new Rect((float)windowX, windowY, (float)this.windowWidth, (float)this.windowHeight), new GUI.WindowFunction(this.DoWindow), this.infostr);
+			}
+			if (this.windowMode == WM_BACKBUY)
+			{
+				if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), this.txts[5]))
+				{
+					this.buttonAudio();
+					this.showWindow = false;
+				}
+				// Warning windows 10 and 11 under WM_BACKBUY are swapped for 5 and 6 on their
+				// first OnGUI call, so they are never shown themselves.
+				if (this.windowId == 10)
+				{
+					this.openWindow(5, WM_BACKBUY);
+				}
+				if (this.windowId == 11)
+				{
+					this.openWindow(6, WM_BACKBUY);
+				}
+			}
+			if (this.windowMode == WM_DECLARE)
+			{
+				if (kge.w < 500)
+				{
+					GUI.skin = this.hosre_skin3;
+					this.hosre_skin2.window.fontSize = 16;
+					Vector2 contentOffset = this.hosre_skin2.window.contentOffset;
+					contentOffset.y = 16f;
+					this.hosre_skin2.window.contentOffset = contentOffset;
+				}
+				else
+				{
+					GUI.skin = this.hosre_skin2;
+					this.hosre_skin3.window.fontSize = 32;
+					Vector2 contentOffset = this.hosre_skin3.window.contentOffset;
+					contentOffset.y = 32f;
+					this.hosre_skin3.window.contentOffset = contentOffset;
+				}
+				int smallShiftY = 0;
+				if (kge.w == 480)
+				{
+					smallShiftY = 20;
+				}
+				int labelShiftY = 0;
+				if (kge.w >= 800)
+				{
+					labelShiftY = 10;
+				}
+				else
+				{
+					labelShiftY = 0;
+				}
+				if (this.windowId == 7)
+				{
+					if (kge.w > 960)
+					{
+						if (!this.buytime2)
+						{
+							if (GUI.Button(new Rect(((float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), this.goldnewb))
+							{
+								this.buttonAudio();
+								// Every price branch has the same pattern. If there is not enough
+								// money, it closes the preview, drops its texture and opens window
+								// 4. Otherwise it deducts the price, marks the horse bought, and
+								// saves both values to PlayerPrefs under the key "buyHorse"
+								// followed by index + 1. The buytimeN flag hides the button for
+								// the rest of the session.
+								if (Game.myMoney - 10000 < 0)
+								{
+									this.showWindow = false;
+									this.spanishhorse = null;
+									Resources.UnloadUnusedAssets();
+									this.openWindow(4, WM_BACK);
+								}
+								else
+								{
+									Game.myMoney -= 10000;
+									Game.buyHorse[1] = 1;
+									PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
+									PlayerPrefs.SetInt("myMoney", Game.myMoney);
+									this.showHit(this.txts[210]);
+									this.showWindow = false;
+									this.spanishhorse = null;
+									this.buytime2 = true;
+									Resources.UnloadUnusedAssets();
+								}
+							}
+							if (!this.buytime2)
+							{
+								GUI.Label(new Rect(((float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 10000");
+							}
+						}
+					}
+					else
+					{
+						if (!this.buytime2)
+						{
+							int shiftX;
+							if (kge.w >= 800)
+							{
+								shiftX = -20;
+							}
+							else
+							{
+								shiftX = -12;
+							}
+							if (GUI.Button(new Rect(((float)(shiftX + shiftX) + (float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+							{
+								this.buttonAudio();
+								if (Game.myMoney - 10000 < 0)
+								{
+									this.showWindow = false;
+									this.spanishhorse = null;
+									Resources.UnloadUnusedAssets();
+									this.openWindow(4, WM_BACK);
+								}
+								else
+								{
+									Game.myMoney -= 10000;
+									Game.buyHorse[1] = 1;
+									PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
+									PlayerPrefs.SetInt("myMoney", Game.myMoney);
+									this.showHit(this.txts[210]);
+									this.showWindow = false;
+									this.spanishhorse = null;
+									this.buytime2 = true;
+									Resources.UnloadUnusedAssets();
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					if (this.windowId == 8)
+					{
+						if (kge.w > 960)
+						{
+							if (!this.buytime3)
+							{
+								if (GUI.Button(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), this.goldnewb))
+								{
+									this.buttonAudio();
+									if (Game.myMoney - 50000 < 0)
+									{
+										this.showWindow = false;
+										this.germanhorse = null;
+										Resources.UnloadUnusedAssets();
+										this.openWindow(4, WM_BACK);
+									}
+									else
+									{
+										Game.myMoney -= 50000;
+										Game.buyHorse[2] = 1;
+										PlayerPrefs.SetInt("buyHorse3", Game.buyHorse[2]);
+										PlayerPrefs.SetInt("myMoney", Game.myMoney);
+										this.showHit(this.txts[210]);
+										this.showWindow = false;
+										this.germanhorse = null;
+										this.buytime3 = true;
+										Resources.UnloadUnusedAssets();
+									}
+								}
+								if (!this.buytime3)
+								{
+									GUI.Label(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 50000");
+								}
+							}
+						}
+						else
+						{
+							if (!this.buytime3)
+							{
+								int shiftX;
+								if (kge.w >= 800)
+								{
+									shiftX = -20;
+								}
+								else
+								{
+									shiftX = -12;
+								}
+								if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), this.goldnewb))
+								{
+									this.buttonAudio();
+									if (Game.myMoney - 50000 < 0)
+									{
+										this.showWindow = false;
+										this.germanhorse = null;
+										Resources.UnloadUnusedAssets();
+										this.openWindow(4, WM_BACK);
+									}
+									else
+									{
+										Game.myMoney -= 50000;
+										Game.buyHorse[2] = 1;
+										PlayerPrefs.SetInt("buyHorse3", Game.buyHorse[2]);
+										PlayerPrefs.SetInt("myMoney", Game.myMoney);
+										this.showHit(this.txts[210]);
+										this.showWindow = false;
+										this.germanhorse = null;
+										this.buytime3 = true;
+										Resources.UnloadUnusedAssets();
+									}
+								}
+								if (!this.buytime3)
+								{
+									GUI.Label(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 50000");
+								}
+							}
+						}
+					}
+					else
+					{
+						if (this.windowId == 15)
+						{
+							if (kge.w > 960)
+							{
+								if (!this.buytime4)
+								{
+									if (GUI.Button(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+									{
+										this.buttonAudio();
+										if (Game.myMoney - 100000 < 0)
+										{
+											this.showWindow = false;
+											this.zombiehorse = null;
+											Resources.UnloadUnusedAssets();
+											this.openWindow(4, WM_BACK);
+										}
+										else
+										{
+											Game.myMoney -= 100000;
+											Game.buyHorse[3] = 1;
+											PlayerPrefs.SetInt("buyHorse4", Game.buyHorse[3]);
+											PlayerPrefs.SetInt("myMoney", Game.myMoney);
+											this.showHit(this.txts[210]);
+											this.showWindow = false;
+											this.zombiehorse = null;
+											this.buytime4 = true;
+											Resources.UnloadUnusedAssets();
+										}
+									}
+									if (!this.buytime4)
+									{
+										GUI.Label(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 100000");
+									}
+								}
+							}
+							else
+							{
+								if (!this.buytime4)
+								{
+									int shiftX;
+									if (kge.w >= 800)
+									{
+										shiftX = -20;
+									}
+									else
+									{
+										shiftX = -12;
+									}
+									if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+									{
+										this.buttonAudio();
+										if (Game.myMoney - 100000 < 0)
+										{
+											this.showWindow = false;
+											this.zombiehorse = null;
+											Resources.UnloadUnusedAssets();
+											this.openWindow(4, WM_BACK);
+										}
+										else
+										{
+											Game.myMoney -= 100000;
+											Game.buyHorse[3] = 1;
+											PlayerPrefs.SetInt("buyHorse4", Game.buyHorse[3]);
+											PlayerPrefs.SetInt("myMoney", Game.myMoney);
+											this.showHit(this.txts[210]);
+											this.showWindow = false;
+											this.zombiehorse = null;
+											this.buytime4 = true;
+											Resources.UnloadUnusedAssets();
+										}
+									}
+									if (!this.buytime4)
+									{
+										GUI.Label(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 100000");
+									}
+								}
+							}
+						}
+						else
+						{
+							if (this.windowId == 20)
+							{
+								if (kge.w > 960)
+								{
+									if (!this.buytime5)
+									{
+										if (GUI.Button(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+										{
+											this.buttonAudio();
+											if (Game.myMoney - 200000 < 0)
+											{
+												this.showWindow = false;
+												this.liger = null;
+												Resources.UnloadUnusedAssets();
+												this.openWindow(4, WM_BACK);
+											}
+											else
+											{
+												Game.myMoney -= 200000;
+												Game.buyHorse[4] = 1;
+												PlayerPrefs.SetInt("buyHorse5", Game.buyHorse[4]);
+												PlayerPrefs.SetInt("myMoney", Game.myMoney);
+												this.showHit(this.txts[210]);
+												this.showWindow = false;
+												this.liger = null;
+												this.buytime5 = true;
+												Resources.UnloadUnusedAssets();
+											}
+										}
+										if (!this.buytime5)
+										{
+											GUI.Label(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 200000");
+										}
+									}
+								}
+								else
+								{
+									if (!this.buytime5)
+									{
+										int shiftX;
+										if (kge.w >= 800)
+										{
+											shiftX = -20;
+										}
+										else
+										{
+											shiftX = -12;
+										}
+										if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+										{
+											this.buttonAudio();
+											if (Game.myMoney - 200000 < 0)
+											{
+												this.showWindow = false;
+												this.liger = null;
+												Resources.UnloadUnusedAssets();
+												this.openWindow(4, WM_BACK);
+											}
+											else
+											{
+												Game.myMoney -= 200000;
+												Game.buyHorse[4] = 1;
+												PlayerPrefs.SetInt("buyHorse5", Game.buyHorse[4]);
+												PlayerPrefs.SetInt("myMoney", Game.myMoney);
+												this.showHit(this.txts[210]);
+												this.showWindow = false;
+												this.buytime5 = true;
+												this.liger = null;
+												Resources.UnloadUnusedAssets();
+											}
+										}
+										if (!this.buytime5)
+										{
+											GUI.Label(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 200000");
+										}
+									}
+								}
+							}
+							else
+							{
+								if (this.windowId == 21)
+								{
+									if (kge.w > 960)
+									{
+										if (!this.buytime6)
+										{
+											if (GUI.Button(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+											{
+												this.buttonAudio();
+												if (Game.myMoney - 500000 < 0)
+												{
+													this.showWindow = false;
+													this.eyeworm = null;
+													Resources.UnloadUnusedAssets();
+													this.openWindow(4, WM_BACK);
+												}
+												else
+												{
+													Game.myMoney -= 500000;
+													Game.buyHorse[5] = 1;
+													PlayerPrefs.SetInt("buyHorse6", Game.buyHorse[5]);
+													PlayerPrefs.SetInt("myMoney", Game.myMoney);
+													this.showHit(this.txts[210]);
+													this.showWindow = false;
+													this.eyeworm = null;
+													this.buytime6 = true;
+													Resources.UnloadUnusedAssets();
+												}
+											}
+											if (!this.buytime6)
+											{
+												GUI.Label(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 500000");
+											}
+										}
+									}
+									else
+									{
+										if (!this.buytime6)
+										{
+											int shiftX;
+											if (kge.w >= 800)
+											{
+												shiftX = -20;
+											}
+											else
+											{
+												shiftX = -12;
+											}
+											if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+											{
+												this.buttonAudio();
+												if (Game.myMoney - 500000 < 0)
+												{
+													this.showWindow = false;
+													this.eyeworm = null;
+													Resources.UnloadUnusedAssets();
+													this.openWindow(4, WM_BACK);
+												}
+												else
+												{
+													Game.myMoney -= 500000;
+													Game.buyHorse[5] = 1;
+													PlayerPrefs.SetInt("buyHorse6", Game.buyHorse[5]);
+													PlayerPrefs.SetInt("myMoney", Game.myMoney);
+													this.showHit(this.txts[210]);
+													this.showWindow = false;
+													this.eyeworm = null;
+													this.buytime6 = true;
+													Resources.UnloadUnusedAssets();
+												}
+											}
+											if (!this.buytime6)
+											{
+												GUI.Label(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 500000");
+											}
+										}
+									}
+								}
+								else
+								{
+									if (this.windowId == 26)
+									{
+										if (kge.w > 960)
+										{
+											if (!this.buytime7)
+											{
+												if (GUI.Button(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+												{
+													this.buttonAudio();
+													if (Game.myMoney - 1000000 < 0)
+													{
+														this.showWindow = false;
+														this.horse7 = null;
+														Resources.UnloadUnusedAssets();
+														this.openWindow(4, WM_BACK);
+													}
+													else
+													{
+														Game.myMoney -= 1000000;
+														Game.buyHorse[6] = 1;
+														PlayerPrefs.SetInt("buyHorse7", Game.buyHorse[6]);
+														PlayerPrefs.SetInt("myMoney", Game.myMoney);
+														this.showHit(this.txts[210]);
+														this.showWindow = false;
+														this.horse7 = null;
+														this.buytime7 = true;
+														Resources.UnloadUnusedAssets();
+													}
+												}
+												if (!this.buytime7)
+												{
+													GUI.Label(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 1000000");
+												}
+											}
+										}
+										else
+										{
+											if (!this.buytime7)
+											{
+												int shiftX;
+												if (kge.w >= 800)
+												{
+													shiftX = -20;
+												}
+												else
+												{
+													shiftX = -12;
+												}
+												if (GUI.Button(new Rect(((float)(shiftX + shiftX + kge.w) + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+												{
+													this.buttonAudio();
+													if (Game.myMoney - 1000000 < 0)
+													{
+														this.showWindow = false;
+														this.horse7 = null;
+														Resources.UnloadUnusedAssets();
+														this.openWindow(4, WM_BACK);
+													}
+													else
+													{
+														Game.myMoney -= 1000000;
+														Game.buyHorse[6] = 1;
+														PlayerPrefs.SetInt("buyHorse7", Game.buyHorse[6]);
+														PlayerPrefs.SetInt("myMoney", Game.myMoney);
+														this.showHit(this.txts[210]);
+														this.showWindow = false;
+														this.horse7 = null;
+														this.buytime7 = true;
+														Resources.UnloadUnusedAssets();
+													}
+												}
+												if (!this.buytime7)
+												{
+													GUI.Label(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 1000000");
+												}
+											}
+										}
+									}
+									else
+									{
+										if (this.windowId == 27)
+										{
+											if (kge.w > 960)
+											{
+												if (!this.buytime8)
+												{
+													if (GUI.Button(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+													{
+														this.buttonAudio();
+														if (Game.myMoney - 2000000 < 0)
+														{
+															this.showWindow = false;
+															this.horse8 = null;
+															Resources.UnloadUnusedAssets();
+															this.openWindow(4, WM_BACK);
+														}
+														else
+														{
+															Game.myMoney -= 2000000;
+															Game.buyHorse[7] = 1;
+															PlayerPrefs.SetInt("buyHorse8", Game.buyHorse[7]);
+															PlayerPrefs.SetInt("myMoney", Game.myMoney);
+															this.showHit(this.txts[210]);
+															this.showWindow = false;
+															this.horse8 = null;
+															this.buytime8 = true;
+															Resources.UnloadUnusedAssets();
+														}
+													}
+													if (!this.buytime8)
+													{
+														GUI.Label(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 2000000");
+													}
+												}
+											}
+											else
+											{
+												if (!this.buytime8)
+												{
+													int shiftX;
+													if (kge.w >= 800)
+													{
+														shiftX = -20;
+													}
+													else
+													{
+														shiftX = -12;
+													}
+													if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+													{
+														this.buttonAudio();
+														if (Game.myMoney - 2000000 < 0)
+														{
+															this.showWindow = false;
+															this.horse8 = null;
+															Resources.UnloadUnusedAssets();
+															this.openWindow(4, WM_BACK);
+														}
+														else
+														{
+															Game.myMoney -= 2000000;
+															Game.buyHorse[7] = 1;
+															PlayerPrefs.SetInt("buyHorse8", Game.buyHorse[7]);
+															PlayerPrefs.SetInt("myMoney", Game.myMoney);
+															this.showHit(this.txts[210]);
+															this.showWindow = false;
+															this.horse8 = null;
+															this.buytime8 = true;
+															Resources.UnloadUnusedAssets();
+														}
+													}
+													if (!this.buytime8)
+													{
+														GUI.Label(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 2000000");
+													}
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			if (this.windowMode == WM_BACK)
+			{
+				if (this.windowId == 4)
+				{
+					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), this.txts[5]))
+					{
+						this.buttonAudio();
+						this.showWindow = false;
+					}
+				}
+				else
+				{
+					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), this.txts[5]))
+					{
+						this.buttonAudio();
+						this.showWindow = false;
+					}
+				}
+			}
+			if (this.windowMode == WM_YESNO && this.windowId == 50)
+			{
+				if (GUI.Button(new Rect((float)windowX, windowY + (float)this.windowHeight + 10f * kge.z, 150f * kge.z, 65f * kge.z), this.txts[5]))
+				{
+					this.buttonAudio();
+					this.showWindow = false;
+				}
+				if (GUI.Button(new Rect((float)(windowX + this.windowWidth) - 150f * kge.z, windowY + (float)this.windowHeight + 10f * kge.z, 150f * kge.z, 65f * kge.z), this.txts[101]))
+				{
+					this.buttonAudio();
+					this.showWindow = false;
+					// This button credits the reward straight to PlayerPrefs and sets isdafened.
+					// Game.myMoney and Game.myFood in memory are not changed here. The later
+					// isdafened check then adds the reward to the in-memory totals again.
+					PlayerPrefs.SetInt("myMoney", PlayerPrefs.GetInt("myMoney") + 5000);
+					PlayerPrefs.SetInt("myFood", PlayerPrefs.GetInt("myFood") + 100);
+					PlayerPrefs.SetInt("isdafened", 1);
+				}
+			}
+		}
+		this.drawHit();
+		if (this.isIndi)
+		{
+			GUI.Box(new Rect(-50f * kge.z, -50f * kge.z, (float)kge.w + 100f * kge.z, (float)kge.h + 100f * kge.z), string.Empty);
+			// The loading spinner turns 30° × z every 5 OnGUI calls and repeats after 12 steps.
+			// indiTimes is never reset here.
+			kge.drawImage(this.indiImg, (kge.w - this.indiImg.width) / 2, (kge.h - this.indiImg.height) / 2, (float)(this.indiTimes / 5 % 12) * 30f * kge.z);
+			this.indiTimes++;
+		}
+	}
+}

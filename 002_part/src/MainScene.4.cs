@@ -1,0 +1,471 @@
+using UnityEngine;
+
+public partial class MainScene : MonoBehaviour
+{
+    public virtual void setChnageNameData ( System.Object x , System.Object y , System.Object w , System.Object h  ) {
+      this.changeNameX = System.Convert.ToSingle ( x ) ; 
+      this.changeNameY = System.Convert.ToSingle ( y ) ; 
+      this.changeNameW = System.Convert.ToSingle ( w ) ; 
+      this.changeNameH = System.Convert.ToSingle ( h ) ; 
+    }
+    public virtual void AddFood (  ) {
+      Game.myhorsefood [ MainScene.nowHorseId ] = Game.myhorsefood [ MainScene.nowHorseId ] + 10 ; 
+      Game.myFood = Game.myFood - 10 ; 
+      if ( Game.myFood < 10 ) {
+        MainScene.openWindow ( (object)(10) , (object)(MainScene.WM_BACKBUY) ) ; 
+      }
+      PlayerPrefs.SetInt (( "my" + (MainScene.nowHorseId+1) + "horsefood")  , Game.myhorsefood [ MainScene.nowHorseId ] ) ; 
+      PlayerPrefs.SetInt ( "myFood", Game.myFood ) ; 
+    }
+    public static  void showIndi (   ) {
+      MainScene.showMessage ( (object)(14) , (object)(MainScene.WM_BACK) , MainScene.txts [ 205 ] ) ; 
+    }
+    public static  void buySuccess ( System.Object item ) {
+      MainScene.isIndi = false ; 
+      int cash  = 0 ; 
+      int food  = 0 ; 
+      if ( object.Equals ( item , "buy10000cash" ) ) {
+        cash = 50000 ; 
+      }
+      if ( object.Equals ( item , "buy36000cash" ) ) {
+        cash = 300000 ; 
+      }
+      if ( object.Equals ( item , "buy90000cash" ) ) {
+        cash = 68000 ; 
+      }
+      if ( object.Equals ( item , "buy200000cash" ) ) {
+        cash = 200000 ; 
+      }
+      if ( object.Equals ( item , "buy450000gold" ) ) {
+        cash = 450000 ; 
+      }
+      if ( object.Equals ( item , "buy100food" ) ) {
+        food = 100 ; 
+      }
+      if ( object.Equals ( item , "buy360food" ) ) {
+        food = 360 ; 
+      }
+      if ( object.Equals ( item , "buy900food" ) ) {
+        food = 900 ; 
+      }
+      if ( object.Equals ( item , "buy2000food" ) ) {
+        food = 2000 ; 
+      }
+      if ( object.Equals ( item , "buy4500food" ) ) {
+        food = 4500 ; 
+      }
+      if ( object.Equals ( item , "reg" ) ) {
+        PlayerPrefs.SetInt ( "REG" , 1 ) ; 
+        MainScene.isReg = 1 ; 
+        MainScene.showpress = true ; 
+        MainScene.showHit ( MainScene.txts [ 207 ] ) ; 
+      }
+      if ( MainScene.buytimes != true ) {
+        return ; 
+      }
+      MainScene.buytimes = false ; 
+      if ( cash != 0 ) {
+        Game.myMoney = Game.myMoney + cash ; 
+        PlayerPrefs.SetInt ( "myMoney", Game.myMoney ) ; 
+        MainScene.showHit ( ( MainScene.txts [ 213 ] + cash + MainScene.txts [ 215 ] ) ) ; 
+      }
+      if ( food != 0 ) {
+        Game.myFood = Game.myFood + food ; 
+        PlayerPrefs.SetInt ( "myFood", Game.myFood ) ; 
+        MainScene.showHit ( ( MainScene.txts [ 213 ] + food + MainScene.txts [ 214 ] ) ) ; 
+      }
+      if ( object.Equals ( item , "buyspanishhorse1plus" ) ) {
+        Game.buyHorse [ 1 ] = 1 ; 
+        PlayerPrefs.SetInt ( "buyHorse2", Game.buyHorse [ 1 ] ) ; 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+        MainScene.buytime2 = true ; 
+      }
+      if ( object.Equals ( item , "buygermanhorse1plus" ) ) {
+        Game.buyHorse [ 2 ] = 1 ; 
+        PlayerPrefs.SetInt ( "buyHorse3", Game.buyHorse [ 2 ] ) ; 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+        MainScene.buytime3 = true ; 
+      }
+      if ( object.Equals ( item , "com.tordavia.horse.zombiehorse" ) ) {
+        Game.buyHorse [ 3 ] = 1 ; 
+        PlayerPrefs.SetInt ( "buyHorse4", Game.buyHorse [ 3 ] ) ; 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+        MainScene.buytime4 = true ; 
+      }
+      if ( object.Equals ( item , "com.tordavia.horse.fulltame" ) ) {
+        Game.horsetame [ MainScene.nowHorseId ] = Game.horsetame_max [ MainScene.nowHorseId ] ; 
+        PlayerPrefs.SetInt (( "my" + (MainScene.nowHorseId+1) + "horsetame")  , Game.horsetame [ MainScene.nowHorseId ] ) ; 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+      }
+      if ( object.Equals ( item , "com.tordavia.horse.liger" ) ) {
+        Game.buyHorse [ 4 ] = 1 ; 
+        PlayerPrefs.SetInt ( "buyHorse5", Game.buyHorse [ 4 ] ) ; 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+        MainScene.buytime5 = true ; 
+      }
+      if ( object.Equals ( item , "com.tordavia.horse.eyeworm" ) ) {
+        Game.buyHorse [ 5 ] = 1 ; 
+        PlayerPrefs.SetInt ( "buyHorse6", Game.buyHorse [ 5 ] ) ; 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+        MainScene.buytime6 = true ; 
+      }
+      if ( object.Equals ( item , "com.tordavia.horse.unicorn" ) ) {
+        Game.buyHorse [ 6 ] = 1 ; 
+        PlayerPrefs.SetInt ( "buyHorse7", Game.buyHorse [ 6 ] ) ; 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+        MainScene.buytime7 = true ; 
+      }
+      if ( object.Equals ( item , "com.tordavia.horse.dinosaur" ) ) {
+        Game.buyHorse [ 7 ] = 1 ; 
+        PlayerPrefs.SetInt ( "buyHorse8", Game.buyHorse [ 7 ] ) ; 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+        MainScene.buytime8 = true ; 
+      }
+       if ( object.Equals ( item , "com.tordavia.horse.giftpackage" ) ) {
+        Game.buyHorse [ 1 ] = 1 ; 
+        PlayerPrefs.SetInt ( "buyHorse2", Game.buyHorse [ 1 ] ) ; 
+	    PlayerPrefs.SetInt ( "giftbuy", 1 ) ; 
+	    Game.myMoney = Game.myMoney + 100000;	 
+	    Game.myFood = Game.myFood + 500;	 
+        MainScene.showHit ( MainScene.txts [ 209 ] ) ; 
+      }
+      MainScene.showWindow = false ; 
+      Game.saveGame (  ) ; 
+    }
+    public static  void buyFailed (   ) {
+      MainScene.isIndi = false ; 
+      MainScene.showWindow = false ; 
+    }
+    public static  void drawHit (   ) {
+      if ( MainScene.hitTimes > 0 ) {
+        MainScene.hitTimes-- ; 
+        if ( kge.w > 500 ) {
+          GUI.Box ( new Rect(( ( kge.w - 420 * kge.z ) / 2 ),( kge.h - 80 * kge.z ),( 420 * kge.z ),( 40 * kge.z ))  , MainScene.hitStr ) ; 
+        }
+        else {
+          GUI.Box ( new Rect(( ( kge.w - 420 * kge.z ) / 2 ),( kge.h - 80 * kge.z ),( 420 * kge.z ),( 60 * kge.z ))  , MainScene.hitStr ) ; 
+        }
+      }
+    }
+    public static  void showMessage ( System.Object wid , System.Object wmode , System.Object info ) {
+      MainScene.infostr = (string)info ; 
+      MainScene.openWindow ( wid , wmode ) ; 
+    }
+    public static  void openWindow ( System.Object wid , System.Object wmode ) {
+      MainScene.windowId = System.Convert.ToInt32 ( wid ) ; 
+      MainScene.windowMode = System.Convert.ToInt32 ( wmode ) ; 
+      MainScene.showWindow = true ; 
+    }
+    public virtual void touchPressed ( int dx , int dy ) {
+      if ( MainScene.state == MainScene.ST_MAIN ) {
+        if ( dx > ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z + MainScene.start [ 0 ].width * 0.7f * kge.z && dy > 280 * kge.z && dy < 280 * kge.z + MainScene.start [ 0 ].height * 0.7f * kge.z ) {
+          MainScene.starttouched = true ; 
+          MainScene.buttonAudio (  ) ; 
+          MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
+        }
+          int dbtnx  = 0 ; 
+          int dbtny  = 0 ; 
+          dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f - MainScene.about [ 0 ].width * 0.9f) ; 
+          dbtny = (int)(kge.h - MainScene.about [ 0 ].height * 0.9f) ; 
+          if ( kge.w > 500 ) {
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + MainScene.about [ 0 ].height * 0.9f ) {
+              MainScene.abouttouched = true ; 
+              MainScene.buttonAudio (  ) ; 
+            }
+          }
+          else {
+            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f * kge.z - MainScene.about [ 0 ].width * 0.9f * kge.z) ; 
+            dbtny = (int)(kge.h - MainScene.about [ 0 ].height * kge.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.about [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + MainScene.about [ 0 ].height * 0.9f * kge.z ) {
+              MainScene.abouttouched = true ; 
+              MainScene.buttonAudio (  ) ; 
+            }
+          }
+          dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f) ; 
+          dbtny = (int)(kge.h - MainScene.moregames [ 0 ].height * 0.9f) ; 
+          if ( kge.w > 500 ) {
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + MainScene.moregames [ 0 ].height * 0.9f ) {
+              MainScene.moregamestouched = true ; 
+              MainScene.buttonAudio (  ) ; 
+            }
+          }
+          else {
+            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f * kge.z) ; 
+            dbtny = (int)(kge.h - MainScene.moregames [ 0 ].height * 0.9f * kge.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.moregames [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + MainScene.moregames [ 0 ].height * 0.9f * kge.z ) {
+              MainScene.moregamestouched = true ; 
+              MainScene.buttonAudio (  ) ; 
+            }
+          }
+      }
+      if ( MainScene.state == MainScene.ST_HORSE ) {
+        float leftx  = 10 * kge.z ; 
+        float rightx  = Screen.width - MainScene.dlgImg.width * kge.z - 15 * kge.z ; 
+        if ( dx > leftx + 20 * kge.z && dx <= leftx + 100 * kge.z && dy > 160 * kge.z && dy < 250 * kge.z ) {
+          MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
+          MainScene.nowHorseId-- ; 
+          if ( MainScene.nowHorseId < 0 ) {
+            MainScene.nowHorseId = 7 ; 
+          }
+          MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
+          MainScene.buttonAudio (  ) ; 
+          return ; 
+        }
+        if ( dx > leftx + 330 * kge.z && dx <= leftx + 420 * kge.z && dy > 160 * kge.z && dy < 250 * kge.z ) {
+          MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
+          MainScene.nowHorseId++ ; 
+          if ( MainScene.nowHorseId > 7 ) {
+            MainScene.nowHorseId = 0 ; 
+          }
+          MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
+          MainScene.buttonAudio (  ) ; 
+          return ; 
+        }
+        int offy  = 0 ; 
+        if ( kge.h > 640 ) {
+          offy = MainScene.dispOffY ; 
+          print ( "dispOffY: " + MainScene.dispOffY ) ; 
+        }
+        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + MainScene.addImg.width * kge.z && dy >= offy + 320 * kge.z - 3 * kge.z && dy <= offy + 320 * kge.z + 6 * kge.z + MainScene.addImg.height * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
+            MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
+            return ; 
+          }
+          if ( Game.mySpeedPower [ MainScene.nowHorseId ] < Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(0) , (object)(MainScene.WM_BACKBUY) ) ; 
+          if ( Game.mySpeedPower [ MainScene.nowHorseId ] >= Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + MainScene.addImg.width * kge.z && dy >= offy + 382 * kge.z - 3 * kge.z && dy <= offy + 382 * kge.z + 6 * kge.z + MainScene.addImg.height * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
+            MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
+            return ; 
+          }
+          if ( Game.mySpeed [ MainScene.nowHorseId ] < Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(1) , (object)(MainScene.WM_BACKBUY) ) ; 
+          if ( Game.mySpeed [ MainScene.nowHorseId ] >= Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + MainScene.addImg.width * kge.z && dy >= offy + 444 * kge.z - 3 * kge.z && dy <= offy + 444 * kge.z + 6 * kge.z + MainScene.addImg.height * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
+            MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
+            return ; 
+          }
+          if ( Game.myRecovery [ MainScene.nowHorseId ] < Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(2) , (object)(MainScene.WM_BACKBUY) ) ; 
+          if ( Game.myRecovery [ MainScene.nowHorseId ] >= Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + MainScene.addImg.width * kge.z && dy >= offy + 506 * kge.z - 3 * kge.z && dy <= offy + 506 * kge.z + 6 * kge.z + MainScene.addImg.height * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
+            MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
+            return ; 
+          }
+          if ( Game.myStamina [ MainScene.nowHorseId ] <= Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(3) , (object)(MainScene.WM_BACKBUY) ) ; 
+          if ( Game.myStamina [ MainScene.nowHorseId ] > Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 352 * kge.z - 10 * kge.z && dy <= 352 * kge.z + MainScene.addImg.height * kge.z + 10 * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 422 * kge.z - 10 * kge.z && dy <= 422 * kge.z + MainScene.addImg.height * kge.z + 10 * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 492 * kge.z - 10 * kge.z && dy <= 492 * kge.z + MainScene.addImg.height * kge.z + 10 * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          MainScene.openWindow ( (object)(22)  , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( PlayerPrefs.GetInt ( "giftbuy" ) == 0 && MainScene.showpress && MainScene.showWindow == false && dx > ( kge.w - MainScene.biggift.width * 0.7f * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - MainScene.biggift.width * 0.7f * kge.z ) / 2 + MainScene.biggift.width * 0.7f * kge.z + 20 * kge.z && dy > kge.h - 300 * kge.z && dy < kge.h - 300 * kge.z + 120 * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          MainScene.gifttouched = true ; 
+          MainScene.openWindow ( (object)(25) , (object)(MainScene.WM_DECLARE) ) ; 
+        }
+      }
+      if ( MainScene.state == MainScene.ST_STAGE ) {
+        if ( MainScene.mapImg == null ) MainScene.mapImg = (Texture2D)Resources.Load ( "GUI/stagemap" , typeof(Texture2D) ) ; 
+        float left  = ( kge.w - MainScene.mapImg.width * kge.z ) / 2 ; 
+        float btnleft  = ( kge.w - 400 * kge.z ) / 2 ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * kge.z && dx < btnleft + MainScene.addImg.width * kge.z + 180 * kge.z && dy >= kge.h - 53 * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * kge.z && dx < btnleft + MainScene.addImg.width * kge.z + 430 * kge.z && dy >= kge.h - 53 * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( kge.w == 854 ) {
+          Debug.Log ( "---------854---------" ) ; 
+          for ( int i  = 0 ; i < 15 ; i++ ) {
+            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 90 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + MainScene.pointImg.width * kge.z + 10 * kge.z && dy <= left - 90 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + MainScene.pointImg.height * kge.z + 10 * kge.z ) {
+              if ( Game.openStage - 1 >= i ) {
+                MainScene.buttonAudio (  ) ; 
+                MainScene.stageSelect = i ; 
+              }
+              else MainScene.showHit ( MainScene.txts [ 108 ] ) ; 
+              return ; 
+            }
+          }
+        }
+        else {
+          Debug.Log ( "---------other---------" ) ; 
+          for ( int i  = 0 ; i < 15 ; i++ ) {
+            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + MainScene.pointImg.width * kge.z + 10 * kge.z && dy <= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + MainScene.pointImg.height * kge.z + 10 * kge.z ) {
+              if ( Game.openStage - 1 >= i ) {
+                MainScene.buttonAudio (  ) ; 
+                MainScene.stageSelect = i ; 
+              }
+              else MainScene.showHit ( MainScene.txts [ 108 ] ) ; 
+              return ; 
+            }
+          }
+        }
+        if ( MainScene.showpress && dx >= 718 * kge.z && dy >= 131 * kge.z && dx <= 718 * kge.z + MainScene.star2.width * kge.z && dy <= 131 * kge.z + MainScene.star2.width * kge.z ) {
+          Debug.Log ( "---------oh---------" ) ; 
+          if ( Game.openStage - 1 >= 15 ) {
+            MainScene.buttonAudio (  ) ; 
+            MainScene.stageSelect = Game.openStage - 1 ; 
+            MainScene.stateAction = MainScene.SA_OUT ; 
+            MainScene.stateGo = 1 ; 
+            Game.starslevel = 1 ; 
+            PlayerPrefs.SetInt ( "starslevel", Game.starslevel ) ; 
+          }
+          else {
+            MainScene.showHit ( MainScene.txts [ 108 ] ) ; 
+            return ; 
+          }
+        }
+      }
+      if ( MainScene.state == MainScene.ST_STAGEPDL ) {
+        float left  = ( kge.w - MainScene.pdl.width * kge.z ) / 2 ; 
+        if ( MainScene.showpress && dx >= 80 * kge.z && dx <= 80 * kge.z + MainScene.star1.width * kge.z && dy >= 154 * kge.z + 306 * kge.z && dy <= 154 * kge.z + 306 * kge.z + MainScene.star1.height * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          if ( Game.openStage - 1 >= 15 ) MainScene.stageSelect = 14 ; 
+          else MainScene.stageSelect = Game.openStage - 1 ; 
+          MainScene.stateAction = MainScene.SA_OUT ; 
+          MainScene.stateGo = 1 ; 
+          Game.starslevel = 0 ; 
+          PlayerPrefs.SetInt ( "starslevel", Game.starslevel ) ; 
+        }
+        float btnleft  = ( kge.w - 400 * kge.z ) / 2 ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * kge.z && dx < btnleft + MainScene.addImg.width * kge.z + 180 * kge.z && dy >= kge.h - 53 * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * kge.z && dx < btnleft + MainScene.addImg.width * kge.z + 430 * kge.z && dy >= kge.h - 53 * kge.z ) {
+          MainScene.buttonAudio (  ) ; 
+          MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
+        }
+        if ( kge.w == 854 ) {
+          for ( int i  = 15 ; i < 30 ; i++ ) {
+            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 80 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + MainScene.pointImg.width * kge.z + 10 * kge.z && dy <= left - 80 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + MainScene.pointImg.height * kge.z + 10 * kge.z && Game.openStage - 1 > 14 ) {
+              if ( Game.openStage - 1 >= i ) {
+                MainScene.buttonAudio (  ) ; 
+                MainScene.stageSelect = i ; 
+              }
+              else {
+                MainScene.showHit ( MainScene.txts [ 108 ] ) ; 
+                return ; 
+              }
+            }
+          }
+        }
+        else {
+          for ( int i  = 15 ; i < 30 ; i++ ) {
+            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + MainScene.pointImg.width * kge.z + 10 * kge.z && dy <= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + MainScene.pointImg.height * kge.z + 10 * kge.z && Game.openStage - 1 > 14 ) {
+              if ( Game.openStage - 1 >= i ) {
+                MainScene.buttonAudio (  ) ; 
+                MainScene.stageSelect = i ; 
+              }
+              else {
+                MainScene.showHit ( MainScene.txts [ 108 ] ) ; 
+                break ; 
+              }
+            }
+          }
+        }
+      }
+    }
+    public static  void showHit ( System.Object msg ) {
+      MainScene.hitTimes = 80 ; 
+      MainScene.hitStr = msg as string ; 
+    }
+    public virtual void touchReleased ( int dx , int dy ) {
+      if ( MainScene.state == MainScene.ST_MAIN && MainScene.showWindow == false ) if ( MainScene.gcTouched == true || MainScene.gcTouched1 == true || MainScene.gcTouched2 == true || MainScene.gcTouched3 == true || MainScene.starttouched == true || MainScene.abouttouched == true || MainScene.moregamestouched == true ) {
+        if ( MainScene.starttouched == true && dx > ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z + MainScene.start [ 0 ].width * 0.7f * kge.z && dy > 280 * kge.z && dy < 280 * kge.z + MainScene.start [ 0 ].height * 0.7f * kge.z ) {
+          MainScene.stateAction = MainScene.SA_OUT ; 
+          MainScene.showpress = false ; 
+          MainScene.presstimes = 50 ; 
+        }
+          int dbtnx  = 0 ; 
+          int dbtny  = 0 ; 
+          if ( kge.w > 500 ) {
+            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f - MainScene.about [ 0 ].width * 0.9f) ; 
+            dbtny = (int)(kge.h - MainScene.about [ 0 ].height * 0.9f) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + MainScene.about [ 0 ].height * 0.9f ) {
+              Game.loadGame (  ) ; 
+              MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
+            }
+            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f) ; 
+            dbtny = (int)(kge.h - MainScene.moregames [ 0 ].height * 0.9f) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + MainScene.moregames [ 0 ].height * 0.9f ) if ( kge.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+          }
+          else {
+            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f * kge.z - MainScene.about [ 0 ].width * 0.9f * kge.z) ; 
+            dbtny = (int)(kge.h - MainScene.about [ 0 ].height * kge.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.about [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + MainScene.about [ 0 ].height * 0.9f * kge.z ) {
+              Game.loadGame (  ) ; 
+              MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
+            }
+            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f * kge.z) ; 
+            dbtny = (int)(kge.h - MainScene.moregames [ 0 ].height * 0.9f * kge.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.moregames [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + MainScene.moregames [ 0 ].height * 0.9f * kge.z ) if ( kge.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+          }
+      }
+      MainScene.gcTouched = false ; 
+      MainScene.gcTouched1 = false ; 
+      MainScene.gcTouched2 = false ; 
+      MainScene.gcTouched3 = false ; 
+      MainScene.starttouched = false ; 
+      MainScene.abouttouched = false ; 
+      MainScene.moregamestouched = false ; 
+      MainScene.racetouched = false ; 
+      MainScene.bettouched = false ; 
+      MainScene.gifttouched = false ; 
+      MainScene.freeTouched = false ; 
+    }
+    public virtual void FixedUpdate1 () {
+      curCounter ++;
+      indexOfImg = (int) (curCounter / 7 % (MainScene.start.Length - 1));
+      curCounter1 ++;
+      indexOfImg1 = (int) (curCounter1 / 7 % MainScene.flashlight.Length);
+      curCounter2 ++;
+      indexOfImg2 = (int) (curCounter2 / 7 % 4);
+    }
+    public virtual void Drawbutton () {
+      if ( MainScene.start [ 0 ] == null ) {
+        MainScene.start [ 0 ] = (Texture2D)Resources.Load ( "GUI/start1" , typeof(Texture2D) ) ; 
+        MainScene.start [ 1 ] = (Texture2D)Resources.Load ( "GUI/start2" , typeof(Texture2D) ) ; 
+        MainScene.start [ 2 ] = (Texture2D)Resources.Load ( "GUI/start3" , typeof(Texture2D) ) ; 
+        MainScene.start [ 3 ] = (Texture2D)Resources.Load ( "GUI/start4" , typeof(Texture2D) ) ; 
+        MainScene.start [ 4 ] = (Texture2D)Resources.Load ( "GUI/start5" , typeof(Texture2D) ) ; 
+      }
+        switch ( MainScene.indexOfImg ) {
+          case 0 : 
+            kge.drawImage3 ( MainScene.start [ 0 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            break ; 
+          case 1 : 
+            kge.drawImage3 ( MainScene.start [ 1 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            break ; 
+          case 2 : 
+            kge.drawImage3 ( MainScene.start [ 2 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            break ; 
+          case 3 : 
+            kge.drawImage3 ( MainScene.start [ 3 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            break ; 
+          case 4 : 
+            kge.drawImage3 ( MainScene.start [ 4 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            break ; 
+        }
+    }
+}
