@@ -3,18 +3,18 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [System.Serializable]
-public class ScreenDrawer : MonoBehaviour
+public class kge : MonoBehaviour
 {
 
 	//Initialize variable
 	[System.NonSerialized]
-	public static float UiScale;
+	public static float z;
 
 	[System.NonSerialized]
-	public static int ScreenWidth;
+	public static int w;
 
 	[System.NonSerialized]
-	public static int ScreenHeight;
+	public static int h;
 
 	[System.NonSerialized]
 	public static float speed;
@@ -41,12 +41,12 @@ public class ScreenDrawer : MonoBehaviour
 		// Runs once per session, so later screen size changes are not picked up.
 		if (isinit) return;
 		isinit = true;
-		ScreenWidth = Screen.width;
-		ScreenHeight = Screen.height;
+		w = Screen.width;
+		h = Screen.height;
 		// For example, a 640 px wide screen gives 640 / 1024 = 0.625.
-		UiScale = ScreenWidth / 1024.0f;
-		if (ScreenWidth >= 854) UiScale = 0.78125f;
-		if (ScreenWidth >= 800) UiScale = 0.76171875f;
+		z = w / 1024.0f;
+		if (w >= 854) z = 0.78125f;
+		if (w >= 800) z = 0.76171875f;
 		// Substring throws if the reported system name has fewer than three characters.
 		string  a = SystemInfo.operatingSystem.Substring(0, 3);
 		if (a == "Win") 
@@ -116,7 +116,7 @@ public class ScreenDrawer : MonoBehaviour
 	public static void  drawImage1 ( Texture img ,  int dx ,  int dy )
 	{
 		if (img == null) return;
-		GUI.DrawTexture(new Rect(dx, dy, img.width * UiScale, img.height * UiScale), img, ScaleMode.ScaleToFit, true, 0);
+		GUI.DrawTexture(new Rect(dx, dy, img.width * z, img.height * z), img, ScaleMode.ScaleToFit, true, 0);
 	}
 	public static void  drawImage2 ( Texture img ,  int dx ,  int dy )
 	{
@@ -126,12 +126,12 @@ public class ScreenDrawer : MonoBehaviour
 	public static void  drawImage3 ( Texture img ,  int dx ,  int dy )
 	{
 		if (img == null) return;
-		Graphics.DrawTexture(new Rect(dx, dy, (img.width * .7f * UiScale), (img.height * .7f * UiScale) ), img,new Rect (0,0,1,1),0,0,0,0);
+		Graphics.DrawTexture(new Rect(dx, dy, (img.width * .7f * z), (img.height * .7f * z) ), img,new Rect (0,0,1,1),0,0,0,0);
 		
 	}
 	public virtual void  Main ()
 	{
 	}
-	public ScreenDrawer()
+	public kge()
 	{}
 }

@@ -209,8 +209,8 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 			myFood = (int)(myFood + curFoodStake[curHorseSort[0]] * foods * HORSE_RATE[curHorseSort[0]]);
 			global::UnityEngine.PlayerPrefs.SetInt("myFood", myFood);
 			this.setHorseRunSoundOff();
-			this.setAllHorseRewind();
-			this.setAllHorsePlay(false);
+			Game.setAllHorseRewind();
+			Game.setAllHorsePlay(false);
 			curState = STATE_GAMBLE_RESULT;
 		}
 		// nowd counts how many whole road lengths the leader has run.
@@ -586,7 +586,7 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 
 	public virtual void gambleUpdate()
 	{
-		this.checkFoodAdd2();
+		Game.checkFoodAdd2();
 		this.gambleTouch();
 		int state = curState;
 		if (state != STATE_GAMBLE)

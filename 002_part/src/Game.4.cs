@@ -137,8 +137,8 @@ public partial class Game : MonoBehaviour
 		} else {
 			kge.init();
 			initGameData();
-			Game.initGame();
-			Game.initRaceStart(Game.hStage);
+			this.initGame();
+			this.initRaceStart(Game.hStage);
 			Resources.UnloadUnusedAssets();
 		}
 	}

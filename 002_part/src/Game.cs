@@ -619,8 +619,8 @@ public partial class Game : MonoBehaviour {
 		jiantou2.active = true;
 		isGamblePause = false;
 		
-		this.setAllHorseRewind();//0524
-		this.setAllHorsePlay(false);//0524
+		Game.setAllHorseRewind();//0524
+		Game.setAllHorsePlay(false);//0524
 		
 		this.initHorseStatusBeforeGamble();
 		

@@ -7,7 +7,7 @@ public partial class MainScene : MonoBehaviour
 	/// branch keys on windowId, so the order of blocks matters only where one id could match two of
 	/// them, as ids 0 to 3 do with the max-level check and the buy block.
 	/// </summary>
-	public virtual void DoWindow(object wid)
+	public virtual void DoWindow(int wid)
 	{
 		int windowButtonX;
 		int windowButtonY;

@@ -35,7 +35,7 @@ public partial class MainScene : MonoBehaviour
 			contentOffset.y = 32f;
 			this.horse_skin.window.contentOffset = contentOffset;
 		}
-		int currentState = this.state;
+		int currentState = MainScene.state;
 		if (currentState == ST_MAIN)
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))
@@ -49,37 +49,37 @@ public partial class MainScene : MonoBehaviour
 					PlayerPrefs.DeleteAll();
 				}
 			}
-			if (this.presstimes > 0)
+			if (MainScene.presstimes > 0)
 			{
-				this.presstimes--;
-				if (this.presstimes == 0)
+				MainScene.presstimes--;
+				if (MainScene.presstimes == 0)
 				{
-					this.showpress = true;
+					MainScene.showpress = true;
 				}
 			}
 			else
 			{
-				this.showpress = true;
+				MainScene.showpress = true;
 			}
-			if (this.stateAction == SA_IN)
+			if (MainScene.stateAction == SA_IN)
 			{
 				// SA_IN raises the offset toward 0 at 5 × speed per call and clamps it there.
 				// SA_OUT lowers it to MAIN_INIT_Y and then switches to the mount page.
-				this.mainTimes = (int)((float)this.mainTimes + 5f * kge.speed);
-				if (this.mainTimes > 0)
+				MainScene.mainTimes = (int)((float)MainScene.mainTimes + 5f * kge.speed);
+				if (MainScene.mainTimes > 0)
 				{
-					this.mainTimes = 0;
+					MainScene.mainTimes = 0;
 				}
 				this.horsestageunload();
 			}
-			if (this.stateAction == SA_OUT)
+			if (MainScene.stateAction == SA_OUT)
 			{
-				this.mainTimes = (int)((float)this.mainTimes - 5f * kge.speed);
-				if (this.mainTimes <= this.MAIN_INIT_Y)
+				MainScene.mainTimes = (int)((float)MainScene.mainTimes - 5f * kge.speed);
+				if (MainScene.mainTimes <= MainScene.MAIN_INIT_Y)
 				{
-					this.mainTimes = this.MAIN_INIT_Y;
-					this.state = ST_HORSE;
-					this.stateAction = SA_IN;
+					MainScene.mainTimes = MainScene.MAIN_INIT_Y;
+					MainScene.state = ST_HORSE;
+					MainScene.stateAction = SA_IN;
 					this.horsestageload();
 				}
 			}
@@ -101,9 +101,9 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (kge.w > 500)
 			{
-				if (!this.showWindow)
+				if (!MainScene.showWindow)
 				{
-					if (this.starttouched)
+					if (MainScene.starttouched)
 					{
 						if (kge.w > 960)
 						{
@@ -125,7 +125,7 @@ public partial class MainScene : MonoBehaviour
 							this.Drawbutton1();
 						}
 					}
-					if (this.abouttouched)
+					if (MainScene.abouttouched)
 					{
 						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)kge.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[1]);
 					}
@@ -133,7 +133,7 @@ public partial class MainScene : MonoBehaviour
 					{
 						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)kge.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[0]);
 					}
-					if (this.moregamestouched)
+					if (MainScene.moregamestouched)
 					{
 						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f, (float)kge.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[1]);
 					}
@@ -145,9 +145,9 @@ public partial class MainScene : MonoBehaviour
 			}
 			else
 			{
-				if (!this.showWindow)
+				if (!MainScene.showWindow)
 				{
-					if (this.starttouched)
+					if (MainScene.starttouched)
 					{
 						kge.drawImage3(this.start[5], (int)(((float)kge.w - 250f * kge.z) / 2f - 10f * kge.z), (int)(280f * kge.z));
 					}
@@ -155,7 +155,7 @@ public partial class MainScene : MonoBehaviour
 					{
 						this.Drawbutton1();
 					}
-					if (this.abouttouched)
+					if (MainScene.abouttouched)
 					{
 						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f - (float)this.about[0].width * kge.z, (float)kge.h - (float)this.about[0].height * kge.z * 0.9f, (float)this.about[0].width * 0.9f * kge.z, (float)this.about[0].height * 0.9f * kge.z), this.about[1]);
 					}
@@ -163,7 +163,7 @@ public partial class MainScene : MonoBehaviour
 					{
 						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f - (float)this.about[0].width * kge.z, (float)kge.h - (float)this.about[0].height * kge.z * 0.9f, (float)this.about[0].width * 0.9f * kge.z, (float)this.about[0].height * 0.9f * kge.z), this.about[0]);
 					}
-					if (this.moregamestouched)
+					if (MainScene.moregamestouched)
 					{
 						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f, (float)kge.h - (float)this.moregames[0].height * kge.z * 0.9f, (float)this.moregames[0].width * 0.9f * kge.z, (float)this.moregames[0].height * 0.9f * kge.z), this.moregames[1]);
 					}
@@ -226,84 +226,84 @@ public partial class MainScene : MonoBehaviour
 				float leftX = 10f * kge.z;
 				float rightX = (float)Screen.width - (float)this.dlgImg.width * kge.z - 15f * kge.z;
 				int offsetY = 0;
-				this.stopdrawgift = true;
-				if (this.presstimes > 0)
+				MainScene.stopdrawgift = true;
+				if (MainScene.presstimes > 0)
 				{
-					this.presstimes--;
-					if (this.presstimes == 0)
+					MainScene.presstimes--;
+					if (MainScene.presstimes == 0)
 					{
-						this.showpress = true;
+						MainScene.showpress = true;
 					}
 				}
 				else
 				{
-					this.showpress = true;
+					MainScene.showpress = true;
 				}
 				// horseTimes reaches 0 only once the slide-in has finished. checkTimes is never
 				// reset here, so the daily food check fires on the fifth settled OnGUI call after
 				// this screen is reached.
-				if (this.horseTimes == 0)
+				if (MainScene.horseTimes == 0)
 				{
-					this.checkTimes++;
-					if (this.checkTimes == 5)
+					MainScene.checkTimes++;
+					if (MainScene.checkTimes == 5)
 					{
-						this.todayGetFood = Game.checkFoodAdd();
-						if (this.todayGetFood > 0)
+						MainScene.todayGetFood = Game.checkFoodAdd();
+						if (MainScene.todayGetFood > 0)
 						{
-							this.openWindow(13, WM_BACK);
+							MainScene.openWindow(13, WM_BACK);
 						}
 					}
 				}
-				if (this.stateAction == SA_IN)
+				if (MainScene.stateAction == SA_IN)
 				{
-					this.horseTimes = (int)((float)this.horseTimes + 10f * kge.speed);
-					if (this.horseTimes > 0)
+					MainScene.horseTimes = (int)((float)MainScene.horseTimes + 10f * kge.speed);
+					if (MainScene.horseTimes > 0)
 					{
-						this.horseTimes = 0;
+						MainScene.horseTimes = 0;
 					}
-					offsetY = this.horseTimes;
+					offsetY = MainScene.horseTimes;
 					this.mainstageunload();
 					this.pdlstageunload();
 					this.earthstageunload();
 				}
-				if (this.stateAction == SA_OUT)
+				if (MainScene.stateAction == SA_OUT)
 				{
 					// Slide-out ends once the offset passes HORSE_INIT_Y × z. stateGo then picks
 					// the next screen: 0 goes to the title, 1 to the Earth map, 4 to the Pandora
 					// map. Any other stateGo value leaves the page stuck off-screen.
-					this.horseTimes = (int)((float)this.horseTimes - 10f * kge.speed);
-					if ((float)this.horseTimes <= (float)this.HORSE_INIT_Y * kge.z)
+					MainScene.horseTimes = (int)((float)MainScene.horseTimes - 10f * kge.speed);
+					if ((float)MainScene.horseTimes <= (float)MainScene.HORSE_INIT_Y * kge.z)
 					{
-						if (this.stateGo == 0)
+						if (MainScene.stateGo == 0)
 						{
-							this.horseTimes = (int)((float)this.HORSE_INIT_Y * kge.z);
-							this.state = ST_MAIN;
-							this.stateAction = SA_IN;
-							this.mainTimes = (int)((float)this.MAIN_INIT_Y * kge.z);
+							MainScene.horseTimes = (int)((float)MainScene.HORSE_INIT_Y * kge.z);
+							MainScene.state = ST_MAIN;
+							MainScene.stateAction = SA_IN;
+							MainScene.mainTimes = (int)((float)MainScene.MAIN_INIT_Y * kge.z);
 							this.mainstageload();
 						}
 						else
 						{
-							if (this.stateGo == 1)
+							if (MainScene.stateGo == 1)
 							{
-								this.state = ST_STAGE;
-								this.stageTimes = (int)((float)this.STAGE_INIT_Y * kge.z);
-								this.stateAction = SA_IN;
+								MainScene.state = ST_STAGE;
+								MainScene.stageTimes = (int)((float)MainScene.STAGE_INIT_Y * kge.z);
+								MainScene.stateAction = SA_IN;
 								this.earthstageload();
 							}
 							else
 							{
-								if (this.stateGo == 4)
+								if (MainScene.stateGo == 4)
 								{
-									this.state = ST_STAGEPDL;
-									this.stageTimes = (int)((float)this.STAGE_INIT_Y * kge.z);
-									this.stateAction = SA_IN;
+									MainScene.state = ST_STAGEPDL;
+									MainScene.stageTimes = (int)((float)MainScene.STAGE_INIT_Y * kge.z);
+									MainScene.stateAction = SA_IN;
 									this.pdlstageload();
 								}
 							}
 						}
 					}
-					offsetY = this.horseTimes;
+					offsetY = MainScene.horseTimes;
 				}
 				if (kge.w > 500)
 				{
@@ -317,45 +317,45 @@ public partial class MainScene : MonoBehaviour
 				}
 				// dispOffY shifts every panel drawn between here and its subtraction further down.
 				// The Back and Start buttons and the gift are laid out without it.
-				offsetY += this.dispOffY;
+				offsetY += MainScene.dispOffY;
 				GUI.DrawTexture(new Rect(leftX + 50f * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
 				GUI.DrawTexture(new Rect(leftX + (float)(this.dlgImg.width - 80) * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
 				GUI.DrawTexture(new Rect(leftX, (float)offsetY + 65f * kge.z - 25f * kge.z, (float)this.dlgImg.width * kge.z, (float)this.dlgImg.height * kge.z), this.dlgImg);
 				GUI.DrawTexture(new Rect(rightX + 50f * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
 				GUI.DrawTexture(new Rect(rightX + (float)(this.dlgImg.width - 80) * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
 				GUI.DrawTexture(new Rect(rightX, (float)offsetY + 65f * kge.z - 25f * kge.z, (float)this.dlgImg.width * kge.z, (float)this.dlgImg.height * kge.z), this.dlgImg);
-				GUI.DrawTexture(new Rect(leftX + 80f * kge.z, (float)offsetY + 100f * kge.z, 240f * kge.z, 240f * kge.z), this.horseRender[this.nowHorseId]);
-				if (!this.showWindow && Game.buyHorse[this.nowHorseId] == 0)
+				GUI.DrawTexture(new Rect(leftX + 80f * kge.z, (float)offsetY + 100f * kge.z, 240f * kge.z, 240f * kge.z), this.horseRender[MainScene.nowHorseId]);
+				if (!MainScene.showWindow && Game.buyHorse[MainScene.nowHorseId] == 0)
 				{
-					if (GUI.Button(new Rect(leftX + 260f * kge.z, (float)offsetY + 250f * kge.z, 124f * kge.z, 58f * kge.z), this.txts[90]))
+					if (GUI.Button(new Rect(leftX + 260f * kge.z, (float)offsetY + 250f * kge.z, 124f * kge.z, 58f * kge.z), MainScene.txts[90]))
 					{
-						if (this.nowHorseId == 1)
+						if (MainScene.nowHorseId == 1)
 						{
-							this.openWindow(7, WM_DECLARE);
+							MainScene.openWindow(7, WM_DECLARE);
 						}
-						if (this.nowHorseId == 2)
+						if (MainScene.nowHorseId == 2)
 						{
-							this.openWindow(8, WM_DECLARE);
+							MainScene.openWindow(8, WM_DECLARE);
 						}
-						if (this.nowHorseId == 3)
+						if (MainScene.nowHorseId == 3)
 						{
-							this.openWindow(15, WM_DECLARE);
+							MainScene.openWindow(15, WM_DECLARE);
 						}
-						if (this.nowHorseId == 4)
+						if (MainScene.nowHorseId == 4)
 						{
-							this.openWindow(20, WM_DECLARE);
+							MainScene.openWindow(20, WM_DECLARE);
 						}
-						if (this.nowHorseId == 5)
+						if (MainScene.nowHorseId == 5)
 						{
-							this.openWindow(21, WM_DECLARE);
+							MainScene.openWindow(21, WM_DECLARE);
 						}
-						if (this.nowHorseId == 6)
+						if (MainScene.nowHorseId == 6)
 						{
-							this.openWindow(26, WM_DECLARE);
+							MainScene.openWindow(26, WM_DECLARE);
 						}
-						if (this.nowHorseId == 7)
+						if (MainScene.nowHorseId == 7)
 						{
-							this.openWindow(27, WM_DECLARE);
+							MainScene.openWindow(27, WM_DECLARE);
 						}
 					}
 				}
@@ -363,15 +363,15 @@ public partial class MainScene : MonoBehaviour
 				GUI.DrawTexture(new Rect(leftX + 350f * kge.z, (float)offsetY + 180f * kge.z, (float)this.nextImg.width * kge.z, (float)this.nextImg.height * kge.z), this.nextImg);
 				if (kge.w > 500)
 				{
-					GUI.Label(new Rect(leftX + 132f * kge.z, (float)offsetY + 65f * kge.z, 160f, 36f), this.txts[18]);
+					GUI.Label(new Rect(leftX + 132f * kge.z, (float)offsetY + 65f * kge.z, 160f, 36f), MainScene.txts[18]);
 				}
 				else
 				{
-					GUI.Label(new Rect(leftX + 132f * kge.z, (float)offsetY + 65f * kge.z, 160f * kge.z, 36f), this.txts[18]);
+					GUI.Label(new Rect(leftX + 132f * kge.z, (float)offsetY + 65f * kge.z, 160f * kge.z, 36f), MainScene.txts[18]);
 				}
 				// Star count by horse: ids 0 to 3 show id + 1 stars, ids 4 and 5 show 4 stars, and
 				// ids 6 and up show 5.
-				if (this.nowHorseId > 5)
+				if (MainScene.nowHorseId > 5)
 				{
 					for (int i = 0; i < 5; i++)
 					{
@@ -380,7 +380,7 @@ public partial class MainScene : MonoBehaviour
 				}
 				else
 				{
-					if (this.nowHorseId > 3 && this.nowHorseId < 6)
+					if (MainScene.nowHorseId > 3 && MainScene.nowHorseId < 6)
 					{
 						for (int j = 0; j < 4; j++)
 						{
@@ -389,7 +389,7 @@ public partial class MainScene : MonoBehaviour
 					}
 					else
 					{
-						for (int k = 0; k < this.nowHorseId + 1; k++)
+						for (int k = 0; k < MainScene.nowHorseId + 1; k++)
 						{
 							GUI.DrawTexture(new Rect(leftX + 40f * kge.z + (float)k * (float)this.starImg.width * 0.51f * kge.z, 250f * kge.z + (float)offsetY, (float)this.starImg.width * 0.5f * kge.z, (float)this.starImg.height * 0.5f * kge.z), this.starImg);
 						}
@@ -398,10 +398,10 @@ public partial class MainScene : MonoBehaviour
 				GUI.DrawTexture(new Rect(leftX + 40f * kge.z, (float)offsetY + 325f * kge.z, (float)this.infoImg.width * kge.z, (float)this.infoImg.height * kge.z), this.infoImg);
 				// The four property bars are drawn at (3 + nowHorseId)/10 of full width. Horse 0
 				// gets 30% and horse 7 gets 100%, so ids above 7 would overflow the frame.
-				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 332f * kge.z, (float)this.property.width * kge.z * (float)(3 + this.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 394f * kge.z, (float)this.property.width * kge.z * (float)(3 + this.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 456f * kge.z, (float)this.property.width * kge.z * (float)(3 + this.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 518f * kge.z, (float)this.property.width * kge.z * (float)(3 + this.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 332f * kge.z, (float)this.property.width * kge.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 394f * kge.z, (float)this.property.width * kge.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 456f * kge.z, (float)this.property.width * kge.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 518f * kge.z, (float)this.property.width * kge.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
 				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 325f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
 				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 387f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
 				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 449f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
@@ -410,27 +410,27 @@ public partial class MainScene : MonoBehaviour
 				{
 					if (l == 0)
 					{
-						this.a1 = Game.mySpeedPower[this.nowHorseId];
-						this.a2 = Game.mySpeedPower_def[this.nowHorseId];
-						this.a3 = Game.mySpeedPower_max[this.nowHorseId];
+						this.a1 = Game.mySpeedPower[MainScene.nowHorseId];
+						this.a2 = Game.mySpeedPower_def[MainScene.nowHorseId];
+						this.a3 = Game.mySpeedPower_max[MainScene.nowHorseId];
 					}
 					if (l == 1)
 					{
-						this.a1 = Game.mySpeed[this.nowHorseId];
-						this.a2 = Game.mySpeed_def[this.nowHorseId];
-						this.a3 = Game.mySpeed_max[this.nowHorseId];
+						this.a1 = Game.mySpeed[MainScene.nowHorseId];
+						this.a2 = Game.mySpeed_def[MainScene.nowHorseId];
+						this.a3 = Game.mySpeed_max[MainScene.nowHorseId];
 					}
 					if (l == 2)
 					{
-						this.a1 = Game.myRecovery[this.nowHorseId];
-						this.a2 = Game.myRecovery_def[this.nowHorseId];
-						this.a3 = Game.myRecovery_max[this.nowHorseId];
+						this.a1 = Game.myRecovery[MainScene.nowHorseId];
+						this.a2 = Game.myRecovery_def[MainScene.nowHorseId];
+						this.a3 = Game.myRecovery_max[MainScene.nowHorseId];
 					}
 					if (l == 3)
 					{
-						this.a1 = Game.myStamina[this.nowHorseId];
-						this.a2 = Game.myStamina_def[this.nowHorseId];
-						this.a3 = Game.myStamina_max[this.nowHorseId];
+						this.a1 = Game.myStamina[MainScene.nowHorseId];
+						this.a2 = Game.myStamina_def[MainScene.nowHorseId];
+						this.a3 = Game.myStamina_max[MainScene.nowHorseId];
 					}
 					// Each stat is mapped to 0..1 between its default and its max. Stamina (l ==
 					// 3) is computed with both sides negated, which gives the same value. Example:
@@ -466,16 +466,16 @@ public partial class MainScene : MonoBehaviour
 						// The bar width grows with both nowHorseId and level. Example: horse 2 at
 						// level 5 gives width × (1 + 2 + 1.0) / 10 = 0.4 × the image width, scaled
 						// by z.
-						GUI.DrawTexture(new Rect(leftX + 32f * kge.z + 160f * kge.z, (float)offsetY + ((float)(325 + 62 * l) * kge.z + 7f * kge.z), (float)this.iImg[0].width * kge.z * (1f + (float)this.nowHorseId + (float)level * 0.2f) / 10f, (float)this.iImg[0].height * kge.z), this.iImg[l]);
+						GUI.DrawTexture(new Rect(leftX + 32f * kge.z + 160f * kge.z, (float)offsetY + ((float)(325 + 62 * l) * kge.z + 7f * kge.z), (float)this.iImg[0].width * kge.z * (1f + (float)MainScene.nowHorseId + (float)level * 0.2f) / 10f, (float)this.iImg[0].height * kge.z), this.iImg[l]);
 					}
 				}
 				if (kge.w > 500)
 				{
-					GUI.Label(new Rect(rightX + 50f * kge.z, (float)offsetY + 65f * kge.z, 180f, 36f), this.txts[19]);
+					GUI.Label(new Rect(rightX + 50f * kge.z, (float)offsetY + 65f * kge.z, 180f, 36f), MainScene.txts[19]);
 				}
 				else
 				{
-					GUI.Label(new Rect(rightX + 50f * kge.z, (float)offsetY + 65f * kge.z, 180f * kge.z, 36f), this.txts[19]);
+					GUI.Label(new Rect(rightX + 50f * kge.z, (float)offsetY + 65f * kge.z, 180f * kge.z, 36f), MainScene.txts[19]);
 				}
 				GUI.DrawTexture(new Rect(rightX + 48f * kge.z, (float)offsetY + 140f * kge.z, (float)this.winsImg.width * kge.z, (float)this.winsImg.height * kge.z), this.winsImg);
 				if (kge.w > 500)
@@ -503,9 +503,9 @@ public partial class MainScene : MonoBehaviour
 						kge.drawNumberString(this.numImgsmall2, (int)(rightX + 300f * kge.z), (int)((float)offsetY + 431f * kge.z), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 					}
 				}
-				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 352f * kge.z, 100f * kge.z, 36f), this.txts[20]);
-				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 422f * kge.z, 100f * kge.z, 36f), this.txts[21]);
-				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 492f * kge.z, 100f * kge.z, 36f), this.txts[22]);
+				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 352f * kge.z, 100f * kge.z, 36f), MainScene.txts[20]);
+				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 422f * kge.z, 100f * kge.z, 36f), MainScene.txts[21]);
+				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 492f * kge.z, 100f * kge.z, 36f), MainScene.txts[22]);
 				if (kge.w > 500)
 				{
 					kge.drawImage(this.dollerImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 346f * kge.z));
@@ -520,24 +520,24 @@ public partial class MainScene : MonoBehaviour
 				}
 				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 357f * kge.z, 180f * kge.z, 36f), Game.myMoney + string.Empty);
 				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 427f * kge.z, 180f * kge.z, 36f), Game.myFood + string.Empty);
-				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 492f * kge.z, 180f * kge.z, 36f), Game.horsetame[this.nowHorseId] + "/" + Game.horsetame_max[this.nowHorseId]);
-				if (!this.showWindow)
+				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 492f * kge.z, 180f * kge.z, 36f), Game.horsetame[MainScene.nowHorseId] + "/" + Game.horsetame_max[MainScene.nowHorseId]);
+				if (!MainScene.showWindow)
 				{
 					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 352f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
 					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 422f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
 					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 492f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
 				}
-				offsetY -= this.dispOffY;
-				if (!this.showWindow)
+				offsetY -= MainScene.dispOffY;
+				if (!MainScene.showWindow)
 				{
-					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z + (float)offsetY, 200f * kge.z, 60f * kge.z), this.txts[5]))
+					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z + (float)offsetY, 200f * kge.z, 60f * kge.z), MainScene.txts[5]))
 					{
 						this.buttonAudio();
-						this.showpress = false;
-						this.presstimes = 200;
-						this.stateAction = SA_OUT;
-						this.stateGo = 0;
-						MainCamvas.SSS(this.nowHorseId, false);
+						MainScene.showpress = false;
+						MainScene.presstimes = 200;
+						MainScene.stateAction = SA_OUT;
+						MainScene.stateGo = 0;
+						MainCamvas.SSS(MainScene.nowHorseId, false);
 					}
 				}
 				int startShift = 0;
@@ -545,72 +545,72 @@ public partial class MainScene : MonoBehaviour
 				{
 					startShift = 17;
 				}
-				if (!this.showWindow)
+				if (!MainScene.showWindow)
 				{
-					if (GUI.Button(new Rect((float)startShift + (float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z + (float)offsetY, 200f * kge.z, 60f * kge.z), this.txts[24]))
+					if (GUI.Button(new Rect((float)startShift + (float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z + (float)offsetY, 200f * kge.z, 60f * kge.z), MainScene.txts[24]))
 					{
 						this.buttonAudio();
-						this.showpress = false;
-						this.presstimes = 200;
+						MainScene.showpress = false;
+						MainScene.presstimes = 200;
 						// An unbought mount opens its purchase window instead of starting. The
 						// window ids map horse 1..7 to 7, 8, 15, 20, 21, 26 and 27, and the same
 						// ids pick the price branches in the WM_DECLARE block below.
-						if (Game.buyHorse[this.nowHorseId] <= 0)
+						if (Game.buyHorse[MainScene.nowHorseId] <= 0)
 						{
-							if (this.nowHorseId == 1)
+							if (MainScene.nowHorseId == 1)
 							{
-								this.openWindow(7, WM_DECLARE);
+								MainScene.openWindow(7, WM_DECLARE);
 							}
-							if (this.nowHorseId == 2)
+							if (MainScene.nowHorseId == 2)
 							{
-								this.openWindow(8, WM_DECLARE);
+								MainScene.openWindow(8, WM_DECLARE);
 							}
-							if (this.nowHorseId == 3)
+							if (MainScene.nowHorseId == 3)
 							{
-								this.openWindow(15, WM_DECLARE);
+								MainScene.openWindow(15, WM_DECLARE);
 							}
-							if (this.nowHorseId == 4)
+							if (MainScene.nowHorseId == 4)
 							{
-								this.openWindow(20, WM_DECLARE);
+								MainScene.openWindow(20, WM_DECLARE);
 							}
-							if (this.nowHorseId == 5)
+							if (MainScene.nowHorseId == 5)
 							{
-								this.openWindow(21, WM_DECLARE);
+								MainScene.openWindow(21, WM_DECLARE);
 							}
-							if (this.nowHorseId == 6)
+							if (MainScene.nowHorseId == 6)
 							{
-								this.openWindow(26, WM_DECLARE);
+								MainScene.openWindow(26, WM_DECLARE);
 							}
-							if (this.nowHorseId == 7)
+							if (MainScene.nowHorseId == 7)
 							{
-								this.openWindow(27, WM_DECLARE);
+								MainScene.openWindow(27, WM_DECLARE);
 							}
 						}
 						else
 						{
-							MainCamvas.SSS(this.nowHorseId, false);
-							this.stateAction = SA_OUT;
+							MainCamvas.SSS(MainScene.nowHorseId, false);
+							MainScene.stateAction = SA_OUT;
 							// starslevel chooses which world map the Start button leads to. 0
 							// means Earth (stateGo 1) and 1 means Pandora (stateGo 4). Any other
 							// value keeps the old stateGo, while stateAction is still set to
 							// SA_OUT.
 							if (Game.starslevel == 0)
 							{
-								this.stateAction = SA_OUT;
-								this.stateGo = 1;
+								MainScene.stateAction = SA_OUT;
+								MainScene.stateGo = 1;
 							}
 							else
 							{
 								if (Game.starslevel == 1)
 								{
-									this.stateAction = SA_OUT;
-									this.stateGo = 4;
+									MainScene.stateAction = SA_OUT;
+									MainScene.stateGo = 4;
 								}
 							}
 						}
 					}
 				}
-				if (!this.showWindow && PlayerPrefs.GetInt("giftbuy") == 0 && this.isReg == 1)
+				if (!MainScene.showWindow && PlayerPrefs.GetInt("giftbuy") == 0 && MainScene.isReg == 1)
 				{
 					this.Drawgift(offsetY);
 				}
@@ -623,13 +623,13 @@ public partial class MainScene : MonoBehaviour
 					int rewarded = PlayerPrefs.GetInt("getreword");
 					if (rewarded == 0)
 					{
-						this.openWindow(70, WM_BACK);
+						MainScene.openWindow(70, WM_BACK);
 						Game.myMoney += 5000;
 						Game.myFood += 100;
 						PlayerPrefs.SetInt("myMoney", Game.myMoney);
 						PlayerPrefs.SetInt("myFood", Game.myFood);
 						PlayerPrefs.SetInt("getreword", 1);
-						this.showHit("GET 5000 Gold & 100 Food!");
+						MainScene.showHit("GET 5000 Gold & 100 Food!");
 					}
 				}
 			}
@@ -643,51 +643,51 @@ public partial class MainScene : MonoBehaviour
 					}
 					float mapX = (float)(kge.w - this.mapImg.width * kge.z) / 2f;
 					int mapOffsetY = 0;
-					if (this.presstimes > 0)
+					if (MainScene.presstimes > 0)
 					{
-						this.presstimes--;
-						if (this.presstimes == 0)
+						MainScene.presstimes--;
+						if (MainScene.presstimes == 0)
 						{
-							this.showpress = true;
+							MainScene.showpress = true;
 						}
 					}
 					else
 					{
-						this.showpress = true;
+						MainScene.showpress = true;
 					}
-					if (this.stateAction == SA_IN)
+					if (MainScene.stateAction == SA_IN)
 					{
-						this.stageTimes = (int)((float)this.stageTimes + 10f * kge.speed);
-						if (this.stageTimes > 0)
+						MainScene.stageTimes = (int)((float)MainScene.stageTimes + 10f * kge.speed);
+						if (MainScene.stageTimes > 0)
 						{
-							this.stageTimes = 0;
+							MainScene.stageTimes = 0;
 						}
 						this.horsestageunload();
 						this.pdlstageunload();
 					}
-					if (this.stateAction == SA_OUT)
+					if (MainScene.stateAction == SA_OUT)
 					{
-						this.stageTimes = (int)((float)this.stageTimes - 10f * kge.speed);
-						if (this.stageTimes <= this.MAIN_INIT_Y)
+						MainScene.stageTimes = (int)((float)MainScene.stageTimes - 10f * kge.speed);
+						if (MainScene.stageTimes <= MainScene.MAIN_INIT_Y)
 						{
-							if (this.stateGo == 0)
+							if (MainScene.stateGo == 0)
 							{
-								this.mainTimes = this.MAIN_INIT_Y;
-								this.state = ST_HORSE;
-								this.stateAction = SA_IN;
+								MainScene.mainTimes = MainScene.MAIN_INIT_Y;
+								MainScene.state = ST_HORSE;
+								MainScene.stateAction = SA_IN;
 								this.horsestageload();
 							}
 							else
 							{
-								if (this.stateGo == 1)
+								if (MainScene.stateGo == 1)
 								{
-									this.mainTimes = this.MAIN_INIT_Y;
-									this.state = ST_STAGEPDL;
-									this.stateAction = SA_IN;
+									MainScene.mainTimes = MainScene.MAIN_INIT_Y;
+									MainScene.state = ST_STAGEPDL;
+									MainScene.stateAction = SA_IN;
 									this.pdlstageload();
 								}
 							}
-							this.stageTimes = this.MAIN_INIT_Y;
+							MainScene.stageTimes = MainScene.MAIN_INIT_Y;
 						}
 					}
 					if (this.mainBgImg == null)
@@ -704,18 +704,18 @@ public partial class MainScene : MonoBehaviour
 						GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainBgImg);
 						kge.drawImage1(this.titleImg, 0, (int)(-20f * kge.z));
 					}
-					mapOffsetY = this.stageTimes;
+					mapOffsetY = MainScene.stageTimes;
 					GUI.DrawTexture(new Rect(mapX - 55f * kge.z, -(float)mapOffsetY + 30f * kge.z, (float)this.mapImg.width * kge.z * 0.95f, (float)this.mapImg.height * kge.z * 0.95f), this.mapImg);
 					GUI.DrawTexture(new Rect((float)kge.w - 240f * kge.z, -(float)mapOffsetY + 130f * kge.z, (float)this.stageInfoImg.width * kge.z, (float)this.stageInfoImg.height * kge.z), this.stageInfoImg);
-					GUI.Label(new Rect((float)kge.w - 280f * kge.z, -(float)mapOffsetY + 184f * kge.z + 0f * kge.z, 300f * kge.z, 36f), Game.mapname[this.stageSelect]);
-					GUI.Label(new Rect((float)kge.w - 270f * kge.z, -(float)mapOffsetY + 184f * kge.z + 102f * kge.z, 300f * kge.z, 36f), Game.hStageM[this.stageSelect] + this.txts[171] + "/" + (Game.hStageF[this.stageSelect] + this.nowHorseId) + this.txts[170]);
-					GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)mapOffsetY + 184f * kge.z + 204f * kge.z, 300f * kge.z, 36f), Game.hStageD[this.stageSelect] + this.txts[203]);
-					GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)mapOffsetY + 184f * kge.z + 306f * kge.z, 300f * kge.z, 36f), Game.hStageG[this.stageSelect] + this.txts[203]);
+					GUI.Label(new Rect((float)kge.w - 280f * kge.z, -(float)mapOffsetY + 184f * kge.z + 0f * kge.z, 300f * kge.z, 36f), Game.mapname[MainScene.stageSelect]);
+					GUI.Label(new Rect((float)kge.w - 270f * kge.z, -(float)mapOffsetY + 184f * kge.z + 102f * kge.z, 300f * kge.z, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
+					GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)mapOffsetY + 184f * kge.z + 204f * kge.z, 300f * kge.z, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
+					GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)mapOffsetY + 184f * kge.z + 306f * kge.z, 300f * kge.z, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
 					if (Game.openStage - 1 <= 14)
 					{
 						this.Drawlight((int)mapX, mapOffsetY);
 					}
-					GUI.DrawTexture(new Rect(mapX - 48f * kge.z + (float)Game.mapx[this.stageSelect] * kge.z * 0.95f - 3f * kge.z, -(float)mapOffsetY + 30f * kge.z + (float)Game.mapy[this.stageSelect] * kge.z * 0.95f - 40f * kge.z, (float)this.flagImg.width * kge.z, (float)this.flagImg.height * kge.z), this.flagImg);
+					GUI.DrawTexture(new Rect(mapX - 48f * kge.z + (float)Game.mapx[MainScene.stageSelect] * kge.z * 0.95f - 3f * kge.z, -(float)mapOffsetY + 30f * kge.z + (float)Game.mapy[MainScene.stageSelect] * kge.z * 0.95f - 40f * kge.z, (float)this.flagImg.width * kge.z, (float)this.flagImg.height * kge.z), this.flagImg);
 					GUI.DrawTexture(new Rect(719f * kge.z, -(float)mapOffsetY + 184f * kge.z + 0f * kge.z, (float)this.trackline.width * kge.z, (float)this.trackline.height * kge.z), this.trackline);
 					GUI.DrawTexture(new Rect(718f * kge.z, -(float)mapOffsetY + 131f * kge.z + 0f * kge.z, (float)this.star2.width * kge.z, (float)this.star2.height * kge.z), this.star2);
 					// The register window returns from OnGUI early. The full-screen Box is drawn
@@ -725,34 +725,34 @@ public partial class MainScene : MonoBehaviour
 					{
 						string text = this.GetStr(new string[]
 						{
-							this.txts[227],
+							MainScene.txts[227],
 							"\n",
 							"\n",
 							"\n",
-							this.txts[228],
+							MainScene.txts[228],
 							"\n",
-							this.txts[229],
+							MainScene.txts[229],
 							"\n",
-							this.txts[230],
+							MainScene.txts[230],
 							"\n",
-							this.txts[231],
+							MainScene.txts[231],
 							"\n",
-							this.txts[232]
+							MainScene.txts[232]
 						});
 						GUI.Window(1, new Rect(((float)kge.w - 500f * kge.z) * 0.5f, ((float)kge.h - 600f * kge.z) * 0.5f, 500f * kge.z, 600f * kge.z), new GUI.WindowFunction(this.doREG), text);
 						GUI.Box(new Rect(-50f, -50f, (float)(kge.w + 100), (float)(kge.h + 100)), string.Empty);
 						return;
 					}
-					if (!this.showWindow)
+					if (!MainScene.showWindow)
 					{
-						if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z - (float)mapOffsetY, 220f * kge.z, 60f * kge.z), this.txts[5]))
+						if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z - (float)mapOffsetY, 220f * kge.z, 60f * kge.z), MainScene.txts[5]))
 						{
-							MainCamvas.SSS(this.nowHorseId, true);
+							MainCamvas.SSS(MainScene.nowHorseId, true);
 							this.buttonAudio();
-							this.showpress = false;
-							this.presstimes = 200;
-							this.stateAction = SA_OUT;
-							this.stateGo = 0;
+							MainScene.showpress = false;
+							MainScene.presstimes = 200;
+							MainScene.stateAction = SA_OUT;
+							MainScene.stateGo = 0;
 						}
 					}
 					float barX = ((float)kge.w - 400f * kge.z) / 2f;
@@ -785,9 +785,9 @@ public partial class MainScene : MonoBehaviour
 						kge.drawImage1(this.addImg, (int)(barX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
 						GUI.Label(new Rect(barX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
 					}
-					if (!this.showWindow)
+					if (!MainScene.showWindow)
 					{
-						if (GUI.Button(new Rect((float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z - (float)mapOffsetY, 220f * kge.z, 60f * kge.z), this.txts[107]))
+						if (GUI.Button(new Rect((float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z - (float)mapOffsetY, 220f * kge.z, 60f * kge.z), MainScene.txts[107]))
 						{
 							GameObject admob = GameObject.Find("Admob");
 							admob.SendMessage("HideBanner");
@@ -799,70 +799,70 @@ public partial class MainScene : MonoBehaviour
 							// Stages 0 to 2 are playable without registering. Beyond that, an
 							// unregistered player gets the register window, and startTimes is not
 							// set, so no race starts.
-							if (this.isReg != 1 && this.stageSelect > 2)
+							if (MainScene.isReg != 1 && MainScene.stageSelect > 2)
 							{
 								UnityEngine.Debug.Log("----REG show----");
 								this.isShowReg = true;
 								return;
 							}
 							this.buttonAudio();
-							this.startTimes = 500;
+							MainScene.startTimes = 500;
 						}
 					}
-					if (this.startTimes > 0)
+					if (MainScene.startTimes > 0)
 					{
 						// While the register gate applies (unregistered and stageSelect above 2),
 						// OnGUI returns here every call. startTimes is never decremented, and
 						// everything after this point is skipped, including the skin reset and the
 						// reward check.
-						if (this.isReg != 1 && this.stageSelect > 2)
+						if (MainScene.isReg != 1 && MainScene.stageSelect > 2)
 						{
 							return;
 						}
-						GUI.Label(new Rect(((float)kge.w - 200f * kge.z) / 2f, (float)(kge.h / 4 * 3) + ((float)kge.h - 640f * kge.z) / 3f, 200f * kge.z, 38f), this.txts[162]);
+						GUI.Label(new Rect(((float)kge.w - 200f * kge.z) / 2f, (float)(kge.h / 4 * 3) + ((float)kge.h - 640f * kge.z) / 3f, 200f * kge.z, 38f), MainScene.txts[162]);
 						// The race check runs on exactly one tick of the 500-step countdown.
 						// startTimes starts at 500 and is decremented below, so the check runs on
 						// the third OnGUI call after the press. The "Loading" label from the line
 						// above gets drawn first. If startTimes is ever set to something that
 						// skips 498, the race never starts.
-						if (this.startTimes == 498)
+						if (MainScene.startTimes == 498)
 						{
 							// The stage number passed in is 1-based (stageSelect + 1). A positive
 							// result starts the race. -2 opens window 18, -1 opens the buy prompt
 							// (window 4). Any other non-positive value leaves the countdown
 							// running to zero with no feedback.
-							int checkResult = Game.checkFoodAndMoney(this.stageSelect + 1);
+							int checkResult = Game.checkFoodAndMoney(MainScene.stageSelect + 1);
 							if (checkResult > 0)
 							{
 								UnityEngine.Debug.Log("rrrrrrrrrrrrrrrrrrrrrr");
 								Game.curState = Game.STATE_RACE;
 								UnityEngine.Debug.Log("tttttttttttttttttttttttt");
-								Game.init(this.stageSelect + 1);
+								Game.init(MainScene.stageSelect + 1);
 								UnityEngine.Debug.Log("hhhhhhhhhhhhhhhhhhhhhhhhhhh");
 								// LoadLevel takes mapid indexed by the 0-based stageSelect, while
 								// Game.init gets the 1-based number. Keep the two offsets in step
 								// if either array changes.
-								Application.LoadLevel(Game.mapid[this.stageSelect]);
+								Application.LoadLevel(Game.mapid[MainScene.stageSelect]);
 								UnityEngine.Debug.Log("jjjjjjjjjjjjjjjjjjjjjjjjjjjjj");
 							}
 							else
 							{
 								if (checkResult == -2)
 								{
-									this.openWindow(18, WM_BACK);
-									this.startTimes = 0;
+									MainScene.openWindow(18, WM_BACK);
+									MainScene.startTimes = 0;
 								}
 								else
 								{
 									if (checkResult == -1)
 									{
-										this.openWindow(4, WM_BACKBUY);
-										this.startTimes = 0;
+										MainScene.openWindow(4, WM_BACKBUY);
+										MainScene.startTimes = 0;
 									}
 								}
 							}
 						}
-						this.startTimes--;
+						MainScene.startTimes--;
 					}
 					if (kge.w < 500)
 					{
@@ -900,13 +900,13 @@ public partial class MainScene : MonoBehaviour
 						int rewarded = PlayerPrefs.GetInt("getreword");
 						if (rewarded == 0)
 						{
-							this.openWindow(70, WM_BACK);
+							MainScene.openWindow(70, WM_BACK);
 							Game.myMoney += 5000;
 							Game.myFood += 100;
 							PlayerPrefs.SetInt("myMoney", Game.myMoney);
 							PlayerPrefs.SetInt("myFood", Game.myFood);
 							PlayerPrefs.SetInt("getreword", 1);
-							this.showHit("GET 5000 Gold & 100 Food!");
+							MainScene.showHit("GET 5000 Gold & 100 Food!");
 						}
 					}
 				}
@@ -920,51 +920,51 @@ public partial class MainScene : MonoBehaviour
 						}
 						float pdlX = (float)(kge.w - this.pdl.width * kge.z) / 2f;
 						int pdlOffsetY = 0;
-						if (this.presstimes > 0)
+						if (MainScene.presstimes > 0)
 						{
-							this.presstimes--;
-							if (this.presstimes == 0)
+							MainScene.presstimes--;
+							if (MainScene.presstimes == 0)
 							{
-								this.showpress = true;
+								MainScene.showpress = true;
 							}
 						}
 						else
 						{
-							this.showpress = true;
+							MainScene.showpress = true;
 						}
-						if (this.stateAction == SA_IN)
+						if (MainScene.stateAction == SA_IN)
 						{
-							this.stageTimes = (int)((float)this.stageTimes + 10f * kge.speed);
-							if (this.stageTimes > 0)
+							MainScene.stageTimes = (int)((float)MainScene.stageTimes + 10f * kge.speed);
+							if (MainScene.stageTimes > 0)
 							{
-								this.stageTimes = 0;
+								MainScene.stageTimes = 0;
 							}
 							this.horsestageunload();
 							this.earthstageunload();
 						}
-						if (this.stateAction == SA_OUT)
+						if (MainScene.stateAction == SA_OUT)
 						{
-							this.stageTimes = (int)((float)this.stageTimes - 10f * kge.speed);
-							if (this.stageTimes <= this.MAIN_INIT_Y)
+							MainScene.stageTimes = (int)((float)MainScene.stageTimes - 10f * kge.speed);
+							if (MainScene.stageTimes <= MainScene.MAIN_INIT_Y)
 							{
-								if (this.stateGo == 0)
+								if (MainScene.stateGo == 0)
 								{
-									this.mainTimes = this.MAIN_INIT_Y;
-									this.stateAction = SA_IN;
-									this.state = ST_HORSE;
+									MainScene.mainTimes = MainScene.MAIN_INIT_Y;
+									MainScene.stateAction = SA_IN;
+									MainScene.state = ST_HORSE;
 									this.horsestageload();
 								}
 								else
 								{
-									if (this.stateGo == 1)
+									if (MainScene.stateGo == 1)
 									{
-										this.mainTimes = this.MAIN_INIT_Y;
-										this.stateAction = SA_IN;
-										this.state = ST_STAGE;
+										MainScene.mainTimes = MainScene.MAIN_INIT_Y;
+										MainScene.stateAction = SA_IN;
+										MainScene.state = ST_STAGE;
 										this.earthstageload();
 									}
 								}
-								this.stageTimes = this.MAIN_INIT_Y;
+								MainScene.stageTimes = MainScene.MAIN_INIT_Y;
 							}
 						}
 						if (this.mainBgImg == null)
@@ -980,13 +980,13 @@ public partial class MainScene : MonoBehaviour
 							GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainBgImg);
 							kge.drawImage1(this.titleImg, 0, (int)(-20f * kge.z));
 						}
-						pdlOffsetY = this.stageTimes;
+						pdlOffsetY = MainScene.stageTimes;
 						GUI.DrawTexture(new Rect(pdlX - 55f * kge.z, -(float)pdlOffsetY + 30f * kge.z, (float)this.pdl.width * kge.z * 0.95f, (float)this.pdl.height * kge.z * 0.95f), this.pdl);
 						GUI.DrawTexture(new Rect((float)kge.w - 240f * kge.z, -(float)pdlOffsetY + 130f * kge.z, (float)this.stageInfoImg.width * kge.z, (float)this.stageInfoImg.height * kge.z), this.stageInfoImg);
-						GUI.Label(new Rect((float)kge.w - 280f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 0f * kge.z, 300f * kge.z, 36f), Game.mapname[this.stageSelect]);
-						GUI.Label(new Rect((float)kge.w - 270f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 102f * kge.z, 300f * kge.z, 36f), Game.hStageM[this.stageSelect] + this.txts[171] + "/" + (Game.hStageF[this.stageSelect] + this.nowHorseId) + this.txts[170]);
-						GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 204f * kge.z, 300f * kge.z, 36f), Game.hStageD[this.stageSelect] + this.txts[203]);
-						GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 306f * kge.z, 300f * kge.z, 36f), Game.hStageG[this.stageSelect] + this.txts[203]);
+						GUI.Label(new Rect((float)kge.w - 280f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 0f * kge.z, 300f * kge.z, 36f), Game.mapname[MainScene.stageSelect]);
+						GUI.Label(new Rect((float)kge.w - 270f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 102f * kge.z, 300f * kge.z, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
+						GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 204f * kge.z, 300f * kge.z, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
+						GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 306f * kge.z, 300f * kge.z, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
 						int firstPoint = 0;
 						if (Game.openStage - 1 > 14)
 						{
@@ -1009,23 +1009,23 @@ public partial class MainScene : MonoBehaviour
 							this.Drawlight1((int)pdlX, pdlOffsetY, 16);
 							this.Drawlight1((int)pdlX, pdlOffsetY, 17);
 						}
-						GUI.DrawTexture(new Rect(pdlX - 48f * kge.z + (float)Game.mapx[this.stageSelect] * kge.z * 0.95f - 3f * kge.z, -(float)pdlOffsetY + 30f * kge.z + (float)Game.mapy[this.stageSelect] * kge.z * 0.95f - 40f * kge.z, (float)this.flagImg.width * kge.z, (float)this.flagImg.height * kge.z), this.flagImg);
+						GUI.DrawTexture(new Rect(pdlX - 48f * kge.z + (float)Game.mapx[MainScene.stageSelect] * kge.z * 0.95f - 3f * kge.z, -(float)pdlOffsetY + 30f * kge.z + (float)Game.mapy[MainScene.stageSelect] * kge.z * 0.95f - 40f * kge.z, (float)this.flagImg.width * kge.z, (float)this.flagImg.height * kge.z), this.flagImg);
 						GUI.DrawTexture(new Rect(80f * kge.z, -(float)pdlOffsetY + 154f * kge.z + 306f * kge.z, (float)this.star1.width * kge.z, (float)this.star1.height * kge.z), this.star1);
-						if (!this.showWindow)
+						if (!MainScene.showWindow)
 						{
-							if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z - (float)pdlOffsetY, 220f * kge.z, 60f * kge.z), this.txts[5]))
+							if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z - (float)pdlOffsetY, 220f * kge.z, 60f * kge.z), MainScene.txts[5]))
 							{
 								UnityEngine.Debug.Log("111111111111111111");
-								MainCamvas.SSS(this.nowHorseId, true);
+								MainCamvas.SSS(MainScene.nowHorseId, true);
 								this.buttonAudio();
 								UnityEngine.Debug.Log("222222222222222222222222222");
-								this.showpress = false;
+								MainScene.showpress = false;
 								UnityEngine.Debug.Log("3333333333333333333333333");
-								this.presstimes = 200;
+								MainScene.presstimes = 200;
 								UnityEngine.Debug.Log("444444444444444444444444");
-								this.stateAction = SA_OUT;
+								MainScene.stateAction = SA_OUT;
 								UnityEngine.Debug.Log("555555555555555555555555555");
-								this.stateGo = 0;
+								MainScene.stateGo = 0;
 								UnityEngine.Debug.Log("6666666666666666666666666666666");
 							}
 						}
@@ -1059,48 +1059,48 @@ public partial class MainScene : MonoBehaviour
 							kge.drawImage1(this.addImg, (int)(pdlBarX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
 							GUI.Label(new Rect(pdlBarX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
 						}
-						if (!this.showWindow)
+						if (!MainScene.showWindow)
 						{
-							if (GUI.Button(new Rect((float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z - (float)pdlOffsetY, 220f * kge.z, 60f * kge.z), this.txts[107]))
+							if (GUI.Button(new Rect((float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z - (float)pdlOffsetY, 220f * kge.z, 60f * kge.z), MainScene.txts[107]))
 							{
 								this.buttonAudio();
-								this.startTimes = 500;
+								MainScene.startTimes = 500;
 							}
 						}
-						if (this.startTimes > 0)
+						if (MainScene.startTimes > 0)
 						{
-							GUI.Label(new Rect(((float)kge.w - 200f * kge.z) / 2f, (float)(kge.h / 4 * 3) + ((float)kge.h - 640f * kge.z) / 3f, 200f * kge.z, 38f), this.txts[162]);
-							if (this.startTimes == 498)
+							GUI.Label(new Rect(((float)kge.w - 200f * kge.z) / 2f, (float)(kge.h / 4 * 3) + ((float)kge.h - 640f * kge.z) / 3f, 200f * kge.z, 38f), MainScene.txts[162]);
+							if (MainScene.startTimes == 498)
 							{
-								int pdlCheckResult = Game.checkFoodAndMoney(this.stageSelect + 1);
+								int pdlCheckResult = Game.checkFoodAndMoney(MainScene.stageSelect + 1);
 								if (pdlCheckResult > 0)
 								{
 									UnityEngine.Debug.Log("aaaaaaaaaaaaaaaaaaaaaaaaaaa");
 									Game.curState = Game.STATE_RACE;
 									UnityEngine.Debug.Log("bbbbbbbbbbbbbbbbbbbbbbbbb");
-									Game.init(this.stageSelect + 1);
+									Game.init(MainScene.stageSelect + 1);
 									UnityEngine.Debug.Log("cccccccccccccccccccccccccccccccccccc");
-									Application.LoadLevel(Game.mapid[this.stageSelect]);
+									Application.LoadLevel(Game.mapid[MainScene.stageSelect]);
 									UnityEngine.Debug.Log("dddddddddddddddddddddddddddddddddddddddd");
 								}
 								else
 								{
 									if (pdlCheckResult == -2)
 									{
-										this.openWindow(18, WM_BACK);
-										this.startTimes = 0;
+										MainScene.openWindow(18, WM_BACK);
+										MainScene.startTimes = 0;
 									}
 									else
 									{
 										if (pdlCheckResult == -1)
 										{
-											this.openWindow(4, WM_BACKBUY);
-											this.startTimes = 0;
+											MainScene.openWindow(4, WM_BACKBUY);
+											MainScene.startTimes = 0;
 										}
 									}
 								}
 							}
-							this.startTimes--;
+							MainScene.startTimes--;
 						}
 						if (kge.w < 500)
 						{
@@ -1130,13 +1130,13 @@ public partial class MainScene : MonoBehaviour
 							int rewarded = PlayerPrefs.GetInt("getreword");
 							if (rewarded == 0)
 							{
-								this.openWindow(70, WM_BACK);
+								MainScene.openWindow(70, WM_BACK);
 								Game.myMoney += 5000;
 								Game.myFood += 100;
 								PlayerPrefs.SetInt("myMoney", Game.myMoney);
 								PlayerPrefs.SetInt("myFood", Game.myFood);
 								PlayerPrefs.SetInt("getreword", 1);
-								this.showHit("GET 5000 Gold & 100 Food!");
+								MainScene.showHit("GET 5000 Gold & 100 Food!");
 							}
 						}
 					}
@@ -1145,279 +1145,279 @@ public partial class MainScene : MonoBehaviour
 		}
 		// The Box covers the screen plus a 50 px margin so clicks behind the pop-up are swallowed.
 		// A window id below zero shows nothing even when showWindow is set.
-		if (this.showWindow && this.windowId >= 0)
+		if (MainScene.showWindow && MainScene.windowId >= 0)
 		{
 			GUI.Box(new Rect(-50f, -50f, (float)(kge.w + 100), (float)(kge.h + 100)), string.Empty);
-			this.windowHeight = (int)(550f * kge.z);
-			this.windowWidth = (int)(500f * kge.z);
-			if (this.windowId == 0)
+			MainScene.windowHeight = (int)(550f * kge.z);
+			MainScene.windowWidth = (int)(500f * kge.z);
+			if (MainScene.windowId == 0)
 			{
-				if (Game.mySpeedPower[this.nowHorseId] != Game.mySpeedPower_max[this.nowHorseId])
+				if (Game.mySpeedPower[MainScene.nowHorseId] != Game.mySpeedPower_max[MainScene.nowHorseId])
 				{
-					this.infostr = this.GetStr(new string[]
+					MainScene.infostr = this.GetStr(new string[]
 					{
-						this.txts[26],
+						MainScene.txts[26],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[34],
-						((this.nowHorseId + 1) * 1000).ToString(),
-						this.txts[35],
+						MainScene.txts[34],
+						((MainScene.nowHorseId + 1) * 1000).ToString(),
+						MainScene.txts[35],
 						"\n",
-						this.txts[36],
+						MainScene.txts[36],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[31],
+						MainScene.txts[31],
 						this.a1rate.ToString(),
 						"%"
 					});
 				}
 				else
 				{
-					this.infostr = this.GetStr(new string[]
+					MainScene.infostr = this.GetStr(new string[]
 					{
-						this.txts[26],
+						MainScene.txts[26],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[28],
+						MainScene.txts[28],
 						"\n",
-						this.txts[29],
+						MainScene.txts[29],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[31],
+						MainScene.txts[31],
 						"\n",
 						this.a1rate.ToString(),
 						"%"
 					});
 				}
 			}
-			if (this.windowId == 1)
+			if (MainScene.windowId == 1)
 			{
-				if (Game.mySpeed[this.nowHorseId] != Game.mySpeed_max[this.nowHorseId])
+				if (Game.mySpeed[MainScene.nowHorseId] != Game.mySpeed_max[MainScene.nowHorseId])
 				{
-					this.infostr = this.GetStr(new string[]
+					MainScene.infostr = this.GetStr(new string[]
 					{
-						this.txts[40],
+						MainScene.txts[40],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[34],
-						((this.nowHorseId + 1) * 1000).ToString(),
-						this.txts[35],
+						MainScene.txts[34],
+						((MainScene.nowHorseId + 1) * 1000).ToString(),
+						MainScene.txts[35],
 						"\n",
-						this.txts[50],
+						MainScene.txts[50],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[52],
+						MainScene.txts[52],
 						this.a2rate.ToString(),
 						"%"
 					});
 				}
 				else
 				{
-					this.infostr = this.GetStr(new string[]
+					MainScene.infostr = this.GetStr(new string[]
 					{
-						this.txts[40],
+						MainScene.txts[40],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[28],
+						MainScene.txts[28],
 						"\n",
-						this.txts[43],
+						MainScene.txts[43],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[31],
+						MainScene.txts[31],
 						this.a2rate.ToString(),
 						"%"
 					});
 				}
 			}
-			if (this.windowId == 2)
+			if (MainScene.windowId == 2)
 			{
-				if (Game.myRecovery[this.nowHorseId] != Game.myRecovery_max[this.nowHorseId])
+				if (Game.myRecovery[MainScene.nowHorseId] != Game.myRecovery_max[MainScene.nowHorseId])
 				{
-					this.infostr = this.GetStr(new string[]
+					MainScene.infostr = this.GetStr(new string[]
 					{
-						this.txts[54],
+						MainScene.txts[54],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[34],
-						((this.nowHorseId + 1) * 1000).ToString(),
-						this.txts[35],
+						MainScene.txts[34],
+						((MainScene.nowHorseId + 1) * 1000).ToString(),
+						MainScene.txts[35],
 						"\n ",
-						this.txts[64],
+						MainScene.txts[64],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[66],
+						MainScene.txts[66],
 						this.a3rate.ToString(),
 						"%"
 					});
 				}
 				else
 				{
-					this.infostr = this.GetStr(new string[]
+					MainScene.infostr = this.GetStr(new string[]
 					{
-						this.txts[54],
+						MainScene.txts[54],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[28],
+						MainScene.txts[28],
 						"\n",
-						this.txts[57],
+						MainScene.txts[57],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[31],
+						MainScene.txts[31],
 						this.a3rate.ToString(),
 						"%"
 					});
 				}
 			}
-			if (this.windowId == 3)
+			if (MainScene.windowId == 3)
 			{
-				if (Game.myStamina[this.nowHorseId] != Game.myStamina_max[this.nowHorseId])
+				if (Game.myStamina[MainScene.nowHorseId] != Game.myStamina_max[MainScene.nowHorseId])
 				{
-					this.infostr = this.GetStr(new string[]
+					MainScene.infostr = this.GetStr(new string[]
 					{
-						this.txts[68],
+						MainScene.txts[68],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[34],
-						((this.nowHorseId + 1) * 1000).ToString(),
-						this.txts[35],
+						MainScene.txts[34],
+						((MainScene.nowHorseId + 1) * 1000).ToString(),
+						MainScene.txts[35],
 						"\n ",
-						this.txts[78],
+						MainScene.txts[78],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[80],
+						MainScene.txts[80],
 						this.a4rate.ToString(),
 						"%"
 					});
 				}
 				else
 				{
-					this.infostr = this.GetStr(new string[]
+					MainScene.infostr = this.GetStr(new string[]
 					{
-						this.txts[68],
+						MainScene.txts[68],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[28],
+						MainScene.txts[28],
 						"\n",
-						this.txts[71],
+						MainScene.txts[71],
 						"\n",
 						"-------------------",
 						"\n",
-						this.txts[31],
+						MainScene.txts[31],
 						this.a4rate.ToString(),
 						"%"
 					});
 				}
 			}
-			if (this.windowId == 4)
+			if (MainScene.windowId == 4)
 			{
-				this.infostr = this.GetStr(new string[]
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[82],
+					MainScene.txts[82],
 					"\n",
-					this.txts[83]
+					MainScene.txts[83]
 				});
-				this.windowWidth = (int)(500f * kge.z);
+				MainScene.windowWidth = (int)(500f * kge.z);
 				if (kge.w > 480)
 				{
-					this.windowHeight = (int)(360f * kge.z);
+					MainScene.windowHeight = (int)(360f * kge.z);
 				}
 				else
 				{
-					this.windowHeight = (int)(360f * kge.z);
+					MainScene.windowHeight = (int)(360f * kge.z);
 				}
 			}
-			if (this.windowId == 0 || this.windowId == 1 || this.windowId == 2 || this.windowId == 3)
+			if (MainScene.windowId == 0 || MainScene.windowId == 1 || MainScene.windowId == 2 || MainScene.windowId == 3)
 			{
-				this.windowHeight = (int)(550f * kge.z);
-				this.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(500f * kge.z);
 			}
-			if (this.windowId == 5)
+			if (MainScene.windowId == 5)
 			{
-				this.infostr = this.txts[89] + "\n";
-				this.windowWidth = (int)(500f * kge.z);
-				this.windowHeight = (int)(230f * kge.z);
+				MainScene.infostr = MainScene.txts[89] + "\n";
+				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(230f * kge.z);
 			}
-			if (this.windowId == 6)
+			if (MainScene.windowId == 6)
 			{
-				this.infostr = this.txts[88] + "\n";
-				this.windowWidth = (int)(500f * kge.z);
+				MainScene.infostr = MainScene.txts[88] + "\n";
+				MainScene.windowWidth = (int)(500f * kge.z);
 				if (kge.w > 480)
 				{
-					this.windowHeight = (int)(360f * kge.z);
+					MainScene.windowHeight = (int)(360f * kge.z);
 				}
 				else
 				{
-					this.windowHeight = (int)(360f * kge.z);
+					MainScene.windowHeight = (int)(360f * kge.z);
 				}
 			}
-			if (this.windowId == 16)
+			if (MainScene.windowId == 16)
 			{
-				this.infostr = this.GetStr(new string[]
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[134],
+					MainScene.txts[134],
 					"\n",
 					"-------------------",
 					"\n",
-					this.txts[135]
+					MainScene.txts[135]
 				});
 			}
-			if (this.windowId == 9)
+			if (MainScene.windowId == 9)
 			{
-				this.infostr = this.GetStr(new string[]
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[130],
+					MainScene.txts[130],
 					"\n",
 					"-------------------",
 					"\n",
-					this.txts[131],
+					MainScene.txts[131],
 					"\n ",
-					this.txts[132]
+					MainScene.txts[132]
 				});
 			}
-			if (this.windowId == 10)
+			if (MainScene.windowId == 10)
 			{
-				this.infostr = this.GetStr(new string[]
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[137],
+					MainScene.txts[137],
 					"\n",
 					"-------------------",
 					"\n",
-					this.txts[138],
+					MainScene.txts[138],
 					"\n ",
-					this.txts[139]
+					MainScene.txts[139]
 				});
 			}
-			if (this.windowId == 18)
+			if (MainScene.windowId == 18)
 			{
-				this.windowWidth = (int)(500f * kge.z);
+				MainScene.windowWidth = (int)(500f * kge.z);
 				if (kge.w < 500)
 				{
-					this.windowHeight = (int)(245f * kge.z);
+					MainScene.windowHeight = (int)(245f * kge.z);
 				}
 				else
 				{
-					this.windowHeight = (int)(230f * kge.z);
+					MainScene.windowHeight = (int)(230f * kge.z);
 				}
-				this.infostr = this.txts[138];
+				MainScene.infostr = MainScene.txts[138];
 			}
-			if (this.windowId == 19)
+			if (MainScene.windowId == 19)
 			{
-				this.infostr = this.GetStr(new string[]
+				MainScene.infostr = this.GetStr(new string[]
 				{
 					"Training",
 					"\n",
@@ -1426,54 +1426,54 @@ public partial class MainScene : MonoBehaviour
 					"Would you like to spend 0.99$ to fill the Tame points of this mount?"
 				});
 			}
-			if (this.windowId == 11)
+			if (MainScene.windowId == 11)
 			{
-				this.infostr = this.GetStr(new string[]
+				MainScene.infostr = this.GetStr(new string[]
 				{
 					"Warning",
 					"\n",
 					"-------------------",
 					"\n",
-					this.txts[82],
+					MainScene.txts[82],
 					"\n",
 					"gold,Please buy some first!"
 				});
 			}
-			if (this.windowId == 12)
+			if (MainScene.windowId == 12)
 			{
-				this.windowWidth = (int)(550f * kge.z);
-				this.windowHeight = (int)(550f * kge.z);
-				this.infostr = this.GetStr(new string[]
+				MainScene.windowWidth = (int)(550f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[216],
+					MainScene.txts[216],
 					"\n",
 					"\n",
-					this.txts[217],
+					MainScene.txts[217],
 					"\n",
-					this.txts[218],
+					MainScene.txts[218],
 					"\n",
-					this.txts[219],
+					MainScene.txts[219],
 					"\n",
-					this.txts[220],
+					MainScene.txts[220],
 					"\n",
-					this.txts[221],
+					MainScene.txts[221],
 					"\n",
-					this.txts[222],
+					MainScene.txts[222],
 					"\n",
-					this.txts[223],
+					MainScene.txts[223],
 					"\n",
-					this.txts[224],
+					MainScene.txts[224],
 					"\n",
-					this.txts[225],
+					MainScene.txts[225],
 					"\n",
-					this.txts[226]
+					MainScene.txts[226]
 				});
 			}
-			if (this.windowId == 60)
+			if (MainScene.windowId == 60)
 			{
-				this.windowWidth = (int)(500f * kge.z);
-				this.windowHeight = (int)(550f * kge.z);
-				this.infostr = this.GetStr(new string[]
+				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.infostr = this.GetStr(new string[]
 				{
 					"Warning",
 					"\n",
@@ -1486,39 +1486,39 @@ public partial class MainScene : MonoBehaviour
 					"you can't use it!"
 				});
 			}
-			if (this.windowId == 13)
+			if (MainScene.windowId == 13)
 			{
-				this.windowWidth = (int)(500f * kge.z);
-				this.windowHeight = (int)(550f * kge.z);
-				this.infostr = this.GetStr(new string[]
+				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[164],
+					MainScene.txts[164],
 					"\n",
 					"-------------------",
 					"\n",
-					this.txts[165],
-					this.todayGetFood.ToString(),
-					this.txts[166]
+					MainScene.txts[165],
+					MainScene.todayGetFood.ToString(),
+					MainScene.txts[166]
 				});
 			}
-			if (this.windowId == 22)
+			if (MainScene.windowId == 22)
 			{
-				this.windowWidth = (int)(500f * kge.z);
-				this.windowHeight = (int)(550f * kge.z);
-				this.infostr = this.GetStr(new string[]
+				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[93],
+					MainScene.txts[93],
 					"\n",
 					"-------------------",
 					"\n",
-					this.txts[95]
+					MainScene.txts[95]
 				});
 			}
-			if (this.windowId == 23)
+			if (MainScene.windowId == 23)
 			{
-				this.windowWidth = (int)(500f * kge.z);
-				this.windowHeight = (int)(550f * kge.z);
-				this.infostr = this.GetStr(new string[]
+				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.infostr = this.GetStr(new string[]
 				{
 					"Food",
 					"\n",
@@ -1529,39 +1529,39 @@ public partial class MainScene : MonoBehaviour
 					",click the Feed button to add 10 food for your horse"
 				});
 			}
-			if (this.windowId == 24)
+			if (MainScene.windowId == 24)
 			{
-				this.windowWidth = (int)(500f * kge.z);
-				this.windowHeight = (int)(550f * kge.z);
-				this.infostr = this.GetStr(new string[]
+				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[97],
+					MainScene.txts[97],
 					"\n",
 					"-------------------",
 					"\n",
 					"You can play 2 demo stages on Pandora now,and the other stages will be opened if you finish all the stages on Earth."
 				});
 			}
-			if (this.windowId == 50)
+			if (MainScene.windowId == 50)
 			{
-				this.windowWidth = (int)(500f * kge.z);
-				this.windowHeight = (int)(550f * kge.z);
-				this.infostr = this.GetStr(new string[]
+				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.infostr = this.GetStr(new string[]
 				{
-					this.txts[97],
+					MainScene.txts[97],
 					"\n",
 					"-------------------",
 					string.Empty,
 					"\n",
 					"\n",
-					this.txts[99]
+					MainScene.txts[99]
 				});
 			}
-			if (this.windowId == 70)
+			if (MainScene.windowId == 70)
 			{
-				this.windowWidth = (int)(500f * kge.z);
-				this.windowHeight = (int)(550f * kge.z);
-				this.infostr = this.GetStr(new string[]
+				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.infostr = this.GetStr(new string[]
 				{
 					"Reward",
 					"\n",
@@ -1574,19 +1574,19 @@ public partial class MainScene : MonoBehaviour
 					"coins and 100 foods!"
 				});
 			}
-			if (this.windowId == 14)
+			if (MainScene.windowId == 14)
 			{
-				this.windowWidth = (int)(350f * kge.z);
-				this.windowHeight = (int)(300f * kge.z);
+				MainScene.windowWidth = (int)(350f * kge.z);
+				MainScene.windowHeight = (int)(300f * kge.z);
 			}
 			// The default window is centred horizontally. Vertically it sits 25 × z above centre,
 			// because 50 × z is taken from the height before halving.
-			int windowX = (int)(((float)kge.w - (float)this.windowWidth) / 2f);
-			float windowY = ((float)(kge.h - this.windowHeight) - 50f * kge.z) / 2f;
+			int windowX = (int)(((float)kge.w - (float)MainScene.windowWidth) / 2f);
+			float windowY = ((float)(kge.h - MainScene.windowHeight) - 50f * kge.z) / 2f;
 			// Purchase windows use a picture texture as their content. The skin names are crossed:
 			// a small screen uses skin3 but sets skin2's font, and a large screen does the
 			// reverse.
-			if (this.windowMode == WM_DECLARE)
+			if (MainScene.windowMode == WM_DECLARE)
 			{
 				if (kge.w < 500)
 				{
@@ -1604,7 +1604,7 @@ public partial class MainScene : MonoBehaviour
 					contentOffset.y = 32f;
 					this.hosre_skin3.window.contentOffset = contentOffset;
 				}
-				if (this.windowId == 25)
+				if (MainScene.windowId == 25)
 				{
 					if (kge.w > 960)
 					{
@@ -1623,7 +1623,7 @@ public partial class MainScene : MonoBehaviour
 				}
 				else
 				{
-					if (this.windowId == 7)
+					if (MainScene.windowId == 7)
 					{
 						if (kge.w > 960)
 						{
@@ -1642,7 +1642,7 @@ public partial class MainScene : MonoBehaviour
 					}
 					else
 					{
-						if (this.windowId == 8)
+						if (MainScene.windowId == 8)
 						{
 							if (kge.w > 960)
 							{
@@ -1661,7 +1661,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						else
 						{
-							if (this.windowId == 15)
+							if (MainScene.windowId == 15)
 							{
 								if (kge.w > 960)
 								{
@@ -1680,7 +1680,7 @@ public partial class MainScene : MonoBehaviour
 							}
 							else
 							{
-								if (this.windowId == 20)
+								if (MainScene.windowId == 20)
 								{
 									if (kge.w > 960)
 									{
@@ -1699,7 +1699,7 @@ public partial class MainScene : MonoBehaviour
 								}
 								else
 								{
-									if (this.windowId == 21)
+									if (MainScene.windowId == 21)
 									{
 										if (kge.w > 960)
 										{
@@ -1718,7 +1718,7 @@ public partial class MainScene : MonoBehaviour
 									}
 									else
 									{
-										if (this.windowId == 26)
+										if (MainScene.windowId == 26)
 										{
 											if (kge.w > 960)
 											{
@@ -1737,7 +1737,7 @@ public partial class MainScene : MonoBehaviour
 										}
 										else
 										{
-											if (this.windowId == 27)
+											if (MainScene.windowId == 27)
 											{
 												if (kge.w > 960)
 												{
@@ -1764,27 +1764,27 @@ public partial class MainScene : MonoBehaviour
 			}
 			else
 			{
-				GUI.Window(0, new Rect((float)windowX, windowY, (float)this.windowWidth, (float)this.windowHeight), new GUI.WindowFunction(this.DoWindow), this.infostr);
+				GUI.Window(0, new Rect((float)windowX, windowY, (float)MainScene.windowWidth, (float)MainScene.windowHeight), new GUI.WindowFunction(this.DoWindow), MainScene.infostr);
 			}
-			if (this.windowMode == WM_BACKBUY)
+			if (MainScene.windowMode == WM_BACKBUY)
 			{
-				if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), this.txts[5]))
+				if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), MainScene.txts[5]))
 				{
 					this.buttonAudio();
-					this.showWindow = false;
+					MainScene.showWindow = false;
 				}
 				// Warning windows 10 and 11 under WM_BACKBUY are swapped for 5 and 6 on their
 				// first OnGUI call, so they are never shown themselves.
-				if (this.windowId == 10)
+				if (MainScene.windowId == 10)
 				{
-					this.openWindow(5, WM_BACKBUY);
+					MainScene.openWindow(5, WM_BACKBUY);
 				}
-				if (this.windowId == 11)
+				if (MainScene.windowId == 11)
 				{
-					this.openWindow(6, WM_BACKBUY);
+					MainScene.openWindow(6, WM_BACKBUY);
 				}
 			}
-			if (this.windowMode == WM_DECLARE)
+			if (MainScene.windowMode == WM_DECLARE)
 			{
 				if (kge.w < 500)
 				{
@@ -1816,11 +1816,11 @@ public partial class MainScene : MonoBehaviour
 				{
 					labelShiftY = 0;
 				}
-				if (this.windowId == 7)
+				if (MainScene.windowId == 7)
 				{
 					if (kge.w > 960)
 					{
-						if (!this.buytime2)
+						if (!MainScene.buytime2)
 						{
 							if (GUI.Button(new Rect(((float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), this.goldnewb))
 							{
@@ -1833,10 +1833,10 @@ public partial class MainScene : MonoBehaviour
 								// the rest of the session.
 								if (Game.myMoney - 10000 < 0)
 								{
-									this.showWindow = false;
+									MainScene.showWindow = false;
 									this.spanishhorse = null;
 									Resources.UnloadUnusedAssets();
-									this.openWindow(4, WM_BACK);
+									MainScene.openWindow(4, WM_BACK);
 								}
 								else
 								{
@@ -1844,14 +1844,14 @@ public partial class MainScene : MonoBehaviour
 									Game.buyHorse[1] = 1;
 									PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
 									PlayerPrefs.SetInt("myMoney", Game.myMoney);
-									this.showHit(this.txts[210]);
-									this.showWindow = false;
+									MainScene.showHit(MainScene.txts[210]);
+									MainScene.showWindow = false;
 									this.spanishhorse = null;
-									this.buytime2 = true;
+									MainScene.buytime2 = true;
 									Resources.UnloadUnusedAssets();
 								}
 							}
-							if (!this.buytime2)
+							if (!MainScene.buytime2)
 							{
 								GUI.Label(new Rect(((float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 10000");
 							}
@@ -1859,7 +1859,7 @@ public partial class MainScene : MonoBehaviour
 					}
 					else
 					{
-						if (!this.buytime2)
+						if (!MainScene.buytime2)
 						{
 							int shiftX;
 							if (kge.w >= 800)
@@ -1875,10 +1875,10 @@ public partial class MainScene : MonoBehaviour
 								this.buttonAudio();
 								if (Game.myMoney - 10000 < 0)
 								{
-									this.showWindow = false;
+									MainScene.showWindow = false;
 									this.spanishhorse = null;
 									Resources.UnloadUnusedAssets();
-									this.openWindow(4, WM_BACK);
+									MainScene.openWindow(4, WM_BACK);
 								}
 								else
 								{
@@ -1886,10 +1886,10 @@ public partial class MainScene : MonoBehaviour
 									Game.buyHorse[1] = 1;
 									PlayerPrefs.SetInt("buyHorse2", Game.buyHorse[1]);
 									PlayerPrefs.SetInt("myMoney", Game.myMoney);
-									this.showHit(this.txts[210]);
-									this.showWindow = false;
+									MainScene.showHit(MainScene.txts[210]);
+									MainScene.showWindow = false;
 									this.spanishhorse = null;
-									this.buytime2 = true;
+									MainScene.buytime2 = true;
 									Resources.UnloadUnusedAssets();
 								}
 							}
@@ -1898,21 +1898,21 @@ public partial class MainScene : MonoBehaviour
 				}
 				else
 				{
-					if (this.windowId == 8)
+					if (MainScene.windowId == 8)
 					{
 						if (kge.w > 960)
 						{
-							if (!this.buytime3)
+							if (!MainScene.buytime3)
 							{
 								if (GUI.Button(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), this.goldnewb))
 								{
 									this.buttonAudio();
 									if (Game.myMoney - 50000 < 0)
 									{
-										this.showWindow = false;
+										MainScene.showWindow = false;
 										this.germanhorse = null;
 										Resources.UnloadUnusedAssets();
-										this.openWindow(4, WM_BACK);
+										MainScene.openWindow(4, WM_BACK);
 									}
 									else
 									{
@@ -1920,14 +1920,14 @@ public partial class MainScene : MonoBehaviour
 										Game.buyHorse[2] = 1;
 										PlayerPrefs.SetInt("buyHorse3", Game.buyHorse[2]);
 										PlayerPrefs.SetInt("myMoney", Game.myMoney);
-										this.showHit(this.txts[210]);
-										this.showWindow = false;
+										MainScene.showHit(MainScene.txts[210]);
+										MainScene.showWindow = false;
 										this.germanhorse = null;
-										this.buytime3 = true;
+										MainScene.buytime3 = true;
 										Resources.UnloadUnusedAssets();
 									}
 								}
-								if (!this.buytime3)
+								if (!MainScene.buytime3)
 								{
 									GUI.Label(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 50000");
 								}
@@ -1935,7 +1935,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						else
 						{
-							if (!this.buytime3)
+							if (!MainScene.buytime3)
 							{
 								int shiftX;
 								if (kge.w >= 800)
@@ -1951,10 +1951,10 @@ public partial class MainScene : MonoBehaviour
 									this.buttonAudio();
 									if (Game.myMoney - 50000 < 0)
 									{
-										this.showWindow = false;
+										MainScene.showWindow = false;
 										this.germanhorse = null;
 										Resources.UnloadUnusedAssets();
-										this.openWindow(4, WM_BACK);
+										MainScene.openWindow(4, WM_BACK);
 									}
 									else
 									{
@@ -1962,14 +1962,14 @@ public partial class MainScene : MonoBehaviour
 										Game.buyHorse[2] = 1;
 										PlayerPrefs.SetInt("buyHorse3", Game.buyHorse[2]);
 										PlayerPrefs.SetInt("myMoney", Game.myMoney);
-										this.showHit(this.txts[210]);
-										this.showWindow = false;
+										MainScene.showHit(MainScene.txts[210]);
+										MainScene.showWindow = false;
 										this.germanhorse = null;
-										this.buytime3 = true;
+										MainScene.buytime3 = true;
 										Resources.UnloadUnusedAssets();
 									}
 								}
-								if (!this.buytime3)
+								if (!MainScene.buytime3)
 								{
 									GUI.Label(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 50000");
 								}
@@ -1978,21 +1978,21 @@ public partial class MainScene : MonoBehaviour
 					}
 					else
 					{
-						if (this.windowId == 15)
+						if (MainScene.windowId == 15)
 						{
 							if (kge.w > 960)
 							{
-								if (!this.buytime4)
+								if (!MainScene.buytime4)
 								{
 									if (GUI.Button(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
 									{
 										this.buttonAudio();
 										if (Game.myMoney - 100000 < 0)
 										{
-											this.showWindow = false;
+											MainScene.showWindow = false;
 											this.zombiehorse = null;
 											Resources.UnloadUnusedAssets();
-											this.openWindow(4, WM_BACK);
+											MainScene.openWindow(4, WM_BACK);
 										}
 										else
 										{
@@ -2000,14 +2000,14 @@ public partial class MainScene : MonoBehaviour
 											Game.buyHorse[3] = 1;
 											PlayerPrefs.SetInt("buyHorse4", Game.buyHorse[3]);
 											PlayerPrefs.SetInt("myMoney", Game.myMoney);
-											this.showHit(this.txts[210]);
-											this.showWindow = false;
+											MainScene.showHit(MainScene.txts[210]);
+											MainScene.showWindow = false;
 											this.zombiehorse = null;
-											this.buytime4 = true;
+											MainScene.buytime4 = true;
 											Resources.UnloadUnusedAssets();
 										}
 									}
-									if (!this.buytime4)
+									if (!MainScene.buytime4)
 									{
 										GUI.Label(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 100000");
 									}
@@ -2015,7 +2015,7 @@ public partial class MainScene : MonoBehaviour
 							}
 							else
 							{
-								if (!this.buytime4)
+								if (!MainScene.buytime4)
 								{
 									int shiftX;
 									if (kge.w >= 800)
@@ -2031,10 +2031,10 @@ public partial class MainScene : MonoBehaviour
 										this.buttonAudio();
 										if (Game.myMoney - 100000 < 0)
 										{
-											this.showWindow = false;
+											MainScene.showWindow = false;
 											this.zombiehorse = null;
 											Resources.UnloadUnusedAssets();
-											this.openWindow(4, WM_BACK);
+											MainScene.openWindow(4, WM_BACK);
 										}
 										else
 										{
@@ -2042,14 +2042,14 @@ public partial class MainScene : MonoBehaviour
 											Game.buyHorse[3] = 1;
 											PlayerPrefs.SetInt("buyHorse4", Game.buyHorse[3]);
 											PlayerPrefs.SetInt("myMoney", Game.myMoney);
-											this.showHit(this.txts[210]);
-											this.showWindow = false;
+											MainScene.showHit(MainScene.txts[210]);
+											MainScene.showWindow = false;
 											this.zombiehorse = null;
-											this.buytime4 = true;
+											MainScene.buytime4 = true;
 											Resources.UnloadUnusedAssets();
 										}
 									}
-									if (!this.buytime4)
+									if (!MainScene.buytime4)
 									{
 										GUI.Label(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 100000");
 									}
@@ -2058,21 +2058,21 @@ public partial class MainScene : MonoBehaviour
 						}
 						else
 						{
-							if (this.windowId == 20)
+							if (MainScene.windowId == 20)
 							{
 								if (kge.w > 960)
 								{
-									if (!this.buytime5)
+									if (!MainScene.buytime5)
 									{
 										if (GUI.Button(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
 										{
 											this.buttonAudio();
 											if (Game.myMoney - 200000 < 0)
 											{
-												this.showWindow = false;
+												MainScene.showWindow = false;
 												this.liger = null;
 												Resources.UnloadUnusedAssets();
-												this.openWindow(4, WM_BACK);
+												MainScene.openWindow(4, WM_BACK);
 											}
 											else
 											{
@@ -2080,14 +2080,14 @@ public partial class MainScene : MonoBehaviour
 												Game.buyHorse[4] = 1;
 												PlayerPrefs.SetInt("buyHorse5", Game.buyHorse[4]);
 												PlayerPrefs.SetInt("myMoney", Game.myMoney);
-												this.showHit(this.txts[210]);
-												this.showWindow = false;
+												MainScene.showHit(MainScene.txts[210]);
+												MainScene.showWindow = false;
 												this.liger = null;
-												this.buytime5 = true;
+												MainScene.buytime5 = true;
 												Resources.UnloadUnusedAssets();
 											}
 										}
-										if (!this.buytime5)
+										if (!MainScene.buytime5)
 										{
 											GUI.Label(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 200000");
 										}
@@ -2095,7 +2095,7 @@ public partial class MainScene : MonoBehaviour
 								}
 								else
 								{
-									if (!this.buytime5)
+									if (!MainScene.buytime5)
 									{
 										int shiftX;
 										if (kge.w >= 800)
@@ -2111,10 +2111,10 @@ public partial class MainScene : MonoBehaviour
 											this.buttonAudio();
 											if (Game.myMoney - 200000 < 0)
 											{
-												this.showWindow = false;
+												MainScene.showWindow = false;
 												this.liger = null;
 												Resources.UnloadUnusedAssets();
-												this.openWindow(4, WM_BACK);
+												MainScene.openWindow(4, WM_BACK);
 											}
 											else
 											{
@@ -2122,14 +2122,14 @@ public partial class MainScene : MonoBehaviour
 												Game.buyHorse[4] = 1;
 												PlayerPrefs.SetInt("buyHorse5", Game.buyHorse[4]);
 												PlayerPrefs.SetInt("myMoney", Game.myMoney);
-												this.showHit(this.txts[210]);
-												this.showWindow = false;
-												this.buytime5 = true;
+												MainScene.showHit(MainScene.txts[210]);
+												MainScene.showWindow = false;
+												MainScene.buytime5 = true;
 												this.liger = null;
 												Resources.UnloadUnusedAssets();
 											}
 										}
-										if (!this.buytime5)
+										if (!MainScene.buytime5)
 										{
 											GUI.Label(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 200000");
 										}
@@ -2138,21 +2138,21 @@ public partial class MainScene : MonoBehaviour
 							}
 							else
 							{
-								if (this.windowId == 21)
+								if (MainScene.windowId == 21)
 								{
 									if (kge.w > 960)
 									{
-										if (!this.buytime6)
+										if (!MainScene.buytime6)
 										{
 											if (GUI.Button(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
 											{
 												this.buttonAudio();
 												if (Game.myMoney - 500000 < 0)
 												{
-													this.showWindow = false;
+													MainScene.showWindow = false;
 													this.eyeworm = null;
 													Resources.UnloadUnusedAssets();
-													this.openWindow(4, WM_BACK);
+													MainScene.openWindow(4, WM_BACK);
 												}
 												else
 												{
@@ -2160,14 +2160,14 @@ public partial class MainScene : MonoBehaviour
 													Game.buyHorse[5] = 1;
 													PlayerPrefs.SetInt("buyHorse6", Game.buyHorse[5]);
 													PlayerPrefs.SetInt("myMoney", Game.myMoney);
-													this.showHit(this.txts[210]);
-													this.showWindow = false;
+													MainScene.showHit(MainScene.txts[210]);
+													MainScene.showWindow = false;
 													this.eyeworm = null;
-													this.buytime6 = true;
+													MainScene.buytime6 = true;
 													Resources.UnloadUnusedAssets();
 												}
 											}
-											if (!this.buytime6)
+											if (!MainScene.buytime6)
 											{
 												GUI.Label(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 500000");
 											}
@@ -2175,7 +2175,7 @@ public partial class MainScene : MonoBehaviour
 									}
 									else
 									{
-										if (!this.buytime6)
+										if (!MainScene.buytime6)
 										{
 											int shiftX;
 											if (kge.w >= 800)
@@ -2191,10 +2191,10 @@ public partial class MainScene : MonoBehaviour
 												this.buttonAudio();
 												if (Game.myMoney - 500000 < 0)
 												{
-													this.showWindow = false;
+													MainScene.showWindow = false;
 													this.eyeworm = null;
 													Resources.UnloadUnusedAssets();
-													this.openWindow(4, WM_BACK);
+													MainScene.openWindow(4, WM_BACK);
 												}
 												else
 												{
@@ -2202,14 +2202,14 @@ public partial class MainScene : MonoBehaviour
 													Game.buyHorse[5] = 1;
 													PlayerPrefs.SetInt("buyHorse6", Game.buyHorse[5]);
 													PlayerPrefs.SetInt("myMoney", Game.myMoney);
-													this.showHit(this.txts[210]);
-													this.showWindow = false;
+													MainScene.showHit(MainScene.txts[210]);
+													MainScene.showWindow = false;
 													this.eyeworm = null;
-													this.buytime6 = true;
+													MainScene.buytime6 = true;
 													Resources.UnloadUnusedAssets();
 												}
 											}
-											if (!this.buytime6)
+											if (!MainScene.buytime6)
 											{
 												GUI.Label(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 500000");
 											}
@@ -2218,21 +2218,21 @@ public partial class MainScene : MonoBehaviour
 								}
 								else
 								{
-									if (this.windowId == 26)
+									if (MainScene.windowId == 26)
 									{
 										if (kge.w > 960)
 										{
-											if (!this.buytime7)
+											if (!MainScene.buytime7)
 											{
 												if (GUI.Button(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
 												{
 													this.buttonAudio();
 													if (Game.myMoney - 1000000 < 0)
 													{
-														this.showWindow = false;
+														MainScene.showWindow = false;
 														this.horse7 = null;
 														Resources.UnloadUnusedAssets();
-														this.openWindow(4, WM_BACK);
+														MainScene.openWindow(4, WM_BACK);
 													}
 													else
 													{
@@ -2240,14 +2240,14 @@ public partial class MainScene : MonoBehaviour
 														Game.buyHorse[6] = 1;
 														PlayerPrefs.SetInt("buyHorse7", Game.buyHorse[6]);
 														PlayerPrefs.SetInt("myMoney", Game.myMoney);
-														this.showHit(this.txts[210]);
-														this.showWindow = false;
+														MainScene.showHit(MainScene.txts[210]);
+														MainScene.showWindow = false;
 														this.horse7 = null;
-														this.buytime7 = true;
+														MainScene.buytime7 = true;
 														Resources.UnloadUnusedAssets();
 													}
 												}
-												if (!this.buytime7)
+												if (!MainScene.buytime7)
 												{
 													GUI.Label(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 1000000");
 												}
@@ -2255,7 +2255,7 @@ public partial class MainScene : MonoBehaviour
 										}
 										else
 										{
-											if (!this.buytime7)
+											if (!MainScene.buytime7)
 											{
 												int shiftX;
 												if (kge.w >= 800)
@@ -2271,10 +2271,10 @@ public partial class MainScene : MonoBehaviour
 													this.buttonAudio();
 													if (Game.myMoney - 1000000 < 0)
 													{
-														this.showWindow = false;
+														MainScene.showWindow = false;
 														this.horse7 = null;
 														Resources.UnloadUnusedAssets();
-														this.openWindow(4, WM_BACK);
+														MainScene.openWindow(4, WM_BACK);
 													}
 													else
 													{
@@ -2282,14 +2282,14 @@ public partial class MainScene : MonoBehaviour
 														Game.buyHorse[6] = 1;
 														PlayerPrefs.SetInt("buyHorse7", Game.buyHorse[6]);
 														PlayerPrefs.SetInt("myMoney", Game.myMoney);
-														this.showHit(this.txts[210]);
-														this.showWindow = false;
+														MainScene.showHit(MainScene.txts[210]);
+														MainScene.showWindow = false;
 														this.horse7 = null;
-														this.buytime7 = true;
+														MainScene.buytime7 = true;
 														Resources.UnloadUnusedAssets();
 													}
 												}
-												if (!this.buytime7)
+												if (!MainScene.buytime7)
 												{
 													GUI.Label(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 1000000");
 												}
@@ -2298,21 +2298,21 @@ public partial class MainScene : MonoBehaviour
 									}
 									else
 									{
-										if (this.windowId == 27)
+										if (MainScene.windowId == 27)
 										{
 											if (kge.w > 960)
 											{
-												if (!this.buytime8)
+												if (!MainScene.buytime8)
 												{
 													if (GUI.Button(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
 													{
 														this.buttonAudio();
 														if (Game.myMoney - 2000000 < 0)
 														{
-															this.showWindow = false;
+															MainScene.showWindow = false;
 															this.horse8 = null;
 															Resources.UnloadUnusedAssets();
-															this.openWindow(4, WM_BACK);
+															MainScene.openWindow(4, WM_BACK);
 														}
 														else
 														{
@@ -2320,14 +2320,14 @@ public partial class MainScene : MonoBehaviour
 															Game.buyHorse[7] = 1;
 															PlayerPrefs.SetInt("buyHorse8", Game.buyHorse[7]);
 															PlayerPrefs.SetInt("myMoney", Game.myMoney);
-															this.showHit(this.txts[210]);
-															this.showWindow = false;
+															MainScene.showHit(MainScene.txts[210]);
+															MainScene.showWindow = false;
 															this.horse8 = null;
-															this.buytime8 = true;
+															MainScene.buytime8 = true;
 															Resources.UnloadUnusedAssets();
 														}
 													}
-													if (!this.buytime8)
+													if (!MainScene.buytime8)
 													{
 														GUI.Label(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 2000000");
 													}
@@ -2335,7 +2335,7 @@ public partial class MainScene : MonoBehaviour
 											}
 											else
 											{
-												if (!this.buytime8)
+												if (!MainScene.buytime8)
 												{
 													int shiftX;
 													if (kge.w >= 800)
@@ -2351,10 +2351,10 @@ public partial class MainScene : MonoBehaviour
 														this.buttonAudio();
 														if (Game.myMoney - 2000000 < 0)
 														{
-															this.showWindow = false;
+															MainScene.showWindow = false;
 															this.horse8 = null;
 															Resources.UnloadUnusedAssets();
-															this.openWindow(4, WM_BACK);
+															MainScene.openWindow(4, WM_BACK);
 														}
 														else
 														{
@@ -2362,14 +2362,14 @@ public partial class MainScene : MonoBehaviour
 															Game.buyHorse[7] = 1;
 															PlayerPrefs.SetInt("buyHorse8", Game.buyHorse[7]);
 															PlayerPrefs.SetInt("myMoney", Game.myMoney);
-															this.showHit(this.txts[210]);
-															this.showWindow = false;
+															MainScene.showHit(MainScene.txts[210]);
+															MainScene.showWindow = false;
 															this.horse8 = null;
-															this.buytime8 = true;
+															MainScene.buytime8 = true;
 															Resources.UnloadUnusedAssets();
 														}
 													}
-													if (!this.buytime8)
+													if (!MainScene.buytime8)
 													{
 														GUI.Label(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 2000000");
 													}
@@ -2383,36 +2383,36 @@ public partial class MainScene : MonoBehaviour
 					}
 				}
 			}
-			if (this.windowMode == WM_BACK)
+			if (MainScene.windowMode == WM_BACK)
 			{
-				if (this.windowId == 4)
+				if (MainScene.windowId == 4)
 				{
-					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), this.txts[5]))
+					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), MainScene.txts[5]))
 					{
 						this.buttonAudio();
-						this.showWindow = false;
+						MainScene.showWindow = false;
 					}
 				}
 				else
 				{
-					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), this.txts[5]))
+					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), MainScene.txts[5]))
 					{
 						this.buttonAudio();
-						this.showWindow = false;
+						MainScene.showWindow = false;
 					}
 				}
 			}
-			if (this.windowMode == WM_YESNO && this.windowId == 50)
+			if (MainScene.windowMode == WM_YESNO && MainScene.windowId == 50)
 			{
-				if (GUI.Button(new Rect((float)windowX, windowY + (float)this.windowHeight + 10f * kge.z, 150f * kge.z, 65f * kge.z), this.txts[5]))
+				if (GUI.Button(new Rect((float)windowX, windowY + (float)MainScene.windowHeight + 10f * kge.z, 150f * kge.z, 65f * kge.z), MainScene.txts[5]))
 				{
 					this.buttonAudio();
-					this.showWindow = false;
+					MainScene.showWindow = false;
 				}
-				if (GUI.Button(new Rect((float)(windowX + this.windowWidth) - 150f * kge.z, windowY + (float)this.windowHeight + 10f * kge.z, 150f * kge.z, 65f * kge.z), this.txts[101]))
+				if (GUI.Button(new Rect((float)(windowX + MainScene.windowWidth) - 150f * kge.z, windowY + (float)MainScene.windowHeight + 10f * kge.z, 150f * kge.z, 65f * kge.z), MainScene.txts[101]))
 				{
 					this.buttonAudio();
-					this.showWindow = false;
+					MainScene.showWindow = false;
 					// This button credits the reward straight to PlayerPrefs and sets isdafened.
 					// Game.myMoney and Game.myFood in memory are not changed here. The later
 					// isdafened check then adds the reward to the in-memory totals again.
@@ -2422,14 +2422,14 @@ public partial class MainScene : MonoBehaviour
 				}
 			}
 		}
-		this.drawHit();
-		if (this.isIndi)
+		MainScene.drawHit();
+		if (MainScene.isIndi)
 		{
 			GUI.Box(new Rect(-50f * kge.z, -50f * kge.z, (float)kge.w + 100f * kge.z, (float)kge.h + 100f * kge.z), string.Empty);
 			// The loading spinner turns 30° × z every 5 OnGUI calls and repeats after 12 steps.
 			// indiTimes is never reset here.
-			kge.drawImage(this.indiImg, (kge.w - this.indiImg.width) / 2, (kge.h - this.indiImg.height) / 2, (float)(this.indiTimes / 5 % 12) * 30f * kge.z);
-			this.indiTimes++;
+			kge.drawImage(this.indiImg, (kge.w - this.indiImg.width) / 2, (kge.h - this.indiImg.height) / 2, (float)(MainScene.indiTimes / 5 % 12) * 30f * kge.z);
+			MainScene.indiTimes++;
 		}
 	}
 }

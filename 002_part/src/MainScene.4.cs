@@ -3,10 +3,10 @@ using UnityEngine;
 public partial class MainScene : MonoBehaviour
 {
     public virtual void setChnageNameData ( System.Object x , System.Object y , System.Object w , System.Object h  ) {
-      this.changeNameX = System.Convert.ToSingle ( x ) ; 
-      this.changeNameY = System.Convert.ToSingle ( y ) ; 
-      this.changeNameW = System.Convert.ToSingle ( w ) ; 
-      this.changeNameH = System.Convert.ToSingle ( h ) ; 
+      MainScene.changeNameX = System.Convert.ToSingle ( x ) ; 
+      MainScene.changeNameY = System.Convert.ToSingle ( y ) ; 
+      MainScene.changeNameW = System.Convert.ToSingle ( w ) ; 
+      MainScene.changeNameH = System.Convert.ToSingle ( h ) ; 
     }
     public virtual void AddFood (  ) {
       Game.myhorsefood [ MainScene.nowHorseId ] = Game.myhorsefood [ MainScene.nowHorseId ] + 10 ; 
@@ -158,49 +158,49 @@ public partial class MainScene : MonoBehaviour
     }
     public virtual void touchPressed ( int dx , int dy ) {
       if ( MainScene.state == MainScene.ST_MAIN ) {
-        if ( dx > ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z + MainScene.start [ 0 ].width * 0.7f * kge.z && dy > 280 * kge.z && dy < 280 * kge.z + MainScene.start [ 0 ].height * 0.7f * kge.z ) {
+        if ( dx > ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z + this.start [ 0 ].width * 0.7f * kge.z && dy > 280 * kge.z && dy < 280 * kge.z + this.start [ 0 ].height * 0.7f * kge.z ) {
           MainScene.starttouched = true ; 
-          MainScene.buttonAudio (  ) ; 
+          this.buttonAudio (  ) ; 
           MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
         }
           int dbtnx  = 0 ; 
           int dbtny  = 0 ; 
-          dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f - MainScene.about [ 0 ].width * 0.9f) ; 
-          dbtny = (int)(kge.h - MainScene.about [ 0 ].height * 0.9f) ; 
+          dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
+          dbtny = (int)(kge.h - this.about [ 0 ].height * 0.9f) ; 
           if ( kge.w > 500 ) {
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + MainScene.about [ 0 ].height * 0.9f ) {
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f ) {
               MainScene.abouttouched = true ; 
-              MainScene.buttonAudio (  ) ; 
+              this.buttonAudio (  ) ; 
             }
           }
           else {
-            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f * kge.z - MainScene.about [ 0 ].width * 0.9f * kge.z) ; 
-            dbtny = (int)(kge.h - MainScene.about [ 0 ].height * kge.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.about [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + MainScene.about [ 0 ].height * 0.9f * kge.z ) {
+            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f * kge.z - this.about [ 0 ].width * 0.9f * kge.z) ; 
+            dbtny = (int)(kge.h - this.about [ 0 ].height * kge.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * kge.z ) {
               MainScene.abouttouched = true ; 
-              MainScene.buttonAudio (  ) ; 
+              this.buttonAudio (  ) ; 
             }
           }
-          dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f) ; 
-          dbtny = (int)(kge.h - MainScene.moregames [ 0 ].height * 0.9f) ; 
+          dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f) ; 
+          dbtny = (int)(kge.h - this.moregames [ 0 ].height * 0.9f) ; 
           if ( kge.w > 500 ) {
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + MainScene.moregames [ 0 ].height * 0.9f ) {
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f ) {
               MainScene.moregamestouched = true ; 
-              MainScene.buttonAudio (  ) ; 
+              this.buttonAudio (  ) ; 
             }
           }
           else {
-            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f * kge.z) ; 
-            dbtny = (int)(kge.h - MainScene.moregames [ 0 ].height * 0.9f * kge.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.moregames [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + MainScene.moregames [ 0 ].height * 0.9f * kge.z ) {
+            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f * kge.z) ; 
+            dbtny = (int)(kge.h - this.moregames [ 0 ].height * 0.9f * kge.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * kge.z ) {
               MainScene.moregamestouched = true ; 
-              MainScene.buttonAudio (  ) ; 
+              this.buttonAudio (  ) ; 
             }
           }
       }
       if ( MainScene.state == MainScene.ST_HORSE ) {
         float leftx  = 10 * kge.z ; 
-        float rightx  = Screen.width - MainScene.dlgImg.width * kge.z - 15 * kge.z ; 
+        float rightx  = Screen.width - this.dlgImg.width * kge.z - 15 * kge.z ; 
         if ( dx > leftx + 20 * kge.z && dx <= leftx + 100 * kge.z && dy > 160 * kge.z && dy < 250 * kge.z ) {
           MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId-- ; 
@@ -208,7 +208,7 @@ public partial class MainScene : MonoBehaviour
             MainScene.nowHorseId = 7 ; 
           }
           MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
-          MainScene.buttonAudio (  ) ; 
+          this.buttonAudio (  ) ; 
           return ; 
         }
         if ( dx > leftx + 330 * kge.z && dx <= leftx + 420 * kge.z && dy > 160 * kge.z && dy < 250 * kge.z ) {
@@ -218,7 +218,7 @@ public partial class MainScene : MonoBehaviour
             MainScene.nowHorseId = 0 ; 
           }
           MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
-          MainScene.buttonAudio (  ) ; 
+          this.buttonAudio (  ) ; 
           return ; 
         }
         int offy  = 0 ; 
@@ -226,8 +226,8 @@ public partial class MainScene : MonoBehaviour
           offy = MainScene.dispOffY ; 
           print ( "dispOffY: " + MainScene.dispOffY ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + MainScene.addImg.width * kge.z && dy >= offy + 320 * kge.z - 3 * kge.z && dy <= offy + 320 * kge.z + 6 * kge.z + MainScene.addImg.height * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + this.addImg.width * kge.z && dy >= offy + 320 * kge.z - 3 * kge.z && dy <= offy + 320 * kge.z + 6 * kge.z + this.addImg.height * kge.z ) {
+          this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
             return ; 
@@ -235,8 +235,8 @@ public partial class MainScene : MonoBehaviour
           if ( Game.mySpeedPower [ MainScene.nowHorseId ] < Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(0) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.mySpeedPower [ MainScene.nowHorseId ] >= Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + MainScene.addImg.width * kge.z && dy >= offy + 382 * kge.z - 3 * kge.z && dy <= offy + 382 * kge.z + 6 * kge.z + MainScene.addImg.height * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + this.addImg.width * kge.z && dy >= offy + 382 * kge.z - 3 * kge.z && dy <= offy + 382 * kge.z + 6 * kge.z + this.addImg.height * kge.z ) {
+          this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
             return ; 
@@ -244,8 +244,8 @@ public partial class MainScene : MonoBehaviour
           if ( Game.mySpeed [ MainScene.nowHorseId ] < Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(1) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.mySpeed [ MainScene.nowHorseId ] >= Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + MainScene.addImg.width * kge.z && dy >= offy + 444 * kge.z - 3 * kge.z && dy <= offy + 444 * kge.z + 6 * kge.z + MainScene.addImg.height * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + this.addImg.width * kge.z && dy >= offy + 444 * kge.z - 3 * kge.z && dy <= offy + 444 * kge.z + 6 * kge.z + this.addImg.height * kge.z ) {
+          this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
             return ; 
@@ -253,8 +253,8 @@ public partial class MainScene : MonoBehaviour
           if ( Game.myRecovery [ MainScene.nowHorseId ] < Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(2) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.myRecovery [ MainScene.nowHorseId ] >= Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + MainScene.addImg.width * kge.z && dy >= offy + 506 * kge.z - 3 * kge.z && dy <= offy + 506 * kge.z + 6 * kge.z + MainScene.addImg.height * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + this.addImg.width * kge.z && dy >= offy + 506 * kge.z - 3 * kge.z && dy <= offy + 506 * kge.z + 6 * kge.z + this.addImg.height * kge.z ) {
+          this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
             return ; 
@@ -262,42 +262,42 @@ public partial class MainScene : MonoBehaviour
           if ( Game.myStamina [ MainScene.nowHorseId ] <= Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(3) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.myStamina [ MainScene.nowHorseId ] > Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 352 * kge.z - 10 * kge.z && dy <= 352 * kge.z + MainScene.addImg.height * kge.z + 10 * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 352 * kge.z - 10 * kge.z && dy <= 352 * kge.z + this.addImg.height * kge.z + 10 * kge.z ) {
+          this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 422 * kge.z - 10 * kge.z && dy <= 422 * kge.z + MainScene.addImg.height * kge.z + 10 * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 422 * kge.z - 10 * kge.z && dy <= 422 * kge.z + this.addImg.height * kge.z + 10 * kge.z ) {
+          this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 492 * kge.z - 10 * kge.z && dy <= 492 * kge.z + MainScene.addImg.height * kge.z + 10 * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 492 * kge.z - 10 * kge.z && dy <= 492 * kge.z + this.addImg.height * kge.z + 10 * kge.z ) {
+          this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(22)  , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( PlayerPrefs.GetInt ( "giftbuy" ) == 0 && MainScene.showpress && MainScene.showWindow == false && dx > ( kge.w - MainScene.biggift.width * 0.7f * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - MainScene.biggift.width * 0.7f * kge.z ) / 2 + MainScene.biggift.width * 0.7f * kge.z + 20 * kge.z && dy > kge.h - 300 * kge.z && dy < kge.h - 300 * kge.z + 120 * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( PlayerPrefs.GetInt ( "giftbuy" ) == 0 && MainScene.showpress && MainScene.showWindow == false && dx > ( kge.w - this.biggift.width * 0.7f * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - this.biggift.width * 0.7f * kge.z ) / 2 + this.biggift.width * 0.7f * kge.z + 20 * kge.z && dy > kge.h - 300 * kge.z && dy < kge.h - 300 * kge.z + 120 * kge.z ) {
+          this.buttonAudio (  ) ; 
           MainScene.gifttouched = true ; 
           MainScene.openWindow ( (object)(25) , (object)(MainScene.WM_DECLARE) ) ; 
         }
       }
       if ( MainScene.state == MainScene.ST_STAGE ) {
-        if ( MainScene.mapImg == null ) MainScene.mapImg = (Texture2D)Resources.Load ( "GUI/stagemap" , typeof(Texture2D) ) ; 
-        float left  = ( kge.w - MainScene.mapImg.width * kge.z ) / 2 ; 
+        if ( this.mapImg == null ) this.mapImg = (Texture2D)Resources.Load ( "GUI/stagemap" , typeof(Texture2D) ) ; 
+        float left  = ( kge.w - this.mapImg.width * kge.z ) / 2 ; 
         float btnleft  = ( kge.w - 400 * kge.z ) / 2 ; 
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * kge.z && dx < btnleft + MainScene.addImg.width * kge.z + 180 * kge.z && dy >= kge.h - 53 * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * kge.z && dx < btnleft + this.addImg.width * kge.z + 180 * kge.z && dy >= kge.h - 53 * kge.z ) {
+          this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * kge.z && dx < btnleft + MainScene.addImg.width * kge.z + 430 * kge.z && dy >= kge.h - 53 * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * kge.z && dx < btnleft + this.addImg.width * kge.z + 430 * kge.z && dy >= kge.h - 53 * kge.z ) {
+          this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
         if ( kge.w == 854 ) {
           Debug.Log ( "---------854---------" ) ; 
           for ( int i  = 0 ; i < 15 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 90 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + MainScene.pointImg.width * kge.z + 10 * kge.z && dy <= left - 90 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + MainScene.pointImg.height * kge.z + 10 * kge.z ) {
+            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 90 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + this.pointImg.width * kge.z + 10 * kge.z && dy <= left - 90 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + this.pointImg.height * kge.z + 10 * kge.z ) {
               if ( Game.openStage - 1 >= i ) {
-                MainScene.buttonAudio (  ) ; 
+                this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
               }
               else MainScene.showHit ( MainScene.txts [ 108 ] ) ; 
@@ -308,9 +308,9 @@ public partial class MainScene : MonoBehaviour
         else {
           Debug.Log ( "---------other---------" ) ; 
           for ( int i  = 0 ; i < 15 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + MainScene.pointImg.width * kge.z + 10 * kge.z && dy <= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + MainScene.pointImg.height * kge.z + 10 * kge.z ) {
+            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + this.pointImg.width * kge.z + 10 * kge.z && dy <= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + this.pointImg.height * kge.z + 10 * kge.z ) {
               if ( Game.openStage - 1 >= i ) {
-                MainScene.buttonAudio (  ) ; 
+                this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
               }
               else MainScene.showHit ( MainScene.txts [ 108 ] ) ; 
@@ -318,10 +318,10 @@ public partial class MainScene : MonoBehaviour
             }
           }
         }
-        if ( MainScene.showpress && dx >= 718 * kge.z && dy >= 131 * kge.z && dx <= 718 * kge.z + MainScene.star2.width * kge.z && dy <= 131 * kge.z + MainScene.star2.width * kge.z ) {
+        if ( MainScene.showpress && dx >= 718 * kge.z && dy >= 131 * kge.z && dx <= 718 * kge.z + this.star2.width * kge.z && dy <= 131 * kge.z + this.star2.width * kge.z ) {
           Debug.Log ( "---------oh---------" ) ; 
           if ( Game.openStage - 1 >= 15 ) {
-            MainScene.buttonAudio (  ) ; 
+            this.buttonAudio (  ) ; 
             MainScene.stageSelect = Game.openStage - 1 ; 
             MainScene.stateAction = MainScene.SA_OUT ; 
             MainScene.stateGo = 1 ; 
@@ -335,9 +335,9 @@ public partial class MainScene : MonoBehaviour
         }
       }
       if ( MainScene.state == MainScene.ST_STAGEPDL ) {
-        float left  = ( kge.w - MainScene.pdl.width * kge.z ) / 2 ; 
-        if ( MainScene.showpress && dx >= 80 * kge.z && dx <= 80 * kge.z + MainScene.star1.width * kge.z && dy >= 154 * kge.z + 306 * kge.z && dy <= 154 * kge.z + 306 * kge.z + MainScene.star1.height * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        float left  = ( kge.w - this.pdl.width * kge.z ) / 2 ; 
+        if ( MainScene.showpress && dx >= 80 * kge.z && dx <= 80 * kge.z + this.star1.width * kge.z && dy >= 154 * kge.z + 306 * kge.z && dy <= 154 * kge.z + 306 * kge.z + this.star1.height * kge.z ) {
+          this.buttonAudio (  ) ; 
           if ( Game.openStage - 1 >= 15 ) MainScene.stageSelect = 14 ; 
           else MainScene.stageSelect = Game.openStage - 1 ; 
           MainScene.stateAction = MainScene.SA_OUT ; 
@@ -346,19 +346,19 @@ public partial class MainScene : MonoBehaviour
           PlayerPrefs.SetInt ( "starslevel", Game.starslevel ) ; 
         }
         float btnleft  = ( kge.w - 400 * kge.z ) / 2 ; 
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * kge.z && dx < btnleft + MainScene.addImg.width * kge.z + 180 * kge.z && dy >= kge.h - 53 * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * kge.z && dx < btnleft + this.addImg.width * kge.z + 180 * kge.z && dy >= kge.h - 53 * kge.z ) {
+          this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * kge.z && dx < btnleft + MainScene.addImg.width * kge.z + 430 * kge.z && dy >= kge.h - 53 * kge.z ) {
-          MainScene.buttonAudio (  ) ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * kge.z && dx < btnleft + this.addImg.width * kge.z + 430 * kge.z && dy >= kge.h - 53 * kge.z ) {
+          this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
         if ( kge.w == 854 ) {
           for ( int i  = 15 ; i < 30 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 80 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + MainScene.pointImg.width * kge.z + 10 * kge.z && dy <= left - 80 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + MainScene.pointImg.height * kge.z + 10 * kge.z && Game.openStage - 1 > 14 ) {
+            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 80 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + this.pointImg.width * kge.z + 10 * kge.z && dy <= left - 80 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + this.pointImg.height * kge.z + 10 * kge.z && Game.openStage - 1 > 14 ) {
               if ( Game.openStage - 1 >= i ) {
-                MainScene.buttonAudio (  ) ; 
+                this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
               }
               else {
@@ -370,9 +370,9 @@ public partial class MainScene : MonoBehaviour
         }
         else {
           for ( int i  = 15 ; i < 30 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + MainScene.pointImg.width * kge.z + 10 * kge.z && dy <= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + MainScene.pointImg.height * kge.z + 10 * kge.z && Game.openStage - 1 > 14 ) {
+            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + this.pointImg.width * kge.z + 10 * kge.z && dy <= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + this.pointImg.height * kge.z + 10 * kge.z && Game.openStage - 1 > 14 ) {
               if ( Game.openStage - 1 >= i ) {
-                MainScene.buttonAudio (  ) ; 
+                this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
               }
               else {
@@ -390,7 +390,7 @@ public partial class MainScene : MonoBehaviour
     }
     public virtual void touchReleased ( int dx , int dy ) {
       if ( MainScene.state == MainScene.ST_MAIN && MainScene.showWindow == false ) if ( MainScene.gcTouched == true || MainScene.gcTouched1 == true || MainScene.gcTouched2 == true || MainScene.gcTouched3 == true || MainScene.starttouched == true || MainScene.abouttouched == true || MainScene.moregamestouched == true ) {
-        if ( MainScene.starttouched == true && dx > ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z + MainScene.start [ 0 ].width * 0.7f * kge.z && dy > 280 * kge.z && dy < 280 * kge.z + MainScene.start [ 0 ].height * 0.7f * kge.z ) {
+        if ( MainScene.starttouched == true && dx > ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z + this.start [ 0 ].width * 0.7f * kge.z && dy > 280 * kge.z && dy < 280 * kge.z + this.start [ 0 ].height * 0.7f * kge.z ) {
           MainScene.stateAction = MainScene.SA_OUT ; 
           MainScene.showpress = false ; 
           MainScene.presstimes = 50 ; 
@@ -398,27 +398,27 @@ public partial class MainScene : MonoBehaviour
           int dbtnx  = 0 ; 
           int dbtny  = 0 ; 
           if ( kge.w > 500 ) {
-            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f - MainScene.about [ 0 ].width * 0.9f) ; 
-            dbtny = (int)(kge.h - MainScene.about [ 0 ].height * 0.9f) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + MainScene.about [ 0 ].height * 0.9f ) {
+            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
+            dbtny = (int)(kge.h - this.about [ 0 ].height * 0.9f) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f ) {
               Game.loadGame (  ) ; 
               MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
             }
-            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f) ; 
-            dbtny = (int)(kge.h - MainScene.moregames [ 0 ].height * 0.9f) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + MainScene.moregames [ 0 ].height * 0.9f ) if ( kge.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f) ; 
+            dbtny = (int)(kge.h - this.moregames [ 0 ].height * 0.9f) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f ) if ( kge.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
             else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
           }
           else {
-            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f * kge.z - MainScene.about [ 0 ].width * 0.9f * kge.z) ; 
-            dbtny = (int)(kge.h - MainScene.about [ 0 ].height * kge.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.about [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + MainScene.about [ 0 ].height * 0.9f * kge.z ) {
+            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f * kge.z - this.about [ 0 ].width * 0.9f * kge.z) ; 
+            dbtny = (int)(kge.h - this.about [ 0 ].height * kge.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * kge.z ) {
               Game.loadGame (  ) ; 
               MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
             }
-            dbtnx = (int)(kge.w - MainScene.moregames [ 0 ].width * 0.9f * kge.z) ; 
-            dbtny = (int)(kge.h - MainScene.moregames [ 0 ].height * 0.9f * kge.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + MainScene.moregames [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + MainScene.moregames [ 0 ].height * 0.9f * kge.z ) if ( kge.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f * kge.z) ; 
+            dbtny = (int)(kge.h - this.moregames [ 0 ].height * 0.9f * kge.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * kge.z ) if ( kge.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
             else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
           }
       }
@@ -436,35 +436,35 @@ public partial class MainScene : MonoBehaviour
     }
     public virtual void FixedUpdate1 () {
       curCounter ++;
-      indexOfImg = (int) (curCounter / 7 % (MainScene.start.Length - 1));
+      indexOfImg = (int) (curCounter / 7 % (this.start.Length - 1));
       curCounter1 ++;
-      indexOfImg1 = (int) (curCounter1 / 7 % MainScene.flashlight.Length);
+      indexOfImg1 = (int) (curCounter1 / 7 % this.flashlight.Length);
       curCounter2 ++;
       indexOfImg2 = (int) (curCounter2 / 7 % 4);
     }
     public virtual void Drawbutton () {
-      if ( MainScene.start [ 0 ] == null ) {
-        MainScene.start [ 0 ] = (Texture2D)Resources.Load ( "GUI/start1" , typeof(Texture2D) ) ; 
-        MainScene.start [ 1 ] = (Texture2D)Resources.Load ( "GUI/start2" , typeof(Texture2D) ) ; 
-        MainScene.start [ 2 ] = (Texture2D)Resources.Load ( "GUI/start3" , typeof(Texture2D) ) ; 
-        MainScene.start [ 3 ] = (Texture2D)Resources.Load ( "GUI/start4" , typeof(Texture2D) ) ; 
-        MainScene.start [ 4 ] = (Texture2D)Resources.Load ( "GUI/start5" , typeof(Texture2D) ) ; 
+      if ( this.start [ 0 ] == null ) {
+        this.start [ 0 ] = (Texture2D)Resources.Load ( "GUI/start1" , typeof(Texture2D) ) ; 
+        this.start [ 1 ] = (Texture2D)Resources.Load ( "GUI/start2" , typeof(Texture2D) ) ; 
+        this.start [ 2 ] = (Texture2D)Resources.Load ( "GUI/start3" , typeof(Texture2D) ) ; 
+        this.start [ 3 ] = (Texture2D)Resources.Load ( "GUI/start4" , typeof(Texture2D) ) ; 
+        this.start [ 4 ] = (Texture2D)Resources.Load ( "GUI/start5" , typeof(Texture2D) ) ; 
       }
-        switch ( MainScene.indexOfImg ) {
+        switch ( this.indexOfImg ) {
           case 0 : 
-            kge.drawImage3 ( MainScene.start [ 0 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            kge.drawImage3 ( this.start [ 0 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
             break ; 
           case 1 : 
-            kge.drawImage3 ( MainScene.start [ 1 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            kge.drawImage3 ( this.start [ 1 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
             break ; 
           case 2 : 
-            kge.drawImage3 ( MainScene.start [ 2 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            kge.drawImage3 ( this.start [ 2 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
             break ; 
           case 3 : 
-            kge.drawImage3 ( MainScene.start [ 3 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            kge.drawImage3 ( this.start [ 3 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
             break ; 
           case 4 : 
-            kge.drawImage3 ( MainScene.start [ 4 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            kge.drawImage3 ( this.start [ 4 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
             break ; 
         }
     }
