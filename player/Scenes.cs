@@ -23,6 +23,9 @@ public static class Scenes
 		{ "mapImg", new[] { 1086, 600 } },
 		{ "stagemap", new[] { 1086, 600 } },
 		{ "pdl", new[] { 1086, 600 } },
+		{ "spanish", new[] { 700, 500 } }, { "german", new[] { 700, 500 } }, { "zombie", new[] { 700, 500 } },
+		{ "liger", new[] { 700, 500 } }, { "eyeworm", new[] { 700, 500 } }, { "horse", new[] { 700, 500 } },
+		{ "giftpic", new[] { 700, 500 } },
 	};
 
 	// Arrays get the lengths that the code indexes.

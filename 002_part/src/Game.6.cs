@@ -422,8 +422,8 @@ public partial class Game : MonoBehaviour
         // first, so a player short of both gets -1, not -2.
         if (Game.myMoney - Game.hStageD[stage - 1] < 0)
             return -1;
-        // Food check subtracts MainScene.nowHorseId from the stage's food need, so a higher horse
-        // id needs less food; e.g. need 10, horse id 2, food 8 passes (8 - 8 = 0).
-        return Game.myFood - (Game.hStageF[stage - 1] - MainScene.nowHorseId) >= 0 ? 1 : -2;
+        // Food check adds MainScene.nowHorseId to the stage's food need, as initRaceStart takes
+        // it; e.g. need 10, horse id 2, food 12 passes (12 - 12 = 0).
+        return Game.myFood - (Game.hStageF[stage - 1] + MainScene.nowHorseId) >= 0 ? 1 : -2;
     }
 }

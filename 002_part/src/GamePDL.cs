@@ -98,7 +98,7 @@ public class GamePDL : MonoBehaviour
 	{
 		GUI.Label(new Rect(20 * kge.z, 35 * kge.z, 300 * kge.z, 36), "My Money: "+Mycash.ToString());
 		GUI.Label(new Rect(20 * kge.z, 75 * kge.z, 300 * kge.z, 36), "wo z: "+this.transform.position.z.ToString());
-		GUI.Label(new Rect(20 * kge.z, 115 * kge.z, 300 * kge.z, 36), "wo x: "+this.transform.position.x.ToString());
+		GUI.Label(new Rect(20 * kge.z, 115 * kge.z, 300 * kge.z, 36), "wo x: "+horse1.position.x.ToString());
 		GUI.Label(new Rect(20 * kge.z, 155 * kge.z, 300 * kge.z, 36), "droptime: "+droptime.ToString());
 		GUI.Label(new Rect(20 * kge.z, 195 * kge.z, 300 * kge.z, 36), "dizzytime: "+dizzytime.ToString());
 	}
