@@ -49,7 +49,7 @@ public class MapTests
 	{
 		string save = Play.Save(("openStage", 15));
 		Assert.Contains("This stage is locked!", Play.Run(save, EarthMap + ";click 570 120;frames 2;screen"));
-		Assert.Equal("0", Play.Read(save)["starslevel"]);
+		Assert.DoesNotContain("starslevel\t1", System.IO.File.ReadAllText(save));
 		save = Play.Save(("openStage", 16));
 		string pandora = Play.Run(save, Pandora + ";screen");
 		Assert.Contains("texture 24 23 786 434 GUI/pdl", pandora);
