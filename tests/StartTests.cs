@@ -42,3 +42,25 @@ public class StartTests
 		Assert.Contains("wo x: 6.0", screens[3]);
 	}
 }
+
+[Collection("here")]
+public class FreeRunSceneTests
+{
+	[Fact]
+	public void CoinsRoadsAndObstaclesArePlacedAhead()
+	{
+		Player player = Here.Start(5);
+		player.Frame();
+		var coins = UnityEngine.GameObject.scene.FindAll(thing => thing.name.EndsWith("money.mb"));
+		Assert.InRange(coins.Count, 50, 59);
+		Assert.All(coins, coin => Assert.InRange(coin.transform.position.z, 50f, 640f));
+		UnityEngine.Transform horse = Here.Find("horse1");
+		while (horse.position.z < 140)
+			player.Frame();
+		Assert.Equal(180, Here.Find("road1").position.z);
+		Assert.Equal(90, Here.Find("road2").position.z);
+		Assert.InRange(Here.Find("mushroom").position.z, 95f, 155f);
+		Assert.InRange(Here.Find("trapBox").position.z, 95f, 155f);
+		Assert.InRange(Here.Find("Main Camera").position.z - horse.position.z, 2.85f, 3.01f);
+	}
+}
