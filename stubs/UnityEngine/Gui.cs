@@ -7,7 +7,6 @@ namespace UnityEngine
 {
 	public static class Input
 	{
-		public static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
 		public static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
 		public static readonly HashSet<KeyCode> released = new HashSet<KeyCode>();
 		public static bool mouseDown, mouseUp;

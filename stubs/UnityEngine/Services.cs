@@ -17,9 +17,14 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
+		// As the engine tells it: the family first, e.g. "Linux 6.1 Debian GNU/Linux 12".
 		public static string operatingSystem
 		{
-			get { return RuntimeInformation.OSDescription; }
+			get
+			{
+				string family = OperatingSystem.IsWindows() ? "Windows" : OperatingSystem.IsMacOS() ? "Mac OS X" : "Linux";
+				return family + " " + Environment.OSVersion.Version.ToString(2) + " " + RuntimeInformation.OSDescription;
+			}
 		}
 	}
 
