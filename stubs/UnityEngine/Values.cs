@@ -15,11 +15,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
-		}
 	}
 
 	public struct Quaternion
@@ -52,13 +47,13 @@ namespace UnityEngine
 		public static float Abs(float value) { return System.Math.Abs(value); }
 	}
 
-	public enum KeyCode { None, Backspace, Delete, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow }
+	public enum KeyCode { None, Delete, Escape, Space, UpArrow, DownArrow }
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { ScaleToFit }
 
-	public enum WrapMode { Default, Once, Loop }
+	public enum WrapMode { Default, Loop }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
