@@ -96,7 +96,7 @@ public class Player
 			if (started.Add(behaviour))
 				Call(behaviour, "Start");
 		foreach (MonoBehaviour behaviour in Behaviours())
-			if (behaviour.gameObject.active)
+			if (behaviour.gameObject.active && started.Contains(behaviour))
 				Call(behaviour, "Update");
 		if (Input.mouseDown) Gui(EventType.MouseDown);
 		if (Input.mouseUp) Gui(EventType.MouseUp);
