@@ -79,6 +79,11 @@ public class MenuTests
 		Assert.Equal("0", saved["myMoney"]);
 		Assert.Equal(0.14f, float.Parse(saved["my1SpeedPower"], System.Globalization.CultureInfo.InvariantCulture), 4);
 		Assert.Contains("You do not have enough coins.", Play.Run(save, MountPage + ";click 285 262;frames 1;click 500 455;frames 1;screen"));
+		string stamina = Play.NewSaveFile();
+		Assert.Contains("window 290 92 380 418 Stamina", Play.Run(stamina, MountPage + ";click 285 405;frames 1;screen;click 500 455;frames 1"));
+		saved = Play.Read(stamina);
+		Assert.Equal("0", saved["myMoney"]);
+		Assert.Equal(0.00120f, float.Parse(saved["my1Stamina"], System.Globalization.CultureInfo.InvariantCulture), 6);
 	}
 
 	[Fact]
@@ -86,6 +91,7 @@ public class MenuTests
 	{
 		string save = Play.Save(("my1Speed", "0.17"));
 		Assert.Contains("window 290 92 380 418 Top level", Play.Run(save, MountPage + ";click 285 310;frames 1;screen"));
+		Assert.Contains("window 290 92 380 418 Top level", Play.Run(Play.Save(("my1Stamina", "0.00112")), MountPage + ";click 285 405;frames 1;screen"));
 		Assert.Contains("window 290 92 380 418 Locked", Play.Run(save, MountPage + ";click 300 160;frames 1;click 285 405;frames 1;screen"));
 	}
 

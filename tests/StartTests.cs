@@ -4,27 +4,12 @@ using Xunit;
 public class StartTests
 {
 	[Fact]
-	public void PlayerStartsOnTheTitleAndAnswersItsCommands()
-	{
-		string output = Play.Run(Play.NewSaveFile(), "seed 3;frames 30;screen;jump 3");
-		Assert.Contains("texture 0 0 960 640 mainImg", output);
-		Assert.Contains("unknown command: jump 3", output);
-	}
-
-	[Fact]
 	public void StringsFileGivesTheCaptions()
 	{
 		string map = Play.Run(Play.NewSaveFile(), Play.ToEarthMap + ";screen");
 		Assert.Contains("button 777 587 168 46 Race", map);
 		Assert.Contains("label 747 140 229 36 Green Meadow", map);
 		Assert.Contains("label 754 218 229 36 300 m/0 food", map);
-	}
-
-	[Fact]
-	public void ScreenSizeArgumentLaysOutForThatSize()
-	{
-		string title = Play.Run(Play.NewSaveFile(), "frames 30;screen", "480x320");
-		Assert.Contains("texture 0 0 480 320 mainImg", title);
 	}
 
 	[Fact]

@@ -259,8 +259,8 @@ public partial class MainScene : MonoBehaviour
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
             return ; 
           }
-          if ( Game.myStamina [ MainScene.nowHorseId ] <= Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(3) , (object)(MainScene.WM_BACKBUY) ) ; 
-          if ( Game.myStamina [ MainScene.nowHorseId ] > Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+          if ( Game.myStamina [ MainScene.nowHorseId ] > Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(3) , (object)(MainScene.WM_BACKBUY) ) ; 
+          if ( Game.myStamina [ MainScene.nowHorseId ] <= Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
         if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 352 * kge.z - 10 * kge.z && dy <= 352 * kge.z + this.addImg.height * kge.z + 10 * kge.z ) {
           this.buttonAudio (  ) ; 
