@@ -75,7 +75,7 @@ public class RaceTests
 		string output = Play.Run(save, "seed 1;" + Play.RaceFirstStage + ";frames 3000;screen;click 510 365;frames 5;screen");
 		Assert.Contains("failedImg", output);
 		Assert.Contains("button 674 342 152 46 Retry", output);
-		Assert.Contains("button 431 340 152 46 Menu", output);
+		Assert.Contains("button 434 340 152 46 Menu", output);
 		Assert.Contains("button 777 587 168 46 Race", output);
 		Assert.Equal("1", Play.Read(save)["failstime"]);
 		Assert.Equal("1", Play.Read(save)["openStage"]);
@@ -202,10 +202,13 @@ public class RaceSceneTests
 		Box("trapBox");
 		player.Frame();
 		Assert.Equal(speed - 0.1f, Game.hSpeed[0], 4);
+		Box("trapBox");
+		player.Frame();
+		Assert.Equal(speed - 0.1f, Game.hSpeed[0], 4);
 		Box("mushroom");
 		player.Frame();
 		Assert.True(Game.dizzy);
-		player.Do("frames 200");
+		player.Do("frames 501");
 		Assert.Equal(speed, Game.hSpeed[0]);
 		Assert.False(Game.dizzy);
 	}

@@ -36,7 +36,7 @@ public class FreeRunSceneTests
 	{
 		Player player = Here.Start(5);
 		player.Frame();
-		var coins = UnityEngine.GameObject.scene.FindAll(thing => thing.name.EndsWith("money.mb"));
+		var coins = UnityEngine.GameObject.scene.FindAll(thing => thing.name == "Object/Other/money");
 		Assert.InRange(coins.Count, 50, 59);
 		Assert.All(coins, coin => Assert.InRange(coin.transform.position.z, 50f, 640f));
 		UnityEngine.Transform horse = Here.Find("horse1");

@@ -318,8 +318,8 @@ public partial class Game : MonoBehaviour
         myStamina_def[3] = 0.00104f;
         myStamina_def[4] = 0.00104f;
         myStamina_def[5] = 0.00104f;
-        myStamina_def[6] = 0.0084f;
-        myStamina_def[7] = 0.0074f;
+        myStamina_def[6] = 0.00084f;
+        myStamina_def[7] = 0.00074f;
         //瞬发力
         mySpeedPower_def[0] = 0.135f;
         mySpeedPower_def[1] = 0.165f;
@@ -530,14 +530,14 @@ public partial class Game : MonoBehaviour
         PlayerPrefs.SetInt("buyHorse7", 0);
         PlayerPrefs.SetFloat("my7Speed", 0.26f);
         PlayerPrefs.SetFloat("my7Recovery", 0.0142f);
-        PlayerPrefs.SetFloat("my7Stamina", 0.0084f);
+        PlayerPrefs.SetFloat("my7Stamina", 0.00084f);
         PlayerPrefs.SetFloat("my7SpeedPower", 0.27f);
 
         PlayerPrefs.SetInt("my8", 0);
         PlayerPrefs.SetInt("buyHorse8", 0);
         PlayerPrefs.SetFloat("my8Speed", 0.294f);
         PlayerPrefs.SetFloat("my8Recovery", 0.015f);
-        PlayerPrefs.SetFloat("my8Stamina", 0.0074f);
+        PlayerPrefs.SetFloat("my8Stamina", 0.00074f);
         PlayerPrefs.SetFloat("my8SpeedPower", 0.3f);
 
         PlayerPrefs.SetInt("failstime", 0);

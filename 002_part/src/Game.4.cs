@@ -33,17 +33,18 @@ public partial class Game : MonoBehaviour
 	
 	public static int k_getTimestamp()
 	{
-	 	int year = System.DateTime.Now.Year;
-        	int month = System.DateTime.Now.Month;
-        	int day = System.DateTime.Now.Day;
-        	int hh = System.DateTime.Now.Hour;
-        	int mm = System.DateTime.Now.Minute;
-        	int ss = System.DateTime.Now.Second;
+		System.DateTime now = System.DateTime.Now;
+	 	int year = now.Year;
+        	int month = now.Month;
+        	int day = now.Day;
+        	int hh = now.Hour;
+        	int mm = now.Minute;
+        	int ss = now.Second;
 	
-		// Packs the current time into seconds with every month counted as 30 days, so values only
-		// grow within a year; for example, 10:00:05 gives 5 + 0 + 36000 = 36005 before the day,
-		// month and year terms.
-		int currTimestamp = ss + mm * 60 + hh * 3600 + day * 86400 + month * 2592000 + (year - 2000) * 10000000;
+		// Packs the current time into seconds with every month counted as 31 days and every year
+		// as 12 such months, so values only grow; for example, 10:00:05 gives 5 + 0 + 36000 =
+		// 36005 before the day, month and year terms.
+		int currTimestamp = ss + mm * 60 + hh * 3600 + day * 86400 + month * 2678400 + (year - 2000) * 32140800;
 		
 		// If the game was paused, the time since the last reading is added to startTime, so
 		// elapsed play time leaves out paused time and changing the clock gains no reward.

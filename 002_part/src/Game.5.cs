@@ -904,7 +904,7 @@ public partial class Game : MonoBehaviour
             }
           }
 
-          if (GUI.Button(new Rect(idbug + x + nnn2 * kge.z + 60 * kge.z - myGet, temp + resulty + resultImg.height * kge.z + mm * kge.z + 20 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[117]))
+          if (GUI.Button(new Rect(idbug + x + nnn2 + 60 * kge.z - myGet, temp + resulty + resultImg.height * kge.z + mm + 20 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[117]))
           {
             buttonAudio();
 

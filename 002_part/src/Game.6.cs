@@ -260,7 +260,7 @@ public partial class Game : MonoBehaviour
         mon = (object)UnityEngine.Random.Range(6, 12);
         this.monBox = new Transform[RuntimeServices.UnboxInt32(mon)];
         this.mobj = new GameObject[RuntimeServices.UnboxInt32(mon)];
-        this.moneyobj = (GameObject)Resources.LoadAssetAtPath("Assets/Object/Other/money.mb", typeof(GameObject));
+        this.moneyobj = (GameObject)Resources.Load("Object/Other/money", typeof(GameObject));
         int index = 0;
         int num1 = 30;
         for (i = 0; i < this.monBox.Length; i++)

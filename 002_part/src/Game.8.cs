@@ -253,9 +253,8 @@ public partial class Game : UnityEngine.MonoBehaviour {
         if(dx < 250) {
             isCtrlMode = true;
             float e = dy - (kge.h - 188*kge.z - 20*kge.z);
-            // Band height scales with kge.z squared. Any change to the slider art must keep this
-            // in step.
-            float s = 188*kge.z/5*kge.z;
+            // The 188 * kge.z high strip is split into five bands.
+            float s = 188*kge.z/5;
             int i = UnityScript.Lang.UnityBuiltins.parseInt(e/s);
             ctrlFid = i;
             if(ctrlFid < 0) {

@@ -955,8 +955,8 @@ public partial class Game : MonoBehaviour {
 			// roll is above 30. Integer division truncates. With base 100 and luck 10 the result
 			// is 100 + 100*10/100 = 110 normally, and 10 when steered.
 			Game.CHECK_EXTRA_RAN_TIME [i] = (( this.manualControlGamble() &&
-			                                	( i == this.getCurBigStack() && this.getCurBigStack() > 0
-			                                	|| i == this.getCurBigFoodStack() && this.getCurBigFoodStack() > 0 ) && 
+			                                	( i == this.getCurBigStack() && this.getCurBigStack() >= 0
+			                                	|| i == this.getCurBigFoodStack() && this.getCurBigFoodStack() >= 0 ) && 
 			                                 	( i == this.getCurBigrate() && this.getRanFrom_0_100() > 30 ) )?0:Game.CHECK_BASE_TIME ) + Game.CHECK_BASE_TIME * Game.LUCK_EACH_HORSE [i] / Game.TOTAL_LUCK_POINT;
 			// Float maths, so nothing is truncated. With luck 10 the extra acceleration is 0.255 *
 			// 10 / 100 = 0.0255. A horse with luck 15 gets 0.03825.

@@ -74,7 +74,7 @@ public class GamePDL : MonoBehaviour
 		horseposition = new Vector3[GamePDL.H_MAX];
 		horseposition[0] = horse1.position;
 
-		obj1 = (GameObject)Resources.LoadAssetAtPath("Assets/Object/Other/money.mb", typeof(GameObject));
+		obj1 = (GameObject)Resources.Load("Object/Other/money", typeof(GameObject));
 		int ts = 0;
 		float zz = default(float);
 		for (int i = 0; i < moneyBox.Length; i++) {
@@ -119,7 +119,7 @@ public class GamePDL : MonoBehaviour
 		os = UnityEngine.SystemInfo.operatingSystem.Substring(0, 3);
 		// Desktop platforms run at half the mobile speed and double RTMAX.
 		if (os == "Win" || os == "Mac") {
-			gameSpeed = 1;
+			gameSpeed = GAME_SPEED = 1;
 			RTMAX = 600;
 		} else {
 			gameSpeed = GAME_SPEED;
@@ -238,9 +238,8 @@ public class GamePDL : MonoBehaviour
 			droptime--;
 			gameSpeed = 1;
 		} else {
-			// Speed is forced back to 2 each frame, overriding whatever initGame set once droptime
-			// is zero.
-			gameSpeed = 2;
+			// Speed goes back to the platform's speed that initGame chose.
+			gameSpeed = GAME_SPEED;
 		}
 	}
 
@@ -280,8 +279,8 @@ public class GamePDL : MonoBehaviour
 		if (dx < 250) {
 			isCtrlMode = true;
 			float hh = dy - (kge.h - 188 * kge.z - 20 * kge.z);
-			// kk works out to 188 * z² / 5, so the band height grows with the square of the scale.
-			float kk = 188 * kge.z / 5 * kge.z;
+			// kk is a fifth of the 188 * z high strip.
+			float kk = 188 * kge.z / 5;
 			// The band index is clamped to 0..4, but the up/down flags use the raw aa, so values
 			// outside the range still steer.
 			aa = (int)((int)((hh) / kk));

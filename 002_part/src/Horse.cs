@@ -245,8 +245,10 @@ public class Horse : MonoBehaviour
 		    Vector3 position111 = trapBox.position;
 		    position111.z = tempz111;
 		    trapBox.position = position111;
-		    // Trap state is static and shared. A later trap overwrites which horse slows down and
-		    // the speed it returns to.
+		    // Trap state is static and shared. A later trap first gives the slowed horse back its
+		    // speed, then slows this one.
+		    if (Horse.dr)
+		        Game.hSpeed[Horse.number] = Horse.temphsd;
 		    Game.droptime = 160;
 		    Horse.drtime = 500;
 		    Game.dropnumber = xx;
@@ -292,9 +294,9 @@ public class Horse : MonoBehaviour
 		        Game.myFood += Game.hStageM[Game.hStage - 1] / 100;
 		}
 		
-		    // Every Horse instance runs these, so the timers fall once per horse each frame.
-		    if (Horse.dr)
+		    // Only the player's runner runs these, so the shared timers fall once each frame.
+		    if (Horse.dr && xx == 0)
 		    dropSpeed();
-		dizzychange();
+		if (xx == 0) dizzychange();
 	}
 }

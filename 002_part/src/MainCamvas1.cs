@@ -16,7 +16,7 @@ public class MainCamvas1 : MonoBehaviour
 	{
 		// SSS needs Start to have run, because it uses instance.
 		instance = this;
-		aa = new UnityScript.Lang.Array();
+		aa = new UnityScript.Lang.Array(gbs.Length);
 		count = gbs.Length;
 		
 		// horseID 1 or 2 keeps models 0 and 1. horseID 3 keeps 0 and 2. A higher ID keeps only
@@ -57,8 +57,8 @@ public class MainCamvas1 : MonoBehaviour
 			
 		
 		Component[] cpm = null;
-		// aa follows the order of SS calls, not gbs indices. So index here counts hidden models in
-		// the order they were hidden.
+		// aa[index] holds gbs[index]'s components; a model that Start left shown gets them here.
+		if (aa[index] == null) SS(index, flag);
 		object _obj = aa[index];
 		
 		if (!(_obj is Component[]))
@@ -80,8 +80,8 @@ public class MainCamvas1 : MonoBehaviour
 	
 		gbs[index].active = flag;
 		cpm = gbs[index].GetComponentsInChildren(typeof(Component));
-		// Components are stored even when empty so aa stays in step with each SS call.
-		aa.Push(cpm);
+		// Components are stored even when empty, at the model's own index.
+		aa[index] = cpm;
 		gcount = cpm.Length;
 		
 		Debug.Log ("-----" + gcount + "-----" + flag);

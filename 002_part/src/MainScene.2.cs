@@ -512,7 +512,7 @@ public partial class MainScene : MonoBehaviour
 					openWindow(9, WM_BACK);
 				else
 				{
-					if(Game.myMoney - 10000 < 0)
+					if(Game.myMoney - (10000 + nowHorseId * 10000) < 0)
 					{
 						showWindow = false;
 						spanishhorse = null;
@@ -526,7 +526,7 @@ public partial class MainScene : MonoBehaviour
 							showHit("此属性当前无需提升");
 						else
 						{
-							Game.myMoney -= 10000;
+							Game.myMoney -= 10000 + nowHorseId * 10000;
 							// Tame is set straight to its max in one purchase, not stepped like
 							// the stats. It is saved under a key built from the 1-based horse
 							// number, so the first horse uses "my1horsetame".

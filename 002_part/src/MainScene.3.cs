@@ -973,6 +973,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						if (kge.w > 500)
 						{
+							GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
 							GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
 						}
 						else
@@ -1851,7 +1852,7 @@ public partial class MainScene : MonoBehaviour
 									Resources.UnloadUnusedAssets();
 								}
 							}
-							if (!MainScene.buytime2)
+							if (!MainScene.buytime2 && this.spanishhorse != null)
 							{
 								GUI.Label(new Rect(((float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 10000");
 							}
@@ -1927,7 +1928,7 @@ public partial class MainScene : MonoBehaviour
 										Resources.UnloadUnusedAssets();
 									}
 								}
-								if (!MainScene.buytime3)
+								if (!MainScene.buytime3 && this.germanhorse != null)
 								{
 									GUI.Label(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 50000");
 								}
@@ -1969,7 +1970,7 @@ public partial class MainScene : MonoBehaviour
 										Resources.UnloadUnusedAssets();
 									}
 								}
-								if (!MainScene.buytime3)
+								if (!MainScene.buytime3 && this.germanhorse != null)
 								{
 									GUI.Label(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 50000");
 								}
@@ -2007,7 +2008,7 @@ public partial class MainScene : MonoBehaviour
 											Resources.UnloadUnusedAssets();
 										}
 									}
-									if (!MainScene.buytime4)
+									if (!MainScene.buytime4 && this.zombiehorse != null)
 									{
 										GUI.Label(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 100000");
 									}
@@ -2049,7 +2050,7 @@ public partial class MainScene : MonoBehaviour
 											Resources.UnloadUnusedAssets();
 										}
 									}
-									if (!MainScene.buytime4)
+									if (!MainScene.buytime4 && this.zombiehorse != null)
 									{
 										GUI.Label(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 100000");
 									}
@@ -2087,7 +2088,7 @@ public partial class MainScene : MonoBehaviour
 												Resources.UnloadUnusedAssets();
 											}
 										}
-										if (!MainScene.buytime5)
+										if (!MainScene.buytime5 && this.liger != null)
 										{
 											GUI.Label(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 200000");
 										}
@@ -2129,7 +2130,7 @@ public partial class MainScene : MonoBehaviour
 												Resources.UnloadUnusedAssets();
 											}
 										}
-										if (!MainScene.buytime5)
+										if (!MainScene.buytime5 && this.liger != null)
 										{
 											GUI.Label(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 200000");
 										}
@@ -2167,7 +2168,7 @@ public partial class MainScene : MonoBehaviour
 													Resources.UnloadUnusedAssets();
 												}
 											}
-											if (!MainScene.buytime6)
+											if (!MainScene.buytime6 && this.eyeworm != null)
 											{
 												GUI.Label(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 500000");
 											}
@@ -2209,7 +2210,7 @@ public partial class MainScene : MonoBehaviour
 													Resources.UnloadUnusedAssets();
 												}
 											}
-											if (!MainScene.buytime6)
+											if (!MainScene.buytime6 && this.eyeworm != null)
 											{
 												GUI.Label(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 500000");
 											}
@@ -2247,7 +2248,7 @@ public partial class MainScene : MonoBehaviour
 														Resources.UnloadUnusedAssets();
 													}
 												}
-												if (!MainScene.buytime7)
+												if (!MainScene.buytime7 && this.horse7 != null)
 												{
 													GUI.Label(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 1000000");
 												}
@@ -2289,7 +2290,7 @@ public partial class MainScene : MonoBehaviour
 														Resources.UnloadUnusedAssets();
 													}
 												}
-												if (!MainScene.buytime7)
+												if (!MainScene.buytime7 && this.horse7 != null)
 												{
 													GUI.Label(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 1000000");
 												}
@@ -2327,7 +2328,7 @@ public partial class MainScene : MonoBehaviour
 															Resources.UnloadUnusedAssets();
 														}
 													}
-													if (!MainScene.buytime8)
+													if (!MainScene.buytime8 && this.horse8 != null)
 													{
 														GUI.Label(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 2000000");
 													}
@@ -2369,7 +2370,7 @@ public partial class MainScene : MonoBehaviour
 															Resources.UnloadUnusedAssets();
 														}
 													}
-													if (!MainScene.buytime8)
+													if (!MainScene.buytime8 && this.horse8 != null)
 													{
 														GUI.Label(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 2000000");
 													}

@@ -318,7 +318,7 @@ public partial class MainScene : MonoBehaviour
             }
           }
         }
-        if ( MainScene.showpress && dx >= 718 * kge.z && dy >= 131 * kge.z && dx <= 718 * kge.z + this.star2.width * kge.z && dy <= 131 * kge.z + this.star2.width * kge.z ) {
+        if ( MainScene.showpress && dx >= 718 * kge.z && dy >= 131 * kge.z && dx <= 718 * kge.z + this.star2.width * kge.z && dy <= 131 * kge.z + this.star2.height * kge.z ) {
           Debug.Log ( "---------oh---------" ) ; 
           if ( Game.openStage - 1 >= 15 ) {
             this.buttonAudio (  ) ; 

@@ -134,13 +134,10 @@ namespace UnityEngine
 			return new Texture2D(name, size[0], size[1]);
 		}
 
+		// A blank placeholder texture, or for a model a blank GameObject outside the scene.
 		public static Object Load(string path, Type type)
 		{
-			return Placeholder(path);
-		}
-
-		public static Object LoadAssetAtPath(string path, Type type)
-		{
+			if (type != typeof(GameObject)) return Placeholder(path);
 			GameObject placeholder = new GameObject(path);
 			GameObject.scene.Remove(placeholder);
 			return placeholder;
