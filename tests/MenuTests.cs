@@ -106,6 +106,9 @@ public class MenuTests
 		Assert.Equal("15000", saved["myMoney"]);
 		Assert.Contains("button 777 587 168 46 Race", Play.Run(save, MountPage + ";click 300 160;frames 1;click 870 610;frames 160;screen"));
 		Assert.Contains("You do not have enough coins.", Play.Run(save, MountPage + ";click 300 160;click 300 160;frames 1;click 250 210;frames 1;click 490 440;frames 1;screen"));
+		string third = Play.Run(save, MountPage + ";click 300 160;frames 1;click 300 160;frames 1;click 250 210;frames 1;click 500 440;frames 1;screen");
+		Assert.Contains("You do not have enough coins.", third);
+		Assert.DoesNotContain("error:", third);
 	}
 
 	[Fact]
@@ -123,7 +126,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void TameIsFilledForTenThousandCoins()
+	public void TameIsFilledForTenThousandCoinsTimesTheMountsNumber()
 	{
 		string save = Play.Save(("myMoney", 22000));
 		string tame = MountPage + ";click 900 392;frames 1;click 570 453;frames 1";
@@ -131,6 +134,9 @@ public class MenuTests
 		Assert.Equal("12000", Play.Read(save)["myMoney"]);
 		Assert.Contains("此属性当前无需提升", Play.Run(save, tame + ";screen"));
 		Assert.Contains("window 290 92 380 418 Locked", Play.Run(save, MountPage + ";click 300 160;frames 1;click 900 392;frames 1;click 570 453;frames 1;screen"));
+		save = Play.Save(("myMoney", 15000), ("buyHorse2", 1));
+		Assert.Contains("You do not have enough coins.", Play.Run(save, MountPage + ";click 300 160;frames 1;click 900 392;frames 1;click 570 453;frames 1;screen"));
+		Assert.Equal("15000", Play.Read(save)["myMoney"]);
 	}
 
 	[Fact]

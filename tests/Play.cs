@@ -32,6 +32,7 @@ public static class Play
 		return File.ReadAllLines(file).Select(line => line.Split('\t')).ToDictionary(parts => parts[0], parts => parts[1]);
 	}
 
+	// What the player prints, then the script errors it logs.
 	public static string Run(string saveFile, string commands, string args = "")
 	{
 		ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "player.dll") + "\" " + args)
@@ -43,13 +44,14 @@ public static class Play
 		start.Environment["PLAYERPREFS"] = saveFile;
 		using (Process player = Process.Start(start))
 		{
-			player.ErrorDataReceived += (sender, e) => { };
+			List<string> errors = new List<string>();
+			player.ErrorDataReceived += (sender, e) => { if (e.Data != null && e.Data.StartsWith("error:")) lock (errors) errors.Add(e.Data); };
 			player.BeginErrorReadLine();
 			player.StandardInput.Write(commands.Replace(";", "\n") + "\n");
 			player.StandardInput.Close();
 			string output = player.StandardOutput.ReadToEnd();
 			player.WaitForExit();
-			return output;
+			lock (errors) return output + string.Concat(errors.Select(error => error + "\n"));
 		}
 	}
 

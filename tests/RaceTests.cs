@@ -171,6 +171,42 @@ public class RaceSceneTests
 		Assert.True(horse.position.x < 5);
 	}
 
+	[Fact]
+	public void DragOnTheSteeringStripPicksOneOfFiveBands()
+	{
+		Player player = Running();
+		Game game = (Game)Here.Find("Main Camera").GetComponent(typeof(Game));
+		kge.z = 0.625f;
+		kge.h = 400;
+		// The strip is 188 * z high and ends 20 * z above the bottom: bands of 23.5 from 270.
+		game.touchMoved(10, 328);
+		Assert.Equal(2, Game.ctrlFid);
+		Assert.False(Game.touchUDown);
+		game.touchMoved(10, 352);
+		Assert.Equal(3, Game.ctrlFid);
+		Assert.True(Game.touchUDown);
+		Here.Start(5).Do("frames 1");
+		GamePDL run = (GamePDL)Here.Find("Main Camera").GetComponent(typeof(GamePDL));
+		kge.z = 0.625f;
+		kge.h = 400;
+		run.touchMoved(10, 352);
+		Assert.Equal(3, GamePDL.ctrlFid);
+	}
+
+	[Fact]
+	public void DisplayModelShownOrHiddenByItsOwnIndex()
+	{
+		Running();
+		GameObject[] models = MainCamvas1.instance.gbs;
+		MainCamvas1.SSS(5, true);
+		Assert.True(models[5].transform.children[0].gameObject.active);
+		Assert.False(models[7].transform.children[0].gameObject.active);
+		MainCamvas1.SSS(0, false);
+		Assert.False(models[0].active);
+		Assert.False(models[0].transform.children[0].gameObject.active);
+		Assert.False(models[2].active);
+	}
+
 	static Transform Box(string name)
 	{
 		Transform box = Here.Find(name);

@@ -34,6 +34,9 @@ public class RulesTests
 		Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 0, 0 }, Game.buyHorse);
 		Assert.Equal(0.157f, Game.mySpeed[0]);
 		Assert.Equal(0.26f, Game.mySpeed[6]);
+		// Stamina is drained each frame: no mount tires faster than the first.
+		Assert.All(Game.myStamina, stamina => Assert.InRange(stamina, 0f, Game.myStamina[0]));
+		Assert.All(Game.myStamina_def, stamina => Assert.InRange(stamina, 0f, Game.myStamina_def[0]));
 
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("dataInited", 1);
