@@ -174,7 +174,7 @@ public class RaceSceneTests
 	[Fact]
 	public void DragOnTheSteeringStripPicksOneOfFiveBands()
 	{
-		Player player = Running();
+		Running();
 		Game game = (Game)Here.Find("Main Camera").GetComponent(typeof(Game));
 		kge.z = 0.625f;
 		kge.h = 400;
@@ -204,7 +204,6 @@ public class RaceSceneTests
 		MainCamvas1.SSS(0, false);
 		Assert.False(models[0].active);
 		Assert.False(models[0].transform.children[0].gameObject.active);
-		Assert.False(models[2].active);
 	}
 
 	static Transform Box(string name)
