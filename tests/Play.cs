@@ -69,7 +69,7 @@ public class HereCollection
 // back as at start, and the save is emptied.
 public static class Here
 {
-	static readonly Type[] game = { typeof(MainScene), typeof(Game), typeof(GamePDL), typeof(Horse), typeof(kge), typeof(MainCamvas), typeof(MainCamvas1) };
+	static readonly Type[] game = { typeof(MainScene), typeof(Game), typeof(GamePDL), typeof(Horse), typeof(ScreenDrawer), typeof(MainCamvas), typeof(MainCamvas1) };
 	static readonly Dictionary<FieldInfo, object> atStart = new Dictionary<FieldInfo, object>();
 
 	static Here()

@@ -176,8 +176,8 @@ public class RaceSceneTests
 	{
 		Running();
 		Game game = (Game)Here.Find("Main Camera").GetComponent(typeof(Game));
-		kge.z = 0.625f;
-		kge.h = 400;
+		ScreenDrawer.z = 0.625f;
+		ScreenDrawer.h = 400;
 		// The strip is 188 * z high and ends 20 * z above the bottom: bands of 23.5 from 270.
 		game.touchMoved(10, 328);
 		Assert.Equal(2, Game.ctrlFid);
@@ -187,8 +187,8 @@ public class RaceSceneTests
 		Assert.True(Game.touchUDown);
 		Here.Start(5).Do("frames 1");
 		GamePDL run = (GamePDL)Here.Find("Main Camera").GetComponent(typeof(GamePDL));
-		kge.z = 0.625f;
-		kge.h = 400;
+		ScreenDrawer.z = 0.625f;
+		ScreenDrawer.h = 400;
 		run.touchMoved(10, 352);
 		Assert.Equal(3, GamePDL.ctrlFid);
 	}

@@ -78,14 +78,14 @@ public class RulesTests
 	{
 		Here.Start(0);
 		Screen.width = 640;
-		kge.init();
-		Assert.Equal(0.625f, kge.z);
+		ScreenDrawer.init();
+		Assert.Equal(0.625f, ScreenDrawer.z);
 		Screen.width = 960;
-		kge.init();
-		Assert.Equal(640, kge.w);
-		kge.isinit = false;
-		kge.init();
-		Assert.Equal(0.76171875f, kge.z);
-		Assert.Equal(2f, kge.speed);
+		ScreenDrawer.init();
+		Assert.Equal(640, ScreenDrawer.w);
+		ScreenDrawer.isinit = false;
+		ScreenDrawer.init();
+		Assert.Equal(0.76171875f, ScreenDrawer.z);
+		Assert.Equal(2f, ScreenDrawer.speed);
 	}
 }

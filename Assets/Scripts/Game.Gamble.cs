@@ -498,14 +498,14 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		}
 		// Counts down once per draw, so a notice lasts 80 drawHit calls.
 		hitTimes--;
-		// Above 500 wide the notice has a fixed size. Below that, it is scaled by kge.z.
-		if (kge.w > 500)
+		// Above 500 wide the notice has a fixed size. Below that, it is scaled by ScreenDrawer.z.
+		if (ScreenDrawer.w > 500)
 		{
-			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((kge.w - 420) / 2), (float)(kge.h - 50), (float)420, (float)40), hitStr);
+			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((ScreenDrawer.w - 420) / 2), (float)(ScreenDrawer.h - 50), (float)420, (float)40), hitStr);
 		}
 		else
 		{
-			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((kge.w - 420 * kge.z) / 2), (float)kge.h - 50f * kge.z, 420f * kge.z, (float)40), hitStr);
+			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((ScreenDrawer.w - 420 * ScreenDrawer.z) / 2), (float)ScreenDrawer.h - 50f * ScreenDrawer.z, 420f * ScreenDrawer.z, (float)40), hitStr);
 		}
 	}
 

@@ -41,17 +41,17 @@ public partial class Game : MonoBehaviour
     }
 
     // Widths over 500 use the large layout with unscaled pixel offsets. Narrower screens use the
-    // small assets, and every offset is multiplied by kge.z.
-    if (kge.w > 500)
+    // small assets, and every offset is multiplied by ScreenDrawer.z.
+    if (ScreenDrawer.w > 500)
     {
       GUI.skin = horse_skin;
-      kge.drawImage(pauseImg, kge.w - pauseImg.width - 5, 130);
+      ScreenDrawer.drawImage(pauseImg, ScreenDrawer.w - pauseImg.width - 5, 130);
 
       // Centers the 540 px progress bar. On a 960 px screen temp is 210.
       temp = (Screen.width - 540) / 2;
 
       GUI.DrawTexture(new Rect(temp, Screen.height - 45, 540, 35), barImg);
-      GUI.Label(new Rect((kge.w - 180) / 2, kge.h - 40, 180, 36), MainScene.txts[156] + hStage);
+      GUI.Label(new Rect((ScreenDrawer.w - 180) / 2, ScreenDrawer.h - 40, 180, 36), MainScene.txts[156] + hStage);
 
       // Picks the index that gets the player icon from the player's sideways x, as (x + 6) / 2.
       // For example, x = 2 gives 4. Any result at or above H_MAX - 1 falls back to 5.
@@ -93,14 +93,14 @@ public partial class Game : MonoBehaviour
     else
     {
       GUI.skin = horse_skin1;
-      kge.drawImage1(pauseImg, (int)(kge.w - pauseImg.width * kge.z - 5 * kge.z), (int)(150 * kge.z));
+      ScreenDrawer.drawImage1(pauseImg, (int)(ScreenDrawer.w - pauseImg.width * ScreenDrawer.z - 5 * ScreenDrawer.z), (int)(150 * ScreenDrawer.z));
 
-      temp = (int)((Screen.width - 540 * kge.z) / 2);
+      temp = (int)((Screen.width - 540 * ScreenDrawer.z) / 2);
 
-      GUI.DrawTexture(new Rect(temp, Screen.height - 45 * kge.z, 540 * kge.z, 35 * kge.z), barImg);
-      GUI.Label(new Rect((kge.w - 180 * kge.z) / 2, kge.h - 47 * kge.z, 180 * kge.z, 36), MainScene.txts[156] + hStage);
+      GUI.DrawTexture(new Rect(temp, Screen.height - 45 * ScreenDrawer.z, 540 * ScreenDrawer.z, 35 * ScreenDrawer.z), barImg);
+      GUI.Label(new Rect((ScreenDrawer.w - 180 * ScreenDrawer.z) / 2, ScreenDrawer.h - 47 * ScreenDrawer.z, 180 * ScreenDrawer.z, 36), MainScene.txts[156] + hStage);
 
-      // Same lane and progress mapping as the large layout, but with every offset scaled by kge.z.
+      // Same lane and progress mapping as the large layout, but with every offset scaled by ScreenDrawer.z.
       move_x_txt = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
       if (move_x_txt >= H_MAX - 1)
       {
@@ -119,28 +119,28 @@ public partial class Game : MonoBehaviour
 
         if (k == move_x_txt)
         {
-          GUI.DrawTexture(new Rect(temp + firstPos * kge.z + k * 2 * kge.z + 8 * kge.z, Screen.height - 75 * kge.z + k * 3 * kge.z + 10 * kge.z, 42 * kge.z, 39 * kge.z), hicon1Img);
+          GUI.DrawTexture(new Rect(temp + firstPos * ScreenDrawer.z + k * 2 * ScreenDrawer.z + 8 * ScreenDrawer.z, Screen.height - 75 * ScreenDrawer.z + k * 3 * ScreenDrawer.z + 10 * ScreenDrawer.z, 42 * ScreenDrawer.z, 39 * ScreenDrawer.z), hicon1Img);
         }
 
 
         if (k != 0)
         {
-          GUI.DrawTexture(new Rect(temp + h * kge.z + k * 2 * kge.z + 8 * kge.z, Screen.height - 75 * kge.z + k * 3 * kge.z + 10 * kge.z, 42 * kge.z, 39 * kge.z), hicon2Img);
+          GUI.DrawTexture(new Rect(temp + h * ScreenDrawer.z + k * 2 * ScreenDrawer.z + 8 * ScreenDrawer.z, Screen.height - 75 * ScreenDrawer.z + k * 3 * ScreenDrawer.z + 10 * ScreenDrawer.z, 42 * ScreenDrawer.z, 39 * ScreenDrawer.z), hicon2Img);
         }
       }
     }
 
-    if (kge.w > 500)
+    if (ScreenDrawer.w > 500)
     {
       // The steering strip is 5 tiles wide and the rush button 2 tiles wide. ctrlFid and rushFid
       // choose which tile is shown.
-      kge.drawTile(ctrlImg, 40, kge.h - ctrlImg.height - 20, ctrlImg.width / 5, ctrlImg.height, ctrlFid);
-      kge.drawTile(rushImg, kge.w - rushImg.width / 2 - 23, kge.h - rushImg.height - 32, rushImg.width / 2, rushImg.height, rushFid);
+      ScreenDrawer.drawTile(ctrlImg, 40, ScreenDrawer.h - ctrlImg.height - 20, ctrlImg.width / 5, ctrlImg.height, ctrlFid);
+      ScreenDrawer.drawTile(rushImg, ScreenDrawer.w - rushImg.width / 2 - 23, ScreenDrawer.h - rushImg.height - 32, rushImg.width / 2, rushImg.height, rushFid);
     }
     else
     {
-      kge.drawTile(ctrlImg1, (int)(40 * kge.z), (int)(kge.h - ctrlImg1.height - 20 * kge.z), ctrlImg1.width / 5, ctrlImg1.height, ctrlFid);
-      kge.drawTile(rushImg1, (int)(kge.w - rushImg1.width / 2 - 30 * kge.z), (int)(kge.h - rushImg1.height - 40 * kge.z), rushImg1.width / 2, rushImg1.height, rushFid);
+      ScreenDrawer.drawTile(ctrlImg1, (int)(40 * ScreenDrawer.z), (int)(ScreenDrawer.h - ctrlImg1.height - 20 * ScreenDrawer.z), ctrlImg1.width / 5, ctrlImg1.height, ctrlFid);
+      ScreenDrawer.drawTile(rushImg1, (int)(ScreenDrawer.w - rushImg1.width / 2 - 30 * ScreenDrawer.z), (int)(ScreenDrawer.h - rushImg1.height - 40 * ScreenDrawer.z), rushImg1.width / 2, rushImg1.height, rushFid);
     }
 
     // Counts OnGUI calls, not frames or seconds. Unity can call OnGUI several times per frame, so
@@ -149,21 +149,21 @@ public partial class Game : MonoBehaviour
       readyTimes++;
 
     // 操作按钮
-    if (kge.w > 960)
+    if (ScreenDrawer.w > 960)
     {
       // 力度
-      GUI.DrawTexture(new Rect(kge.w - rushImg.width / 2 - 63 * kge.z, kge.h - rushImg.height - 72 * kge.z, power36Img[0].width * kge.z, power36Img[0].height * kge.z), power36Img[(int)(hPower[0] / 3.0f)]);
-      GUI.DrawTexture(new Rect(kge.w - rushImg.width / 2 + 75 * kge.z, kge.h - rushImg.height - 126 * kge.z, powerImgNum[0].width * kge.z, powerImgNum[0].height * kge.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 - 63 * ScreenDrawer.z, ScreenDrawer.h - rushImg.height - 72 * ScreenDrawer.z, power36Img[0].width * ScreenDrawer.z, power36Img[0].height * ScreenDrawer.z), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 + 75 * ScreenDrawer.z, ScreenDrawer.h - rushImg.height - 126 * ScreenDrawer.z, powerImgNum[0].width * ScreenDrawer.z, powerImgNum[0].height * ScreenDrawer.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
     }
-    else if (kge.w > 500)
+    else if (ScreenDrawer.w > 500)
     {
-      GUI.DrawTexture(new Rect(kge.w - rushImg.width / 2 - 61 * kge.z, kge.h - rushImg.height - 71 * kge.z, power36Img[0].width * kge.z, power36Img[0].height * kge.z), power36Img[(int)(hPower[0] / 3.0f)]);
-      GUI.DrawTexture(new Rect(kge.w - rushImg.width / 2 + 75 * kge.z, kge.h - rushImg.height - 126 * kge.z, powerImgNum[0].width * kge.z, powerImgNum[0].height * kge.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 - 61 * ScreenDrawer.z, ScreenDrawer.h - rushImg.height - 71 * ScreenDrawer.z, power36Img[0].width * ScreenDrawer.z, power36Img[0].height * ScreenDrawer.z), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 + 75 * ScreenDrawer.z, ScreenDrawer.h - rushImg.height - 126 * ScreenDrawer.z, powerImgNum[0].width * ScreenDrawer.z, powerImgNum[0].height * ScreenDrawer.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
     }
     else
     {
-      GUI.DrawTexture(new Rect(kge.w - rushImg1.width / 2 - 60 * kge.z, kge.h - rushImg1.height - 71 * kge.z, power36Img[0].width * kge.z, power36Img[0].height * kge.z), power36Img[(int)(hPower[0] / 3.0f)]);
-      GUI.DrawTexture(new Rect(kge.w - rushImg1.width / 2 + 75 * kge.z, kge.h - rushImg1.height - 126 * kge.z, powerImgNum[0].width * kge.z, powerImgNum[0].height * kge.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg1.width / 2 - 60 * ScreenDrawer.z, ScreenDrawer.h - rushImg1.height - 71 * ScreenDrawer.z, power36Img[0].width * ScreenDrawer.z, power36Img[0].height * ScreenDrawer.z), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg1.width / 2 + 75 * ScreenDrawer.z, ScreenDrawer.h - rushImg1.height - 126 * ScreenDrawer.z, powerImgNum[0].width * ScreenDrawer.z, powerImgNum[0].height * ScreenDrawer.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
     }
 
     // The countdown runs while readyTimes is under RTMAX. It is split into five equal slices by
@@ -189,7 +189,7 @@ public partial class Game : MonoBehaviour
 
       if (readyTimes >= 0 && readyTimes < RTMAX / 5 * 1)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), readyImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), readyImg);
         // On the last call of each slice moveTimes goes back to 0, so the next image starts again
         // from the bottom edge.
         if (readyTimes == RTMAX / 5 * 1 - 1)
@@ -199,7 +199,7 @@ public partial class Game : MonoBehaviour
       }
       else if (readyTimes >= RTMAX / 5 * 1 && readyTimes < RTMAX / 5 * 2)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), oneImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), oneImg);
         if (readyTimes == RTMAX / 5 * 2 - 1)
         {
           moveTimes = 0;
@@ -207,7 +207,7 @@ public partial class Game : MonoBehaviour
       }
       else if (readyTimes >= RTMAX / 5 * 2 && readyTimes < RTMAX / 5 * 3)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), twoImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), twoImg);
         if (readyTimes == RTMAX / 5 * 3 - 1)
         {
           moveTimes = 0;
@@ -215,7 +215,7 @@ public partial class Game : MonoBehaviour
       }
       else if (readyTimes >= RTMAX / 5 * 3 && readyTimes < RTMAX / 5 * 4)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), threeImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), threeImg);
         if (readyTimes == RTMAX / 5 * 4 - 1)
         {
           moveTimes = 0;
@@ -223,7 +223,7 @@ public partial class Game : MonoBehaviour
       }
       else if (readyTimes >= RTMAX / 5 * 4 && readyTimes < RTMAX / 5 * 5)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * kge.z) / 2, Screen.height - moveTimes * kge.z, 185 * kge.z, 80 * kge.z), goImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), goImg);
         // The gStart guard makes the race start only once during the go slice. It sets all runners
         // moving and records startTime once.
         if (!gStart)
@@ -245,7 +245,7 @@ public partial class Game : MonoBehaviour
     // 已经操作过并获得力度
     if (hPower[0] >= 30 && hPower[0] <= 36)
     {
-      GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), hsImg);
+      GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), hsImg);
     }
     if (hPower[0] >= 12 && hPower[0] < 30)
     {
@@ -256,28 +256,28 @@ public partial class Game : MonoBehaviour
       Drawhs2();
     }
 
-    GUI.DrawTexture(new Rect(10 * kge.z, 15 * kge.z, 250 * kge.z, 110 * kge.z), tdImg);
+    GUI.DrawTexture(new Rect(10 * ScreenDrawer.z, 15 * ScreenDrawer.z, 250 * ScreenDrawer.z, 110 * ScreenDrawer.z), tdImg);
     // Money, food, time and distance are drawn only during the Repaint event, not during layout or
     // input passes.
     if (Event.current.type == EventType.Repaint)
     {
 
       // Centers a 400 px-wide block that holds money on the left and food on the right.
-      x = (Screen.width - 400 * kge.z) / 2;
-      if (kge.w > 500)
+      x = (Screen.width - 400 * ScreenDrawer.z) / 2;
+      if (ScreenDrawer.w > 500)
       {
-        kge.drawImage(dollerImg, (int)x, 20);
-        kge.drawNumberString(num1Img, (int)(x + 50), 28, myMoney + "", -2);
+        ScreenDrawer.drawImage(dollerImg, (int)x, 20);
+        ScreenDrawer.drawNumberString(num1Img, (int)(x + 50), 28, myMoney + "", -2);
 
-        kge.drawImage(foodImg, (int)(x + 240), 20);
-        kge.drawNumberString(num1Img, (int)(x + 290), 28, myFood + "", -2);
+        ScreenDrawer.drawImage(foodImg, (int)(x + 240), 20);
+        ScreenDrawer.drawNumberString(num1Img, (int)(x + 290), 28, myFood + "", -2);
       } else
       {
-        kge.drawImage1(dollerImg, (int)x, (int)(20 * kge.z));
-        kge.drawNumberString(num1Imgsmall, (int)(x + 50 * kge.z), (int)(28 * kge.z), myMoney + "", -2);
+        ScreenDrawer.drawImage1(dollerImg, (int)x, (int)(20 * ScreenDrawer.z));
+        ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 50 * ScreenDrawer.z), (int)(28 * ScreenDrawer.z), myMoney + "", -2);
 
-        kge.drawImage1(foodImg, (int)(x + 300 * kge.z), (int)(20 * kge.z));
-        kge.drawNumberString(num1Imgsmall, (int)(x + 350 * kge.z), (int)(28 * kge.z), myFood + "", -2);
+        ScreenDrawer.drawImage1(foodImg, (int)(x + 300 * ScreenDrawer.z), (int)(20 * ScreenDrawer.z));
+        ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 350 * ScreenDrawer.z), (int)(28 * ScreenDrawer.z), myFood + "", -2);
       }
 
       // The timestamp difference is treated as seconds. For example, 125 s gives mm = 2 and ss =
@@ -327,27 +327,27 @@ public partial class Game : MonoBehaviour
       // counts from 1.
       x = hHorse[0].position.z;
 
-      if (kge.w > 500)
+      if (ScreenDrawer.w > 500)
       {
-        kge.drawNumberString(num2Img, (int)(130 * kge.z - 12), (int)(35 * kge.z - 1), ggg, -2);
-        kge.drawNumberString(num2Img, (int)(190 * kge.z - 4), (int)(35 * kge.z - 1), hhh + "", -2);
+        ScreenDrawer.drawNumberString(num2Img, (int)(130 * ScreenDrawer.z - 12), (int)(35 * ScreenDrawer.z - 1), ggg, -2);
+        ScreenDrawer.drawNumberString(num2Img, (int)(190 * ScreenDrawer.z - 4), (int)(35 * ScreenDrawer.z - 1), hhh + "", -2);
 
-        kge.drawImage(mhImg, (int)(4 + 173 * kge.z - 8), (int)(35 * kge.z - 1));
+        ScreenDrawer.drawImage(mhImg, (int)(4 + 173 * ScreenDrawer.z - 8), (int)(35 * ScreenDrawer.z - 1));
         // Clamping z to the stage length keeps the remaining distance from going negative after
         // the line.
         if (x > hStageM[hStage - 1])
           x = hStageM[hStage - 1];
-        kge.drawNumberString(num3Img, (int)(130 * kge.z - 8), (int)(78 * kge.z - 1), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
+        ScreenDrawer.drawNumberString(num3Img, (int)(130 * ScreenDrawer.z - 8), (int)(78 * ScreenDrawer.z - 1), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
       }
       else
       {
-        kge.drawNumberString(num2Imgsmall, (int)(130 * kge.z), (int)(35 * kge.z), ggg, -2);
-        kge.drawNumberString(num2Imgsmall, (int)(190 * kge.z), (int)(35 * kge.z), hhh + "", -2);
+        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(130 * ScreenDrawer.z), (int)(35 * ScreenDrawer.z), ggg, -2);
+        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(190 * ScreenDrawer.z), (int)(35 * ScreenDrawer.z), hhh + "", -2);
 
-        kge.drawImage1(mhImg, (int)(173 * kge.z), (int)(35 * kge.z));
+        ScreenDrawer.drawImage1(mhImg, (int)(173 * ScreenDrawer.z), (int)(35 * ScreenDrawer.z));
         if (x > hStageM[hStage - 1])
           x = hStageM[hStage - 1];
-        kge.drawNumberString(num3Imgsmall, (int)(130 * kge.z), (int)(78 * kge.z), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
+        ScreenDrawer.drawNumberString(num3Imgsmall, (int)(130 * ScreenDrawer.z), (int)(78 * ScreenDrawer.z), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
       }
     }
 
@@ -357,10 +357,10 @@ public partial class Game : MonoBehaviour
       if (!(hHorse[0].position.z <= 100))
       {
         // The box extends 50 px past every edge so the dimmed backdrop covers the whole screen.
-        GUI.Box(new Rect((float)(-50 * kge.z), (float)(-50 * kge.z), (float)(kge.w + 100 * kge.z), (float)(kge.h + 100 * kge.z)), "");
+        GUI.Box(new Rect((float)(-50 * ScreenDrawer.z), (float)(-50 * ScreenDrawer.z), (float)(ScreenDrawer.w + 100 * ScreenDrawer.z), (float)(ScreenDrawer.h + 100 * ScreenDrawer.z)), "");
 
-        x = (Screen.width - resultImg.width * kge.z) / 2;
-        float resulty = (Screen.height - resultImg.height * kge.z) / 2;
+        x = (Screen.width - resultImg.width * ScreenDrawer.z) / 2;
+        float resulty = (Screen.height - resultImg.height * ScreenDrawer.z) / 2;
         // First phase: the finish image rises. It slows to 1 px per call within a band around
         // mid-screen, and ends once overTimes reaches the screen height.
         if (overTimes < Screen.height)
@@ -373,71 +373,71 @@ public partial class Game : MonoBehaviour
           {
             overTimes = (int)(overTimes + 20 * gameSpeed);
           }
-          if (kge.w > 500)
+          if (ScreenDrawer.w > 500)
           {
-            kge.drawImage(finishImg, (Screen.width - finishImg.width) / 2, (Screen.height - overTimes));
+            ScreenDrawer.drawImage(finishImg, (Screen.width - finishImg.width) / 2, (Screen.height - overTimes));
           }
           else
           {
-            kge.drawImage1(finishImg, (int)((Screen.width - finishImg.width * kge.z) / 2), (int)((Screen.height - overTimes * kge.z)));
+            ScreenDrawer.drawImage1(finishImg, (int)((Screen.width - finishImg.width * ScreenDrawer.z) / 2), (int)((Screen.height - overTimes * ScreenDrawer.z)));
           }
         }
         else
         {
           // Second phase: the panel slides up from below as overTimes keeps growing. It stops 50 *
-          // kge.z above the vertically centered position.
+          // ScreenDrawer.z above the vertically centered position.
           overTimes = (int)(overTimes + 20 * gameSpeed);
-          resulty += Screen.height - (overTimes * kge.z - Screen.height);
-          if (resulty < (Screen.height - resultImg.height * kge.z) / 2 - 50 * kge.z)
-            resulty = (Screen.height - resultImg.height * kge.z) / 2 - 50 * kge.z;
-          if (kge.w > 500)
+          resulty += Screen.height - (overTimes * ScreenDrawer.z - Screen.height);
+          if (resulty < (Screen.height - resultImg.height * ScreenDrawer.z) / 2 - 50 * ScreenDrawer.z)
+            resulty = (Screen.height - resultImg.height * ScreenDrawer.z) / 2 - 50 * ScreenDrawer.z;
+          if (ScreenDrawer.w > 500)
           {
             // Ranks above 3 count as a loss and use the losing panel.
             if (hMySort > 3)
             {
-              kge.drawImage(resultImg1, (int)(x - 60), (int)resulty);
+              ScreenDrawer.drawImage(resultImg1, (int)(x - 60), (int)resulty);
             }
             else
             {
-              kge.drawImage(resultImg, (int)(x - 60), (int)resulty);
+              ScreenDrawer.drawImage(resultImg, (int)(x - 60), (int)resulty);
             }
-            kge.drawNumberString(num1Img, (int)(x + 118 - 60), (int)(resulty + 224), getMoney + "", -2);
-            kge.drawNumberString(num1Img, (int)(x + 345 - 60), (int)(resulty + 224), getPts + "", -2);
+            ScreenDrawer.drawNumberString(num1Img, (int)(x + 118 - 60), (int)(resulty + 224), getMoney + "", -2);
+            ScreenDrawer.drawNumberString(num1Img, (int)(x + 345 - 60), (int)(resulty + 224), getPts + "", -2);
             // hMySort is a 1-based rank, so rank 1 uses sortImg[0].
-            kge.drawImage(sortImg[(int)(hMySort - 1)], (int)(40 + x + (resultImg.width - 320) / 2 - 60), (int)(resulty + 75));
+            ScreenDrawer.drawImage(sortImg[(int)(hMySort - 1)], (int)(40 + x + (resultImg.width - 320) / 2 - 60), (int)(resulty + 75));
           }
           else
           {
             if (hMySort > 3)
             {
-              kge.drawImage1(resultImg1, (int)x, (int)resulty);
+              ScreenDrawer.drawImage1(resultImg1, (int)x, (int)resulty);
             }
             else
             {
-              kge.drawImage1(resultImg, (int)x, (int)resulty);
+              ScreenDrawer.drawImage1(resultImg, (int)x, (int)resulty);
             }
-            kge.drawNumberString(num1Imgsmall, (int)(x + 118 * kge.z), (int)(resulty + 224 * kge.z), getMoney + "", -2);
-            kge.drawNumberString(num1Imgsmall, (int)(x + 345 * kge.z), (int)(resulty + 224 * kge.z), getPts + "", -2);
-            kge.drawImage1(sortImg[(int)(hMySort - 1)], (int)(20 + x + (resultImg.width * kge.z - 320 * kge.z) / 2), (int)(resulty + 75 * kge.z));
+            ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 118 * ScreenDrawer.z), (int)(resulty + 224 * ScreenDrawer.z), getMoney + "", -2);
+            ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 345 * ScreenDrawer.z), (int)(resulty + 224 * ScreenDrawer.z), getPts + "", -2);
+            ScreenDrawer.drawImage1(sortImg[(int)(hMySort - 1)], (int)(20 + x + (resultImg.width * ScreenDrawer.z - 320 * ScreenDrawer.z) / 2), (int)(resulty + 75 * ScreenDrawer.z));
           }
 
           if (hMySort > 3)
           {
-            if (kge.w > 500)
-              kge.drawImage(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 - 60), (int)(resulty + 130));
+            if (ScreenDrawer.w > 500)
+              ScreenDrawer.drawImage(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 - 60), (int)(resulty + 130));
             else
-              kge.drawImage1(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 * kge.z), (int)(resulty + 130 * kge.z));
+              ScreenDrawer.drawImage1(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 * ScreenDrawer.z), (int)(resulty + 130 * ScreenDrawer.z));
           }
           else
           {
-            if (kge.w > 500)
+            if (ScreenDrawer.w > 500)
             {
               // The wins sheet has one 110 x 100 tile per podium place, indexed by rank - 1.
-              kge.drawTile(winsImg, (int)(x + (resultImg.width - 110) / 2 - 60), (int)(resulty + 125), 110, 100, hMySort - 1);
+              ScreenDrawer.drawTile(winsImg, (int)(x + (resultImg.width - 110) / 2 - 60), (int)(resulty + 125), 110, 100, hMySort - 1);
             }
             else
             {
-              kge.drawTile(winsImg1, (int)(x + (resultImg.width * kge.z - 110 * kge.z) / 2), (int)(resulty + 125 * kge.z), (int)(110 * kge.z), (int)(100 * kge.z), hMySort - 1);
+              ScreenDrawer.drawTile(winsImg1, (int)(x + (resultImg.width * ScreenDrawer.z - 110 * ScreenDrawer.z) / 2), (int)(resulty + 125 * ScreenDrawer.z), (int)(110 * ScreenDrawer.z), (int)(100 * ScreenDrawer.z), hMySort - 1);
             }
           }
 
@@ -477,9 +477,9 @@ public partial class Game : MonoBehaviour
           // this is not the last stage.
           if (hStage < openStage && hStage < H_STAGE_MAX && racewin)
           {
-            if (kge.w >= 800)
+            if (ScreenDrawer.w >= 800)
             {
-              if (GUI.Button(new Rect(x + money * kge.z + 80 * kge.z - 100, resulty + resultImg.height * kge.z + 20 + 20 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[119]))
+              if (GUI.Button(new Rect(x + money * ScreenDrawer.z + 80 * ScreenDrawer.z - 100, resulty + resultImg.height * ScreenDrawer.z + 20 + 20 * ScreenDrawer.z, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[119]))
               {
                 Debug.LogError("hihi");
                 buttonAudio();
@@ -504,8 +504,8 @@ public partial class Game : MonoBehaviour
             }
             else
             {
-              if (GUI.Button(new Rect((Screen.width - resultImg.width * kge.z) / 2,
-                                      resulty + resultImg.height * kge.z + 20 * kge.z - 10, 200 * kge.z, 60 * kge.z), MainScene.txts[119]))
+              if (GUI.Button(new Rect((Screen.width - resultImg.width * ScreenDrawer.z) / 2,
+                                      resulty + resultImg.height * ScreenDrawer.z + 20 * ScreenDrawer.z - 10, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[119]))
               {
                 Debug.LogError("hihi");
 
@@ -530,16 +530,16 @@ public partial class Game : MonoBehaviour
             }
 
             // After a win the retry button sits 240 units across and the home button shifts down
-            // by 70 * kge.z.
+            // by 70 * ScreenDrawer.z.
             move_x = 240;
-            nnn2 = (int)(money * kge.z + 140 * kge.z);
-            mm = (int)(70 * kge.z);
+            nnn2 = (int)(money * ScreenDrawer.z + 140 * ScreenDrawer.z);
+            mm = (int)(70 * ScreenDrawer.z);
           }
           else
           {
             move_x = 240;
-            nnn2 = (int)(money * kge.z + 20 * kge.z);
-            mm = (int)(0 * kge.z);
+            nnn2 = (int)(money * ScreenDrawer.z + 20 * ScreenDrawer.z);
+            mm = (int)(0 * ScreenDrawer.z);
 
             // The gift offer appears only if the gift was never bought, there are at least 3
             // recorded fails, and the selected stage is below 5.
@@ -553,7 +553,7 @@ public partial class Game : MonoBehaviour
                 {
                   nnn = 0;
                   idbug = 0;
-                  if (kge.w >= 800)
+                  if (ScreenDrawer.w >= 800)
                   {
                     nnn = 40;
                     idbug = 20;
@@ -563,7 +563,7 @@ public partial class Game : MonoBehaviour
                     nnn = 60;
                     idbug = 0;
                   }
-                  if (GUI.Button(new Rect(nnn + x + money * kge.z + 60 * kge.z - 60, idbug + resulty + resultImg.height * kge.z + 90 * kge.z, 350 * kge.z, 60 * kge.z), MainScene.txts[121]))
+                  if (GUI.Button(new Rect(nnn + x + money * ScreenDrawer.z + 60 * ScreenDrawer.z - 60, idbug + resulty + resultImg.height * ScreenDrawer.z + 90 * ScreenDrawer.z, 350 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[121]))
                   {
                     Debug.LogError("hihi");
 
@@ -582,13 +582,13 @@ public partial class Game : MonoBehaviour
           temp = 0;
           idbug = 0;
           // A width of exactly 480 gets its own button offsets.
-          if (kge.w == 480)
+          if (ScreenDrawer.w == 480)
           {
             temp = -15;
             idbug = -30;
           }
 
-          if (GUI.Button(new Rect(temp + x + move_x * kge.z + 60 * kge.z + 30 - 40, idbug + resulty + resultImg.height * kge.z + 20 + 20 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[120]))
+          if (GUI.Button(new Rect(temp + x + move_x * ScreenDrawer.z + 60 * ScreenDrawer.z + 30 - 40, idbug + resulty + resultImg.height * ScreenDrawer.z + 20 + 20 * ScreenDrawer.z, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[120]))
           {
             Debug.LogError("hihi");
 
@@ -881,7 +881,7 @@ public partial class Game : MonoBehaviour
 
           // The home button offsets depend on the screen width and on win or loss, because the
           // buttons around it differ in each case.
-          if (kge.w == 480)
+          if (ScreenDrawer.w == 480)
           {
             temp = 15;
             myGet = 0;
@@ -904,7 +904,7 @@ public partial class Game : MonoBehaviour
             }
           }
 
-          if (GUI.Button(new Rect(idbug + x + nnn2 + 60 * kge.z - myGet, temp + resulty + resultImg.height * kge.z + mm + 20 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[117]))
+          if (GUI.Button(new Rect(idbug + x + nnn2 + 60 * ScreenDrawer.z - myGet, temp + resulty + resultImg.height * ScreenDrawer.z + mm + 20 * ScreenDrawer.z, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[117]))
           {
             buttonAudio();
 
@@ -921,18 +921,18 @@ public partial class Game : MonoBehaviour
     {
       // Pause overlay: it blocks the HUD behind it and offers a menu button (txts[117]) or a
       // resume button (txts[118]).
-      GUI.Box(new Rect((float)(-50), (float)(-50), (float)(kge.w + 100), (float)(kge.h + 100)), "");
-      if (kge.w > 500)
+      GUI.Box(new Rect((float)(-50), (float)(-50), (float)(ScreenDrawer.w + 100), (float)(ScreenDrawer.h + 100)), "");
+      if (ScreenDrawer.w > 500)
       {
-        GUI.Label(new Rect((kge.w - 150) / 2, kge.h / 2 - 50, 150 * kge.z, 36), MainScene.txts[116]);
+        GUI.Label(new Rect((ScreenDrawer.w - 150) / 2, ScreenDrawer.h / 2 - 50, 150 * ScreenDrawer.z, 36), MainScene.txts[116]);
 
-        if (GUI.Button(new Rect((kge.w - 450 * kge.z) / 2, kge.h / 2 + 20 * kge.z, 150 * kge.z, 60 * kge.z), MainScene.txts[117]))
+        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.z) / 2, ScreenDrawer.h / 2 + 20 * ScreenDrawer.z, 150 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[117]))
         {
           Debug.LogError("hihi");
           buttonAudio();
           Application.LoadLevel(0);
         }
-        if (GUI.Button(new Rect((kge.w - 450 * kge.z) / 2 + 300 * kge.z, kge.h / 2 + 20 * kge.z, 150 * kge.z, 60 * kge.z), MainScene.txts[118]))
+        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.z) / 2 + 300 * ScreenDrawer.z, ScreenDrawer.h / 2 + 20 * ScreenDrawer.z, 150 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[118]))
         {
           Debug.LogError("hihi");
           buttonAudio();
@@ -941,15 +941,15 @@ public partial class Game : MonoBehaviour
       }
       else
       {
-        GUI.Label(new Rect((kge.w - 150 * kge.z) / 2, kge.h / 2 - 50 * kge.z, 150 * kge.z, 36), MainScene.txts[116]);
+        GUI.Label(new Rect((ScreenDrawer.w - 150 * ScreenDrawer.z) / 2, ScreenDrawer.h / 2 - 50 * ScreenDrawer.z, 150 * ScreenDrawer.z, 36), MainScene.txts[116]);
 
-        if (GUI.Button(new Rect((kge.w - 450 * kge.z) / 2, kge.h / 2 + 20 * kge.z, 150 * kge.z, 60 * kge.z), MainScene.txts[117]))
+        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.z) / 2, ScreenDrawer.h / 2 + 20 * ScreenDrawer.z, 150 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[117]))
         {
           Debug.LogError("hihi");
           buttonAudio();
           Application.LoadLevel(0);
         }
-        if (GUI.Button(new Rect((kge.w - 450 * kge.z) / 2 + 300 * kge.z, kge.h / 2 + 20 * kge.z, 150 * kge.z, 60 * kge.z), MainScene.txts[118]))
+        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.z) / 2 + 300 * ScreenDrawer.z, ScreenDrawer.h / 2 + 20 * ScreenDrawer.z, 150 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[118]))
         {
           Debug.LogError("hihi");
           buttonAudio();
@@ -966,7 +966,7 @@ public partial class Game : MonoBehaviour
       {
         Application.LoadLevel(0);
       }
-      GUI.Label(new Rect((kge.w - 200 * kge.z) / 2, 55 * kge.z, 200 * kge.z, 38), MainScene.txts[162]);
+      GUI.Label(new Rect((ScreenDrawer.w - 200 * ScreenDrawer.z) / 2, 55 * ScreenDrawer.z, 200 * ScreenDrawer.z, 38), MainScene.txts[162]);
     }
   }
 }

@@ -204,26 +204,26 @@ public partial class Game : UnityEngine.MonoBehaviour {
 
     /// <summary>
     /// dy is measured from the top of the screen. Screens wider than 500 use fixed pixel hit boxes,
-    /// while narrower ones scale the boxes by kge.z. rushTouched stops a held touch from firing a
+    /// while narrower ones scale the boxes by ScreenDrawer.z. rushTouched stops a held touch from firing a
     /// second rush.
     /// </summary>
     public virtual void touchPressed(int dx, int dy) {
-        if(kge.w > 500) {
-            if(dx > kge.w - rushImg.width / 2 - 45 && dy > kge.h - rushImg.height - 60 && rushTouched==false) {
+        if(ScreenDrawer.w > 500) {
+            if(dx > ScreenDrawer.w - rushImg.width / 2 - 45 && dy > ScreenDrawer.h - rushImg.height - 60 && rushTouched==false) {
                 rushFid = 1;
                 rushSpeed();
                 rushTouched = true;
             }
-            if(dx > kge.w - pauseImg.width - 15 && dy > 130 && dy < 180) {
+            if(dx > ScreenDrawer.w - pauseImg.width - 15 && dy > 130 && dy < 180) {
                 isPause = true;
             }
         } else {
-            if(dx > kge.w - rushImg.width*kge.z/2 - 45*kge.z && dy > kge.h - rushImg.height*kge.z - 60*kge.z && rushTouched==false) {
+            if(dx > ScreenDrawer.w - rushImg.width*ScreenDrawer.z/2 - 45*ScreenDrawer.z && dy > ScreenDrawer.h - rushImg.height*ScreenDrawer.z - 60*ScreenDrawer.z && rushTouched==false) {
                 rushFid = 1;
                 rushSpeed();
                 rushTouched = true;
             }
-            if(dx > kge.w - pauseImg.width*kge.z - 15*kge.z && dy > 150*kge.z && dy < 210*kge.z) {
+            if(dx > ScreenDrawer.w - pauseImg.width*ScreenDrawer.z - 15*ScreenDrawer.z && dy > 150*ScreenDrawer.z && dy < 210*ScreenDrawer.z) {
                 isPause = true;
             }
         }
@@ -252,9 +252,9 @@ public partial class Game : UnityEngine.MonoBehaviour {
     public virtual void touchMoved(int dx, int dy) {
         if(dx < 250) {
             isCtrlMode = true;
-            float e = dy - (kge.h - 188*kge.z - 20*kge.z);
-            // The 188 * kge.z high strip is split into five bands.
-            float s = 188*kge.z/5;
+            float e = dy - (ScreenDrawer.h - 188*ScreenDrawer.z - 20*ScreenDrawer.z);
+            // The 188 * ScreenDrawer.z high strip is split into five bands.
+            float s = 188*ScreenDrawer.z/5;
             int i = UnityScript.Lang.UnityBuiltins.parseInt(e/s);
             ctrlFid = i;
             if(ctrlFid < 0) {
@@ -343,26 +343,26 @@ public partial class Game : UnityEngine.MonoBehaviour {
                 if(gOver != true && isPause != true) {
                     // The screen y is flipped so that touch handlers receive coordinates measured
                     // from the top.
-                    touchPressed(((int) (UnityEngine.Input.mousePosition.x)), ((int) (kge.h-UnityEngine.Input.mousePosition.y)));
+                    touchPressed(((int) (UnityEngine.Input.mousePosition.x)), ((int) (ScreenDrawer.h-UnityEngine.Input.mousePosition.y)));
                 }
             } if(UnityEngine.Input.GetMouseButtonUp(0)) {
                 if(gOver != true && isPause != true) {
-                    touchReleased(((int) (UnityEngine.Input.mousePosition.x)), ((int) (kge.h-UnityEngine.Input.mousePosition.y)));
+                    touchReleased(((int) (UnityEngine.Input.mousePosition.x)), ((int) (ScreenDrawer.h-UnityEngine.Input.mousePosition.y)));
                 }
             }
             for(int touchCounter = 0; (touchCounter < UnityEngine.Input.touchCount); touchCounter++) {
                 UnityEngine.Touch t = UnityEngine.Input.GetTouch(touchCounter);
                 if(t.phase == UnityEngine.TouchPhase.Began) {
                     if(gOver != true && isPause != true) {
-                        touchPressed(((int) (t.position.x)), ((int) (kge.h-t.position.y)));
+                        touchPressed(((int) (t.position.x)), ((int) (ScreenDrawer.h-t.position.y)));
                     }
                 } if(t.phase == UnityEngine.TouchPhase.Ended) {
                     if(gOver != true && isPause != true) {
-                        touchReleased(((int) (t.position.x)), ((int) (kge.h-t.position.y)));
+                        touchReleased(((int) (t.position.x)), ((int) (ScreenDrawer.h-t.position.y)));
                     }
                 } if(t.phase == UnityEngine.TouchPhase.Moved) {
                     if(gOver != true && isPause != true) {
-                        touchMoved(((int) (t.position.x)), ((int) (kge.h-t.position.y)));
+                        touchMoved(((int) (t.position.x)), ((int) (ScreenDrawer.h-t.position.y)));
                     }
                 }
             } if(MainScene.nowHorseId == 4) {
@@ -500,10 +500,10 @@ public partial class Game : UnityEngine.MonoBehaviour {
     /// <summary>
     /// Picks the GUI skin by screen width and sizes the window font and offset on the other skin.
     /// The gift texture is loaded once, then a window 1.5x its size is centred on screen. Wide
-    /// screens shift it down by 80 * kge.z.
+    /// screens shift it down by 80 * ScreenDrawer.z.
     /// </summary>
     public virtual void openWindow1() {
-        if(kge.w < 500) {
+        if(ScreenDrawer.w < 500) {
             UnityEngine.GUI.skin = hosre_skin3;
             hosre_skin2.window.fontSize = 16;
             int vv1 = 16;
@@ -518,20 +518,20 @@ public partial class Game : UnityEngine.MonoBehaviour {
             offset2.y = vv2;
             hosre_skin3.window.contentOffset = offset2;
         }
-        if(kge.w > 960) {
+        if(ScreenDrawer.w > 960) {
             if(giftpic == null) {
                 giftpic = ((UnityEngine.Texture2D) (UnityEngine.Resources.Load("GUI/giftpic1", typeof(UnityEngine.Texture2D))));
             }
-            awx = ((int) ((kge.w-(giftpic.width*kge.z*1.5f))/2));
-            awy = ((int) (((kge.h-(giftpic.height*kge.z*1.5f))/2)+(80*kge.z)));
-            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*kge.z*1.5f, giftpic.height*kge.z*1.5f), windowId => DoWindow1(), giftpic);
+            awx = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.z*1.5f))/2));
+            awy = ((int) (((ScreenDrawer.h-(giftpic.height*ScreenDrawer.z*1.5f))/2)+(80*ScreenDrawer.z)));
+            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*ScreenDrawer.z*1.5f, giftpic.height*ScreenDrawer.z*1.5f), windowId => DoWindow1(), giftpic);
         } else {
             if(giftpic == null) {
                 giftpic = ((UnityEngine.Texture2D) (UnityEngine.Resources.Load("GUI/giftpic1", typeof(UnityEngine.Texture2D))));
             }
-            awx = ((int) ((kge.w-(giftpic.width*kge.z*1.5f))/2));
-            awy = ((int) ((kge.h-(giftpic.height*kge.z*1.5f))/2));
-            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*kge.z*1.5f, giftpic.height*kge.z*1.5f), windowId => DoWindow1(), giftpic);
+            awx = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.z*1.5f))/2));
+            awy = ((int) ((ScreenDrawer.h-(giftpic.height*ScreenDrawer.z*1.5f))/2));
+            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*ScreenDrawer.z*1.5f, giftpic.height*ScreenDrawer.z*1.5f), windowId => DoWindow1(), giftpic);
         }
     }
 

@@ -136,7 +136,7 @@ public partial class Game : MonoBehaviour
 			curPlayTimes = 0;
 			
 		} else {
-			kge.init();
+			ScreenDrawer.init();
 			initGameData();
 			this.initGame();
 			this.initRaceStart(Game.hStage);

@@ -148,15 +148,15 @@ public partial class Game : MonoBehaviour
         // An index past the cases handled here draws nothing for that frame.
         if (this.indexOfImg == 0)
         {
-            kge.drawImage3(this.fingerone[0], 0, (int)(kge.h - this.ctrlImg.height * kge.z));
+            ScreenDrawer.drawImage3(this.fingerone[0], 0, (int)(ScreenDrawer.h - this.ctrlImg.height * ScreenDrawer.z));
         }
         else if (this.indexOfImg == 1)
         {
-            kge.drawImage3(this.fingerone[1], 0, (int)(kge.h - (this.ctrlImg.height) * kge.z));
+            ScreenDrawer.drawImage3(this.fingerone[1], 0, (int)(ScreenDrawer.h - (this.ctrlImg.height) * ScreenDrawer.z));
         }
         else if (this.indexOfImg == 2)
         {
-            kge.drawImage3(this.fingerone[2], 0, (int)(kge.h - (this.ctrlImg.height) * kge.z));
+            ScreenDrawer.drawImage3(this.fingerone[2], 0, (int)(ScreenDrawer.h - (this.ctrlImg.height) * ScreenDrawer.z));
         }
     }
 
@@ -165,11 +165,11 @@ public partial class Game : MonoBehaviour
     {
         if (this.indexOfImg1 == 0)
         {
-            kge.drawImage3(this.fingertwo[0], (int)(kge.w - this.rushImg.width * kge.z / 2 - 30 * kge.z), (int)(kge.h - (this.rushImg.height) * kge.z - 40 * kge.z));
+            ScreenDrawer.drawImage3(this.fingertwo[0], (int)(ScreenDrawer.w - this.rushImg.width * ScreenDrawer.z / 2 - 30 * ScreenDrawer.z), (int)(ScreenDrawer.h - (this.rushImg.height) * ScreenDrawer.z - 40 * ScreenDrawer.z));
         }
         else if (this.indexOfImg1 == 1)
         {
-            kge.drawImage3(this.fingertwo[1], (int)(kge.w - this.rushImg.width * kge.z / 2 - 30 * kge.z), (int)(kge.h - (this.rushImg.height) * kge.z - 40 * kge.z));
+            ScreenDrawer.drawImage3(this.fingertwo[1], (int)(ScreenDrawer.w - this.rushImg.width * ScreenDrawer.z / 2 - 30 * ScreenDrawer.z), (int)(ScreenDrawer.h - (this.rushImg.height) * ScreenDrawer.z - 40 * ScreenDrawer.z));
         }
     }
 
@@ -179,15 +179,15 @@ public partial class Game : MonoBehaviour
     {
         if (this.indexOfImg2 == 0)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), this.hsImg1[0]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg1[0]);
         }
         else if (this.indexOfImg2 == 1)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), this.hsImg1[1]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg1[1]);
         }
         else if (this.indexOfImg2 == 2)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), this.hsImg1[2]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg1[2]);
         }
     }
 
@@ -195,19 +195,19 @@ public partial class Game : MonoBehaviour
     {
         if (this.indexOfImg3 == 0)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), this.hsImg2[0]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg2[0]);
         }
         else if (this.indexOfImg3 == 1)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), this.hsImg2[1]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg2[1]);
         }
         else if (this.indexOfImg3 == 2)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), this.hsImg2[2]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg2[2]);
         }
         else if (this.indexOfImg3 == 3)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * kge.z + 11 * kge.z, 22 * kge.z, 117 * kge.z, 129 * kge.z), this.hsImg2[3]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg2[3]);
         }
     }
 

@@ -689,24 +689,24 @@ public partial class Game : MonoBehaviour {
 		Game.horseShowPanelH = 35;//0520
 		this.one_road_length = 90;//0520
 		//2014 Feb
-		kge.init();
+		ScreenDrawer.init();
 		//2014 Feb
 		
 		//2014 Feb;
 		winW = 600;
 		winH = 590;
 		//2014Feb
-		MIN_WIN_OFFSET = (int)(15*kge.z);
+		MIN_WIN_OFFSET = (int)(15*ScreenDrawer.z);
 		MID_WIN_OFFSET= MIN_WIN_OFFSET*3;
-		MAX_WIN_OFFSET = (int)(winW*kge.z + MIN_WIN_OFFSET);
+		MAX_WIN_OFFSET = (int)(winW*ScreenDrawer.z + MIN_WIN_OFFSET);
 		winOffset = MAX_WIN_OFFSET;
-		// Centres the window on screen using kge.w and kge.h as the screen size.
-		awx = (int)((kge.w-winW)*kge.z/2);
-		awy = (int)((kge.h-winH)*kge.z/2);
+		// Centres the window on screen using ScreenDrawer.w and ScreenDrawer.h as the screen size.
+		awx = (int)((ScreenDrawer.w-winW)*ScreenDrawer.z/2);
+		awy = (int)((ScreenDrawer.h-winH)*ScreenDrawer.z/2);
 		//2014Feb
 		
-		BUTTON_W = (int)(200*kge.z);
-		BUTTON_H = (int)(60*kge.z);
+		BUTTON_W = (int)(200*ScreenDrawer.z);
+		BUTTON_H = (int)(60*ScreenDrawer.z);
 		
 		// The array is created only once. Any later call reuses it and just reassigns its six
 		// slots.
@@ -917,9 +917,9 @@ public partial class Game : MonoBehaviour {
 	{
 		//2014 Feb
 		if (Input.GetMouseButtonDown (0))
-			this.gambleTouchPressed((int)Input.mousePosition.x, (int)(kge.h-Input.mousePosition.y));
+			this.gambleTouchPressed((int)Input.mousePosition.x, (int)(ScreenDrawer.h-Input.mousePosition.y));
 		if (Input.GetMouseButtonUp (0))
-			this.gambleTouchReleased((int)Input.mousePosition.x, (int)(kge.h-Input.mousePosition.y));
+			this.gambleTouchReleased((int)Input.mousePosition.x, (int)(ScreenDrawer.h-Input.mousePosition.y));
 		//2014 Feb
 		
 	}

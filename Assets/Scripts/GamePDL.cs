@@ -91,16 +91,16 @@ public class GamePDL : MonoBehaviour
 			moneyBox[i].localScale = new Vector3((float)1.447899, (float)1.447899, (float)1.447899);
 		}
 		hRunning = new int[] { 1 };
-		kge.init();
+		ScreenDrawer.init();
 	}
 
 	 public void OnGUI()
 	{
-		GUI.Label(new Rect(20 * kge.z, 35 * kge.z, 300 * kge.z, 36), "My Money: "+Mycash.ToString());
-		GUI.Label(new Rect(20 * kge.z, 75 * kge.z, 300 * kge.z, 36), "wo z: "+this.transform.position.z.ToString());
-		GUI.Label(new Rect(20 * kge.z, 115 * kge.z, 300 * kge.z, 36), "wo x: "+horse1.position.x.ToString());
-		GUI.Label(new Rect(20 * kge.z, 155 * kge.z, 300 * kge.z, 36), "droptime: "+droptime.ToString());
-		GUI.Label(new Rect(20 * kge.z, 195 * kge.z, 300 * kge.z, 36), "dizzytime: "+dizzytime.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.z, 35 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "My Money: "+Mycash.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.z, 75 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "wo z: "+this.transform.position.z.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.z, 115 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "wo x: "+horse1.position.x.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.z, 155 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "droptime: "+droptime.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.z, 195 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "dizzytime: "+dizzytime.ToString());
 	}
 
 	public void initRoad()
@@ -278,9 +278,9 @@ public class GamePDL : MonoBehaviour
 		int aa = 0;
 		if (dx < 250) {
 			isCtrlMode = true;
-			float hh = dy - (kge.h - 188 * kge.z - 20 * kge.z);
+			float hh = dy - (ScreenDrawer.h - 188 * ScreenDrawer.z - 20 * ScreenDrawer.z);
 			// kk is a fifth of the 188 * z high strip.
-			float kk = 188 * kge.z / 5;
+			float kk = 188 * ScreenDrawer.z / 5;
 			// The band index is clamped to 0..4, but the up/down flags use the raw aa, so values
 			// outside the range still steer.
 			aa = (int)((int)((hh) / kk));

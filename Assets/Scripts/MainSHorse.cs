@@ -14,19 +14,19 @@ public class MainSHorse : MonoBehaviour
 			// non-numeric names throw.
 			id = ((int)(int.Parse(this.transform.name.Substring(5, 1))))-1;
 			if (id == 0) {
-				float zz = this.transform.position.z + 0.16f * kge.speed;
+				float zz = this.transform.position.z + 0.16f * ScreenDrawer.speed;
 				Vector3 poi = this.transform.position;
 				poi.z = zz;
 				this.transform.position = poi;
 			}
 			if (id == 1) {
-				float zz2 = this.transform.position.z + 0.18f * kge.speed;
+				float zz2 = this.transform.position.z + 0.18f * ScreenDrawer.speed;
 				Vector3 poi = this.transform.position;
 				poi.z = zz2;
 				this.transform.position = poi;
 			}
 			if (id == 2) {
-				float zz = this.transform.position.z + 0.20f * kge.speed;
+				float zz = this.transform.position.z + 0.20f * ScreenDrawer.speed;
 				Vector3 poi = this.transform.position;
 				poi.z = zz;
 				this.transform.position = poi;

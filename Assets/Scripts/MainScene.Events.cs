@@ -139,11 +139,11 @@ public partial class MainScene : MonoBehaviour
     public static  void drawHit (   ) {
       if ( MainScene.hitTimes > 0 ) {
         MainScene.hitTimes-- ; 
-        if ( kge.w > 500 ) {
-          GUI.Box ( new Rect(( ( kge.w - 420 * kge.z ) / 2 ),( kge.h - 80 * kge.z ),( 420 * kge.z ),( 40 * kge.z ))  , MainScene.hitStr ) ; 
+        if ( ScreenDrawer.w > 500 ) {
+          GUI.Box ( new Rect(( ( ScreenDrawer.w - 420 * ScreenDrawer.z ) / 2 ),( ScreenDrawer.h - 80 * ScreenDrawer.z ),( 420 * ScreenDrawer.z ),( 40 * ScreenDrawer.z ))  , MainScene.hitStr ) ; 
         }
         else {
-          GUI.Box ( new Rect(( ( kge.w - 420 * kge.z ) / 2 ),( kge.h - 80 * kge.z ),( 420 * kge.z ),( 60 * kge.z ))  , MainScene.hitStr ) ; 
+          GUI.Box ( new Rect(( ( ScreenDrawer.w - 420 * ScreenDrawer.z ) / 2 ),( ScreenDrawer.h - 80 * ScreenDrawer.z ),( 420 * ScreenDrawer.z ),( 60 * ScreenDrawer.z ))  , MainScene.hitStr ) ; 
         }
       }
     }
@@ -158,50 +158,50 @@ public partial class MainScene : MonoBehaviour
     }
     public virtual void touchPressed ( int dx , int dy ) {
       if ( MainScene.state == MainScene.ST_MAIN ) {
-        if ( dx > ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z + this.start [ 0 ].width * 0.7f * kge.z && dy > 280 * kge.z && dy < 280 * kge.z + this.start [ 0 ].height * 0.7f * kge.z ) {
+        if ( dx > ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z && dx < ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z + this.start [ 0 ].width * 0.7f * ScreenDrawer.z && dy > 280 * ScreenDrawer.z && dy < 280 * ScreenDrawer.z + this.start [ 0 ].height * 0.7f * ScreenDrawer.z ) {
           MainScene.starttouched = true ; 
           this.buttonAudio (  ) ; 
           MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
         }
           int dbtnx  = 0 ; 
           int dbtny  = 0 ; 
-          dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
-          dbtny = (int)(kge.h - this.about [ 0 ].height * 0.9f) ; 
-          if ( kge.w > 500 ) {
+          dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
+          dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * 0.9f) ; 
+          if ( ScreenDrawer.w > 500 ) {
             if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f ) {
               MainScene.abouttouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
           else {
-            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f * kge.z - this.about [ 0 ].width * 0.9f * kge.z) ; 
-            dbtny = (int)(kge.h - this.about [ 0 ].height * kge.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * kge.z ) {
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z - this.about [ 0 ].width * 0.9f * ScreenDrawer.z) ; 
+            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.z && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.z ) {
               MainScene.abouttouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
-          dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f) ; 
-          dbtny = (int)(kge.h - this.moregames [ 0 ].height * 0.9f) ; 
-          if ( kge.w > 500 ) {
+          dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f) ; 
+          dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f) ; 
+          if ( ScreenDrawer.w > 500 ) {
             if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f ) {
               MainScene.moregamestouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
           else {
-            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f * kge.z) ; 
-            dbtny = (int)(kge.h - this.moregames [ 0 ].height * 0.9f * kge.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * kge.z ) {
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z) ; 
+            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.z ) {
               MainScene.moregamestouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
       }
       if ( MainScene.state == MainScene.ST_HORSE ) {
-        float leftx  = 10 * kge.z ; 
-        float rightx  = Screen.width - this.dlgImg.width * kge.z - 15 * kge.z ; 
-        if ( dx > leftx + 20 * kge.z && dx <= leftx + 100 * kge.z && dy > 160 * kge.z && dy < 250 * kge.z ) {
+        float leftx  = 10 * ScreenDrawer.z ; 
+        float rightx  = Screen.width - this.dlgImg.width * ScreenDrawer.z - 15 * ScreenDrawer.z ; 
+        if ( dx > leftx + 20 * ScreenDrawer.z && dx <= leftx + 100 * ScreenDrawer.z && dy > 160 * ScreenDrawer.z && dy < 250 * ScreenDrawer.z ) {
           MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId-- ; 
           if ( MainScene.nowHorseId < 0 ) {
@@ -211,7 +211,7 @@ public partial class MainScene : MonoBehaviour
           this.buttonAudio (  ) ; 
           return ; 
         }
-        if ( dx > leftx + 330 * kge.z && dx <= leftx + 420 * kge.z && dy > 160 * kge.z && dy < 250 * kge.z ) {
+        if ( dx > leftx + 330 * ScreenDrawer.z && dx <= leftx + 420 * ScreenDrawer.z && dy > 160 * ScreenDrawer.z && dy < 250 * ScreenDrawer.z ) {
           MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId++ ; 
           if ( MainScene.nowHorseId > 7 ) {
@@ -222,11 +222,11 @@ public partial class MainScene : MonoBehaviour
           return ; 
         }
         int offy  = 0 ; 
-        if ( kge.h > 640 ) {
+        if ( ScreenDrawer.h > 640 ) {
           offy = MainScene.dispOffY ; 
           print ( "dispOffY: " + MainScene.dispOffY ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + this.addImg.width * kge.z && dy >= offy + 320 * kge.z - 3 * kge.z && dy <= offy + 320 * kge.z + 6 * kge.z + this.addImg.height * kge.z ) {
+        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.z && dx <= leftx + 381 * ScreenDrawer.z + this.addImg.width * ScreenDrawer.z && dy >= offy + 320 * ScreenDrawer.z - 3 * ScreenDrawer.z && dy <= offy + 320 * ScreenDrawer.z + 6 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
@@ -235,7 +235,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.mySpeedPower [ MainScene.nowHorseId ] < Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(0) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.mySpeedPower [ MainScene.nowHorseId ] >= Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + this.addImg.width * kge.z && dy >= offy + 382 * kge.z - 3 * kge.z && dy <= offy + 382 * kge.z + 6 * kge.z + this.addImg.height * kge.z ) {
+        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.z && dx <= leftx + 381 * ScreenDrawer.z + this.addImg.width * ScreenDrawer.z && dy >= offy + 382 * ScreenDrawer.z - 3 * ScreenDrawer.z && dy <= offy + 382 * ScreenDrawer.z + 6 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
@@ -244,7 +244,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.mySpeed [ MainScene.nowHorseId ] < Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(1) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.mySpeed [ MainScene.nowHorseId ] >= Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + this.addImg.width * kge.z && dy >= offy + 444 * kge.z - 3 * kge.z && dy <= offy + 444 * kge.z + 6 * kge.z + this.addImg.height * kge.z ) {
+        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.z && dx <= leftx + 381 * ScreenDrawer.z + this.addImg.width * ScreenDrawer.z && dy >= offy + 444 * ScreenDrawer.z - 3 * ScreenDrawer.z && dy <= offy + 444 * ScreenDrawer.z + 6 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
@@ -253,7 +253,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.myRecovery [ MainScene.nowHorseId ] < Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(2) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.myRecovery [ MainScene.nowHorseId ] >= Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * kge.z && dx <= leftx + 381 * kge.z + this.addImg.width * kge.z && dy >= offy + 506 * kge.z - 3 * kge.z && dy <= offy + 506 * kge.z + 6 * kge.z + this.addImg.height * kge.z ) {
+        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.z && dx <= leftx + 381 * ScreenDrawer.z + this.addImg.width * ScreenDrawer.z && dy >= offy + 506 * ScreenDrawer.z - 3 * ScreenDrawer.z && dy <= offy + 506 * ScreenDrawer.z + 6 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
@@ -262,19 +262,19 @@ public partial class MainScene : MonoBehaviour
           if ( Game.myStamina [ MainScene.nowHorseId ] > Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(3) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.myStamina [ MainScene.nowHorseId ] <= Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 352 * kge.z - 10 * kge.z && dy <= 352 * kge.z + this.addImg.height * kge.z + 10 * kge.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.z && dx < ScreenDrawer.w - 20 * ScreenDrawer.z && dy >= 352 * ScreenDrawer.z - 10 * ScreenDrawer.z && dy <= 352 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 422 * kge.z - 10 * kge.z && dy <= 422 * kge.z + this.addImg.height * kge.z + 10 * kge.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.z && dx < ScreenDrawer.w - 20 * ScreenDrawer.z && dy >= 422 * ScreenDrawer.z - 10 * ScreenDrawer.z && dy <= 422 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > kge.w - 120 * kge.z && dx < kge.w - 20 * kge.z && dy >= 492 * kge.z - 10 * kge.z && dy <= 492 * kge.z + this.addImg.height * kge.z + 10 * kge.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.z && dx < ScreenDrawer.w - 20 * ScreenDrawer.z && dy >= 492 * ScreenDrawer.z - 10 * ScreenDrawer.z && dy <= 492 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(22)  , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( PlayerPrefs.GetInt ( "giftbuy" ) == 0 && MainScene.showpress && MainScene.showWindow == false && dx > ( kge.w - this.biggift.width * 0.7f * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - this.biggift.width * 0.7f * kge.z ) / 2 + this.biggift.width * 0.7f * kge.z + 20 * kge.z && dy > kge.h - 300 * kge.z && dy < kge.h - 300 * kge.z + 120 * kge.z ) {
+        if ( PlayerPrefs.GetInt ( "giftbuy" ) == 0 && MainScene.showpress && MainScene.showWindow == false && dx > ( ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z && dx < ( ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.z ) / 2 + this.biggift.width * 0.7f * ScreenDrawer.z + 20 * ScreenDrawer.z && dy > ScreenDrawer.h - 300 * ScreenDrawer.z && dy < ScreenDrawer.h - 300 * ScreenDrawer.z + 120 * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           MainScene.gifttouched = true ; 
           MainScene.openWindow ( (object)(25) , (object)(MainScene.WM_DECLARE) ) ; 
@@ -282,20 +282,20 @@ public partial class MainScene : MonoBehaviour
       }
       if ( MainScene.state == MainScene.ST_STAGE ) {
         if ( this.mapImg == null ) this.mapImg = (Texture2D)Resources.Load ( "GUI/stagemap" , typeof(Texture2D) ) ; 
-        float left  = ( kge.w - this.mapImg.width * kge.z ) / 2 ; 
-        float btnleft  = ( kge.w - 400 * kge.z ) / 2 ; 
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * kge.z && dx < btnleft + this.addImg.width * kge.z + 180 * kge.z && dy >= kge.h - 53 * kge.z ) {
+        float left  = ( ScreenDrawer.w - this.mapImg.width * ScreenDrawer.z ) / 2 ; 
+        float btnleft  = ( ScreenDrawer.w - 400 * ScreenDrawer.z ) / 2 ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * ScreenDrawer.z && dx < btnleft + this.addImg.width * ScreenDrawer.z + 180 * ScreenDrawer.z && dy >= ScreenDrawer.h - 53 * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * kge.z && dx < btnleft + this.addImg.width * kge.z + 430 * kge.z && dy >= kge.h - 53 * kge.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * ScreenDrawer.z && dx < btnleft + this.addImg.width * ScreenDrawer.z + 430 * ScreenDrawer.z && dy >= ScreenDrawer.h - 53 * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( kge.w == 854 ) {
+        if ( ScreenDrawer.w == 854 ) {
           Debug.Log ( "---------854---------" ) ; 
           for ( int i  = 0 ; i < 15 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 90 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + this.pointImg.width * kge.z + 10 * kge.z && dy <= left - 90 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + this.pointImg.height * kge.z + 10 * kge.z ) {
+            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dy >= left - 90 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dx <= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.width * ScreenDrawer.z + 10 * ScreenDrawer.z && dy <= left - 90 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
               if ( Game.openStage - 1 >= i ) {
                 this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
@@ -308,7 +308,7 @@ public partial class MainScene : MonoBehaviour
         else {
           Debug.Log ( "---------other---------" ) ; 
           for ( int i  = 0 ; i < 15 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + this.pointImg.width * kge.z + 10 * kge.z && dy <= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + this.pointImg.height * kge.z + 10 * kge.z ) {
+            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dy >= left - 55 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dx <= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.width * ScreenDrawer.z + 10 * ScreenDrawer.z && dy <= left - 55 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
               if ( Game.openStage - 1 >= i ) {
                 this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
@@ -318,7 +318,7 @@ public partial class MainScene : MonoBehaviour
             }
           }
         }
-        if ( MainScene.showpress && dx >= 718 * kge.z && dy >= 131 * kge.z && dx <= 718 * kge.z + this.star2.width * kge.z && dy <= 131 * kge.z + this.star2.height * kge.z ) {
+        if ( MainScene.showpress && dx >= 718 * ScreenDrawer.z && dy >= 131 * ScreenDrawer.z && dx <= 718 * ScreenDrawer.z + this.star2.width * ScreenDrawer.z && dy <= 131 * ScreenDrawer.z + this.star2.height * ScreenDrawer.z ) {
           Debug.Log ( "---------oh---------" ) ; 
           if ( Game.openStage - 1 >= 15 ) {
             this.buttonAudio (  ) ; 
@@ -335,8 +335,8 @@ public partial class MainScene : MonoBehaviour
         }
       }
       if ( MainScene.state == MainScene.ST_STAGEPDL ) {
-        float left  = ( kge.w - this.pdl.width * kge.z ) / 2 ; 
-        if ( MainScene.showpress && dx >= 80 * kge.z && dx <= 80 * kge.z + this.star1.width * kge.z && dy >= 154 * kge.z + 306 * kge.z && dy <= 154 * kge.z + 306 * kge.z + this.star1.height * kge.z ) {
+        float left  = ( ScreenDrawer.w - this.pdl.width * ScreenDrawer.z ) / 2 ; 
+        if ( MainScene.showpress && dx >= 80 * ScreenDrawer.z && dx <= 80 * ScreenDrawer.z + this.star1.width * ScreenDrawer.z && dy >= 154 * ScreenDrawer.z + 306 * ScreenDrawer.z && dy <= 154 * ScreenDrawer.z + 306 * ScreenDrawer.z + this.star1.height * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           if ( Game.openStage - 1 >= 15 ) MainScene.stageSelect = 14 ; 
           else MainScene.stageSelect = Game.openStage - 1 ; 
@@ -345,18 +345,18 @@ public partial class MainScene : MonoBehaviour
           Game.starslevel = 0 ; 
           PlayerPrefs.SetInt ( "starslevel", Game.starslevel ) ; 
         }
-        float btnleft  = ( kge.w - 400 * kge.z ) / 2 ; 
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * kge.z && dx < btnleft + this.addImg.width * kge.z + 180 * kge.z && dy >= kge.h - 53 * kge.z ) {
+        float btnleft  = ( ScreenDrawer.w - 400 * ScreenDrawer.z ) / 2 ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * ScreenDrawer.z && dx < btnleft + this.addImg.width * ScreenDrawer.z + 180 * ScreenDrawer.z && dy >= ScreenDrawer.h - 53 * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * kge.z && dx < btnleft + this.addImg.width * kge.z + 430 * kge.z && dy >= kge.h - 53 * kge.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * ScreenDrawer.z && dx < btnleft + this.addImg.width * ScreenDrawer.z + 430 * ScreenDrawer.z && dy >= ScreenDrawer.h - 53 * ScreenDrawer.z ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( kge.w == 854 ) {
+        if ( ScreenDrawer.w == 854 ) {
           for ( int i  = 15 ; i < 30 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 80 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + this.pointImg.width * kge.z + 10 * kge.z && dy <= left - 80 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + this.pointImg.height * kge.z + 10 * kge.z && Game.openStage - 1 > 14 ) {
+            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dy >= left - 80 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dx <= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.width * ScreenDrawer.z + 10 * ScreenDrawer.z && dy <= left - 80 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z && Game.openStage - 1 > 14 ) {
               if ( Game.openStage - 1 >= i ) {
                 this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
@@ -370,7 +370,7 @@ public partial class MainScene : MonoBehaviour
         }
         else {
           for ( int i  = 15 ; i < 30 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f - 5 * kge.z && dy >= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f - 5 * kge.z && dx <= left - 55 * kge.z + Game.mapx [ i ] * kge.z * 0.95f + this.pointImg.width * kge.z + 10 * kge.z && dy <= left - 55 * kge.z + Game.mapy [ i ] * kge.z * 0.95f + this.pointImg.height * kge.z + 10 * kge.z && Game.openStage - 1 > 14 ) {
+            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dy >= left - 55 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dx <= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.width * ScreenDrawer.z + 10 * ScreenDrawer.z && dy <= left - 55 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z && Game.openStage - 1 > 14 ) {
               if ( Game.openStage - 1 >= i ) {
                 this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
@@ -390,35 +390,35 @@ public partial class MainScene : MonoBehaviour
     }
     public virtual void touchReleased ( int dx , int dy ) {
       if ( MainScene.state == MainScene.ST_MAIN && MainScene.showWindow == false ) if ( MainScene.gcTouched == true || MainScene.gcTouched1 == true || MainScene.gcTouched2 == true || MainScene.gcTouched3 == true || MainScene.starttouched == true || MainScene.abouttouched == true || MainScene.moregamestouched == true ) {
-        if ( MainScene.starttouched == true && dx > ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z && dx < ( kge.w - 250 * kge.z ) / 2 - 10 * kge.z + this.start [ 0 ].width * 0.7f * kge.z && dy > 280 * kge.z && dy < 280 * kge.z + this.start [ 0 ].height * 0.7f * kge.z ) {
+        if ( MainScene.starttouched == true && dx > ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z && dx < ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z + this.start [ 0 ].width * 0.7f * ScreenDrawer.z && dy > 280 * ScreenDrawer.z && dy < 280 * ScreenDrawer.z + this.start [ 0 ].height * 0.7f * ScreenDrawer.z ) {
           MainScene.stateAction = MainScene.SA_OUT ; 
           MainScene.showpress = false ; 
           MainScene.presstimes = 50 ; 
         }
           int dbtnx  = 0 ; 
           int dbtny  = 0 ; 
-          if ( kge.w > 500 ) {
-            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
-            dbtny = (int)(kge.h - this.about [ 0 ].height * 0.9f) ; 
+          if ( ScreenDrawer.w > 500 ) {
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
+            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * 0.9f) ; 
             if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f ) {
               Game.loadGame (  ) ; 
               MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
             }
-            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f) ; 
-            dbtny = (int)(kge.h - this.moregames [ 0 ].height * 0.9f) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f ) if ( kge.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f) ; 
+            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f ) if ( ScreenDrawer.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
             else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
           }
           else {
-            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f * kge.z - this.about [ 0 ].width * 0.9f * kge.z) ; 
-            dbtny = (int)(kge.h - this.about [ 0 ].height * kge.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * kge.z ) {
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z - this.about [ 0 ].width * 0.9f * ScreenDrawer.z) ; 
+            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.z && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.z ) {
               Game.loadGame (  ) ; 
               MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
             }
-            dbtnx = (int)(kge.w - this.moregames [ 0 ].width * 0.9f * kge.z) ; 
-            dbtny = (int)(kge.h - this.moregames [ 0 ].height * 0.9f * kge.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * kge.z && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * kge.z ) if ( kge.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z) ; 
+            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.z) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.z ) if ( ScreenDrawer.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
             else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
           }
       }
@@ -452,19 +452,19 @@ public partial class MainScene : MonoBehaviour
       }
         switch ( this.indexOfImg ) {
           case 0 : 
-            kge.drawImage3 ( this.start [ 0 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 0 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
             break ; 
           case 1 : 
-            kge.drawImage3 ( this.start [ 1 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 1 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
             break ; 
           case 2 : 
-            kge.drawImage3 ( this.start [ 2 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 2 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
             break ; 
           case 3 : 
-            kge.drawImage3 ( this.start [ 3 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 3 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
             break ; 
           case 4 : 
-            kge.drawImage3 ( this.start [ 4 ] , (int)( ( kge.w - 250 * kge.z ) / 2 - 60 * kge.z ) , (int)( 300 * kge.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 4 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
             break ; 
         }
     }

@@ -13,7 +13,7 @@ public partial class MainScene : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		this.SetFonts();
-		if (kge.w < 500)
+		if (ScreenDrawer.w < 500)
 		{
 			GUI.skin.button.fontSize = 16;
 			GUI.skin = this.hosre_skin1;
@@ -65,7 +65,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				// SA_IN raises the offset toward 0 at 5 × speed per call and clamps it there.
 				// SA_OUT lowers it to MAIN_INIT_Y and then switches to the mount page.
-				MainScene.mainTimes = (int)((float)MainScene.mainTimes + 5f * kge.speed);
+				MainScene.mainTimes = (int)((float)MainScene.mainTimes + 5f * ScreenDrawer.speed);
 				if (MainScene.mainTimes > 0)
 				{
 					MainScene.mainTimes = 0;
@@ -74,7 +74,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.stateAction == SA_OUT)
 			{
-				MainScene.mainTimes = (int)((float)MainScene.mainTimes - 5f * kge.speed);
+				MainScene.mainTimes = (int)((float)MainScene.mainTimes - 5f * ScreenDrawer.speed);
 				if (MainScene.mainTimes <= MainScene.MAIN_INIT_Y)
 				{
 					MainScene.mainTimes = MainScene.MAIN_INIT_Y;
@@ -87,7 +87,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				this.mainImg = (Texture2D)Resources.Load("GUI/mainbg", typeof(Texture2D));
 			}
-			if (kge.w > 500)
+			if (ScreenDrawer.w > 500)
 			{
 				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainImg);
 			}
@@ -99,24 +99,24 @@ public partial class MainScene : MonoBehaviour
 			{
 				this.start[5] = (Texture2D)Resources.Load("GUI/start6", typeof(Texture2D));
 			}
-			if (kge.w > 500)
+			if (ScreenDrawer.w > 500)
 			{
 				if (!MainScene.showWindow)
 				{
 					if (MainScene.starttouched)
 					{
-						if (kge.w > 960)
+						if (ScreenDrawer.w > 960)
 						{
-							kge.drawImage3(this.start[5], (int)(((float)kge.w - 250f * kge.z) / 2f - 60f * kge.z), (int)(300f * kge.z));
+							ScreenDrawer.drawImage3(this.start[5], (int)(((float)ScreenDrawer.w - 250f * ScreenDrawer.z) / 2f - 60f * ScreenDrawer.z), (int)(300f * ScreenDrawer.z));
 						}
 						else
 						{
-							kge.drawImage3(this.start[5], (int)(((float)kge.w - 250f * kge.z) / 2f - 10f * kge.z), (int)(280f * kge.z));
+							ScreenDrawer.drawImage3(this.start[5], (int)(((float)ScreenDrawer.w - 250f * ScreenDrawer.z) / 2f - 10f * ScreenDrawer.z), (int)(280f * ScreenDrawer.z));
 						}
 					}
 					else
 					{
-						if (kge.w > 960)
+						if (ScreenDrawer.w > 960)
 						{
 							this.Drawbutton();
 						}
@@ -127,19 +127,19 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (MainScene.abouttouched)
 					{
-						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)kge.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[1]);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)ScreenDrawer.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[1]);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)kge.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[0]);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)ScreenDrawer.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[0]);
 					}
 					if (MainScene.moregamestouched)
 					{
-						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f, (float)kge.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[1]);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * 0.9f, (float)ScreenDrawer.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[1]);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * 0.9f, (float)kge.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[0]);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * 0.9f, (float)ScreenDrawer.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[0]);
 					}
 				}
 			}
@@ -149,7 +149,7 @@ public partial class MainScene : MonoBehaviour
 				{
 					if (MainScene.starttouched)
 					{
-						kge.drawImage3(this.start[5], (int)(((float)kge.w - 250f * kge.z) / 2f - 10f * kge.z), (int)(280f * kge.z));
+						ScreenDrawer.drawImage3(this.start[5], (int)(((float)ScreenDrawer.w - 250f * ScreenDrawer.z) / 2f - 10f * ScreenDrawer.z), (int)(280f * ScreenDrawer.z));
 					}
 					else
 					{
@@ -157,34 +157,34 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (MainScene.abouttouched)
 					{
-						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f - (float)this.about[0].width * kge.z, (float)kge.h - (float)this.about[0].height * kge.z * 0.9f, (float)this.about[0].width * 0.9f * kge.z, (float)this.about[0].height * 0.9f * kge.z), this.about[1]);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * ScreenDrawer.z * 0.9f - (float)this.about[0].width * ScreenDrawer.z, (float)ScreenDrawer.h - (float)this.about[0].height * ScreenDrawer.z * 0.9f, (float)this.about[0].width * 0.9f * ScreenDrawer.z, (float)this.about[0].height * 0.9f * ScreenDrawer.z), this.about[1]);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f - (float)this.about[0].width * kge.z, (float)kge.h - (float)this.about[0].height * kge.z * 0.9f, (float)this.about[0].width * 0.9f * kge.z, (float)this.about[0].height * 0.9f * kge.z), this.about[0]);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * ScreenDrawer.z * 0.9f - (float)this.about[0].width * ScreenDrawer.z, (float)ScreenDrawer.h - (float)this.about[0].height * ScreenDrawer.z * 0.9f, (float)this.about[0].width * 0.9f * ScreenDrawer.z, (float)this.about[0].height * 0.9f * ScreenDrawer.z), this.about[0]);
 					}
 					if (MainScene.moregamestouched)
 					{
-						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f, (float)kge.h - (float)this.moregames[0].height * kge.z * 0.9f, (float)this.moregames[0].width * 0.9f * kge.z, (float)this.moregames[0].height * 0.9f * kge.z), this.moregames[1]);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * ScreenDrawer.z * 0.9f, (float)ScreenDrawer.h - (float)this.moregames[0].height * ScreenDrawer.z * 0.9f, (float)this.moregames[0].width * 0.9f * ScreenDrawer.z, (float)this.moregames[0].height * 0.9f * ScreenDrawer.z), this.moregames[1]);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect((float)kge.w - (float)this.moregames[0].width * kge.z * 0.9f, (float)kge.h - (float)this.moregames[0].height * kge.z * 0.9f, (float)this.moregames[0].width * 0.9f * kge.z, (float)this.moregames[0].height * 0.9f * kge.z), this.moregames[0]);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * ScreenDrawer.z * 0.9f, (float)ScreenDrawer.h - (float)this.moregames[0].height * ScreenDrawer.z * 0.9f, (float)this.moregames[0].width * 0.9f * ScreenDrawer.z, (float)this.moregames[0].height * 0.9f * ScreenDrawer.z), this.moregames[0]);
 					}
 				}
 			}
-			if (kge.w > 500)
+			if (ScreenDrawer.w > 500)
 			{
-				GUI.DrawTexture(new Rect(((float)kge.w - (float)this.titleBigImg.width * 0.8f) / 2f + 16f, -20f, (float)this.titleBigImg.width * 0.8f, (float)this.titleBigImg.height * 0.8f), this.titleBigImg);
+				GUI.DrawTexture(new Rect(((float)ScreenDrawer.w - (float)this.titleBigImg.width * 0.8f) / 2f + 16f, -20f, (float)this.titleBigImg.width * 0.8f, (float)this.titleBigImg.height * 0.8f), this.titleBigImg);
 			}
 			else
 			{
-				kge.drawImage1(this.titleBigImg, (int)(((float)kge.w - (float)this.titleBigImg.width * kge.z) / 2f + 16f * kge.z), (int)(-50f * kge.z));
+				ScreenDrawer.drawImage1(this.titleBigImg, (int)(((float)ScreenDrawer.w - (float)this.titleBigImg.width * ScreenDrawer.z) / 2f + 16f * ScreenDrawer.z), (int)(-50f * ScreenDrawer.z));
 			}
-			GUI.DrawTexture(new Rect(0f * kge.z, (float)kge.h - (float)this.horsebgImg.height * 0.8f * kge.z, (float)this.horsebgImg.width * 0.8f * kge.z, (float)this.horsebgImg.height * 0.8f * kge.z), this.horsebgImg);
+			GUI.DrawTexture(new Rect(0f * ScreenDrawer.z, (float)ScreenDrawer.h - (float)this.horsebgImg.height * 0.8f * ScreenDrawer.z, (float)this.horsebgImg.width * 0.8f * ScreenDrawer.z, (float)this.horsebgImg.height * 0.8f * ScreenDrawer.z), this.horsebgImg);
 			// The skin is set again after drawing because drawImage calls may change GUI.skin.
 			// Without this reset, the pop-ups below would inherit the wrong font sizes.
-			if (kge.w < 500)
+			if (ScreenDrawer.w < 500)
 			{
 				GUI.skin.button.fontSize = 16;
 				GUI.skin = this.hosre_skin1;
@@ -223,8 +223,8 @@ public partial class MainScene : MonoBehaviour
 					this.start[5] = null;
 					Resources.UnloadUnusedAssets();
 				}
-				float leftX = 10f * kge.z;
-				float rightX = (float)Screen.width - (float)this.dlgImg.width * kge.z - 15f * kge.z;
+				float leftX = 10f * ScreenDrawer.z;
+				float rightX = (float)Screen.width - (float)this.dlgImg.width * ScreenDrawer.z - 15f * ScreenDrawer.z;
 				int offsetY = 0;
 				MainScene.stopdrawgift = true;
 				if (MainScene.presstimes > 0)
@@ -256,7 +256,7 @@ public partial class MainScene : MonoBehaviour
 				}
 				if (MainScene.stateAction == SA_IN)
 				{
-					MainScene.horseTimes = (int)((float)MainScene.horseTimes + 10f * kge.speed);
+					MainScene.horseTimes = (int)((float)MainScene.horseTimes + 10f * ScreenDrawer.speed);
 					if (MainScene.horseTimes > 0)
 					{
 						MainScene.horseTimes = 0;
@@ -271,15 +271,15 @@ public partial class MainScene : MonoBehaviour
 					// Slide-out ends once the offset passes HORSE_INIT_Y × z. stateGo then picks
 					// the next screen: 0 goes to the title, 1 to the Earth map, 4 to the Pandora
 					// map. Any other stateGo value leaves the page stuck off-screen.
-					MainScene.horseTimes = (int)((float)MainScene.horseTimes - 10f * kge.speed);
-					if ((float)MainScene.horseTimes <= (float)MainScene.HORSE_INIT_Y * kge.z)
+					MainScene.horseTimes = (int)((float)MainScene.horseTimes - 10f * ScreenDrawer.speed);
+					if ((float)MainScene.horseTimes <= (float)MainScene.HORSE_INIT_Y * ScreenDrawer.z)
 					{
 						if (MainScene.stateGo == 0)
 						{
-							MainScene.horseTimes = (int)((float)MainScene.HORSE_INIT_Y * kge.z);
+							MainScene.horseTimes = (int)((float)MainScene.HORSE_INIT_Y * ScreenDrawer.z);
 							MainScene.state = ST_MAIN;
 							MainScene.stateAction = SA_IN;
-							MainScene.mainTimes = (int)((float)MainScene.MAIN_INIT_Y * kge.z);
+							MainScene.mainTimes = (int)((float)MainScene.MAIN_INIT_Y * ScreenDrawer.z);
 							this.mainstageload();
 						}
 						else
@@ -287,7 +287,7 @@ public partial class MainScene : MonoBehaviour
 							if (MainScene.stateGo == 1)
 							{
 								MainScene.state = ST_STAGE;
-								MainScene.stageTimes = (int)((float)MainScene.STAGE_INIT_Y * kge.z);
+								MainScene.stageTimes = (int)((float)MainScene.STAGE_INIT_Y * ScreenDrawer.z);
 								MainScene.stateAction = SA_IN;
 								this.earthstageload();
 							}
@@ -296,7 +296,7 @@ public partial class MainScene : MonoBehaviour
 								if (MainScene.stateGo == 4)
 								{
 									MainScene.state = ST_STAGEPDL;
-									MainScene.stageTimes = (int)((float)MainScene.STAGE_INIT_Y * kge.z);
+									MainScene.stageTimes = (int)((float)MainScene.STAGE_INIT_Y * ScreenDrawer.z);
 									MainScene.stateAction = SA_IN;
 									this.pdlstageload();
 								}
@@ -305,7 +305,7 @@ public partial class MainScene : MonoBehaviour
 					}
 					offsetY = MainScene.horseTimes;
 				}
-				if (kge.w > 500)
+				if (ScreenDrawer.w > 500)
 				{
 					GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
 					GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
@@ -313,21 +313,21 @@ public partial class MainScene : MonoBehaviour
 				else
 				{
 					GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainBgImg);
-					kge.drawImage1(this.titleImg, 0, (int)(-20f * kge.z));
+					ScreenDrawer.drawImage1(this.titleImg, 0, (int)(-20f * ScreenDrawer.z));
 				}
 				// dispOffY shifts every panel drawn between here and its subtraction further down.
 				// The Back and Start buttons and the gift are laid out without it.
 				offsetY += MainScene.dispOffY;
-				GUI.DrawTexture(new Rect(leftX + 50f * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
-				GUI.DrawTexture(new Rect(leftX + (float)(this.dlgImg.width - 80) * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
-				GUI.DrawTexture(new Rect(leftX, (float)offsetY + 65f * kge.z - 25f * kge.z, (float)this.dlgImg.width * kge.z, (float)this.dlgImg.height * kge.z), this.dlgImg);
-				GUI.DrawTexture(new Rect(rightX + 50f * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
-				GUI.DrawTexture(new Rect(rightX + (float)(this.dlgImg.width - 80) * kge.z, -50f * kge.z + (float)offsetY, 22f * kge.z, 207f * kge.z), this.chainImg);
-				GUI.DrawTexture(new Rect(rightX, (float)offsetY + 65f * kge.z - 25f * kge.z, (float)this.dlgImg.width * kge.z, (float)this.dlgImg.height * kge.z), this.dlgImg);
-				GUI.DrawTexture(new Rect(leftX + 80f * kge.z, (float)offsetY + 100f * kge.z, 240f * kge.z, 240f * kge.z), this.horseRender[MainScene.nowHorseId]);
+				GUI.DrawTexture(new Rect(leftX + 50f * ScreenDrawer.z, -50f * ScreenDrawer.z + (float)offsetY, 22f * ScreenDrawer.z, 207f * ScreenDrawer.z), this.chainImg);
+				GUI.DrawTexture(new Rect(leftX + (float)(this.dlgImg.width - 80) * ScreenDrawer.z, -50f * ScreenDrawer.z + (float)offsetY, 22f * ScreenDrawer.z, 207f * ScreenDrawer.z), this.chainImg);
+				GUI.DrawTexture(new Rect(leftX, (float)offsetY + 65f * ScreenDrawer.z - 25f * ScreenDrawer.z, (float)this.dlgImg.width * ScreenDrawer.z, (float)this.dlgImg.height * ScreenDrawer.z), this.dlgImg);
+				GUI.DrawTexture(new Rect(rightX + 50f * ScreenDrawer.z, -50f * ScreenDrawer.z + (float)offsetY, 22f * ScreenDrawer.z, 207f * ScreenDrawer.z), this.chainImg);
+				GUI.DrawTexture(new Rect(rightX + (float)(this.dlgImg.width - 80) * ScreenDrawer.z, -50f * ScreenDrawer.z + (float)offsetY, 22f * ScreenDrawer.z, 207f * ScreenDrawer.z), this.chainImg);
+				GUI.DrawTexture(new Rect(rightX, (float)offsetY + 65f * ScreenDrawer.z - 25f * ScreenDrawer.z, (float)this.dlgImg.width * ScreenDrawer.z, (float)this.dlgImg.height * ScreenDrawer.z), this.dlgImg);
+				GUI.DrawTexture(new Rect(leftX + 80f * ScreenDrawer.z, (float)offsetY + 100f * ScreenDrawer.z, 240f * ScreenDrawer.z, 240f * ScreenDrawer.z), this.horseRender[MainScene.nowHorseId]);
 				if (!MainScene.showWindow && Game.buyHorse[MainScene.nowHorseId] == 0)
 				{
-					if (GUI.Button(new Rect(leftX + 260f * kge.z, (float)offsetY + 250f * kge.z, 124f * kge.z, 58f * kge.z), MainScene.txts[90]))
+					if (GUI.Button(new Rect(leftX + 260f * ScreenDrawer.z, (float)offsetY + 250f * ScreenDrawer.z, 124f * ScreenDrawer.z, 58f * ScreenDrawer.z), MainScene.txts[90]))
 					{
 						if (MainScene.nowHorseId == 1)
 						{
@@ -359,15 +359,15 @@ public partial class MainScene : MonoBehaviour
 						}
 					}
 				}
-				GUI.DrawTexture(new Rect(leftX + 40f * kge.z, (float)offsetY + 180f * kge.z, (float)this.prevImg.width * kge.z, (float)this.prevImg.height * kge.z), this.prevImg);
-				GUI.DrawTexture(new Rect(leftX + 350f * kge.z, (float)offsetY + 180f * kge.z, (float)this.nextImg.width * kge.z, (float)this.nextImg.height * kge.z), this.nextImg);
-				if (kge.w > 500)
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z, (float)offsetY + 180f * ScreenDrawer.z, (float)this.prevImg.width * ScreenDrawer.z, (float)this.prevImg.height * ScreenDrawer.z), this.prevImg);
+				GUI.DrawTexture(new Rect(leftX + 350f * ScreenDrawer.z, (float)offsetY + 180f * ScreenDrawer.z, (float)this.nextImg.width * ScreenDrawer.z, (float)this.nextImg.height * ScreenDrawer.z), this.nextImg);
+				if (ScreenDrawer.w > 500)
 				{
-					GUI.Label(new Rect(leftX + 132f * kge.z, (float)offsetY + 65f * kge.z, 160f, 36f), MainScene.txts[18]);
+					GUI.Label(new Rect(leftX + 132f * ScreenDrawer.z, (float)offsetY + 65f * ScreenDrawer.z, 160f, 36f), MainScene.txts[18]);
 				}
 				else
 				{
-					GUI.Label(new Rect(leftX + 132f * kge.z, (float)offsetY + 65f * kge.z, 160f * kge.z, 36f), MainScene.txts[18]);
+					GUI.Label(new Rect(leftX + 132f * ScreenDrawer.z, (float)offsetY + 65f * ScreenDrawer.z, 160f * ScreenDrawer.z, 36f), MainScene.txts[18]);
 				}
 				// Star count by horse: ids 0 to 3 show id + 1 stars, ids 4 and 5 show 4 stars, and
 				// ids 6 and up show 5.
@@ -375,7 +375,7 @@ public partial class MainScene : MonoBehaviour
 				{
 					for (int i = 0; i < 5; i++)
 					{
-						GUI.DrawTexture(new Rect(leftX + 40f * kge.z + (float)i * (float)this.starImg.width * 0.51f * kge.z, 250f * kge.z + (float)offsetY, (float)this.starImg.width * 0.5f * kge.z, (float)this.starImg.height * 0.5f * kge.z), this.starImg);
+						GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z + (float)i * (float)this.starImg.width * 0.51f * ScreenDrawer.z, 250f * ScreenDrawer.z + (float)offsetY, (float)this.starImg.width * 0.5f * ScreenDrawer.z, (float)this.starImg.height * 0.5f * ScreenDrawer.z), this.starImg);
 					}
 				}
 				else
@@ -384,28 +384,28 @@ public partial class MainScene : MonoBehaviour
 					{
 						for (int j = 0; j < 4; j++)
 						{
-							GUI.DrawTexture(new Rect(leftX + 40f * kge.z + (float)j * (float)this.starImg.width * 0.51f * kge.z, 250f * kge.z + (float)offsetY, (float)this.starImg.width * 0.5f * kge.z, (float)this.starImg.height * 0.5f * kge.z), this.starImg);
+							GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z + (float)j * (float)this.starImg.width * 0.51f * ScreenDrawer.z, 250f * ScreenDrawer.z + (float)offsetY, (float)this.starImg.width * 0.5f * ScreenDrawer.z, (float)this.starImg.height * 0.5f * ScreenDrawer.z), this.starImg);
 						}
 					}
 					else
 					{
 						for (int k = 0; k < MainScene.nowHorseId + 1; k++)
 						{
-							GUI.DrawTexture(new Rect(leftX + 40f * kge.z + (float)k * (float)this.starImg.width * 0.51f * kge.z, 250f * kge.z + (float)offsetY, (float)this.starImg.width * 0.5f * kge.z, (float)this.starImg.height * 0.5f * kge.z), this.starImg);
+							GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z + (float)k * (float)this.starImg.width * 0.51f * ScreenDrawer.z, 250f * ScreenDrawer.z + (float)offsetY, (float)this.starImg.width * 0.5f * ScreenDrawer.z, (float)this.starImg.height * 0.5f * ScreenDrawer.z), this.starImg);
 						}
 					}
 				}
-				GUI.DrawTexture(new Rect(leftX + 40f * kge.z, (float)offsetY + 325f * kge.z, (float)this.infoImg.width * kge.z, (float)this.infoImg.height * kge.z), this.infoImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z, (float)offsetY + 325f * ScreenDrawer.z, (float)this.infoImg.width * ScreenDrawer.z, (float)this.infoImg.height * ScreenDrawer.z), this.infoImg);
 				// The four property bars are drawn at (3 + nowHorseId)/10 of full width. Horse 0
 				// gets 30% and horse 7 gets 100%, so ids above 7 would overflow the frame.
-				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 332f * kge.z, (float)this.property.width * kge.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 394f * kge.z, (float)this.property.width * kge.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 456f * kge.z, (float)this.property.width * kge.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * kge.z + (float)this.infoImg.width * kge.z, (float)offsetY + 518f * kge.z, (float)this.property.width * kge.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * kge.z), this.property);
-				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 325f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
-				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 387f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
-				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 449f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
-				GUI.DrawTexture(new Rect(leftX + 40f * kge.z + 301f * kge.z, (float)offsetY + 511f * kge.z - 5f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.z + (float)this.infoImg.width * ScreenDrawer.z, (float)offsetY + 332f * ScreenDrawer.z, (float)this.property.width * ScreenDrawer.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * ScreenDrawer.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.z + (float)this.infoImg.width * ScreenDrawer.z, (float)offsetY + 394f * ScreenDrawer.z, (float)this.property.width * ScreenDrawer.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * ScreenDrawer.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.z + (float)this.infoImg.width * ScreenDrawer.z, (float)offsetY + 456f * ScreenDrawer.z, (float)this.property.width * ScreenDrawer.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * ScreenDrawer.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.z + (float)this.infoImg.width * ScreenDrawer.z, (float)offsetY + 518f * ScreenDrawer.z, (float)this.property.width * ScreenDrawer.z * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * ScreenDrawer.z), this.property);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z + 301f * ScreenDrawer.z, (float)offsetY + 325f * ScreenDrawer.z - 5f * ScreenDrawer.z, (float)this.addImg.width * ScreenDrawer.z, (float)this.addImg.height * ScreenDrawer.z), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z + 301f * ScreenDrawer.z, (float)offsetY + 387f * ScreenDrawer.z - 5f * ScreenDrawer.z, (float)this.addImg.width * ScreenDrawer.z, (float)this.addImg.height * ScreenDrawer.z), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z + 301f * ScreenDrawer.z, (float)offsetY + 449f * ScreenDrawer.z - 5f * ScreenDrawer.z, (float)this.addImg.width * ScreenDrawer.z, (float)this.addImg.height * ScreenDrawer.z), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.z + 301f * ScreenDrawer.z, (float)offsetY + 511f * ScreenDrawer.z - 5f * ScreenDrawer.z, (float)this.addImg.width * ScreenDrawer.z, (float)this.addImg.height * ScreenDrawer.z), this.addImg);
 				for (int l = 0; l < 4; l++)
 				{
 					if (l == 0)
@@ -466,71 +466,71 @@ public partial class MainScene : MonoBehaviour
 						// The bar width grows with both nowHorseId and level. Example: horse 2 at
 						// level 5 gives width × (1 + 2 + 1.0) / 10 = 0.4 × the image width, scaled
 						// by z.
-						GUI.DrawTexture(new Rect(leftX + 32f * kge.z + 160f * kge.z, (float)offsetY + ((float)(325 + 62 * l) * kge.z + 7f * kge.z), (float)this.iImg[0].width * kge.z * (1f + (float)MainScene.nowHorseId + (float)level * 0.2f) / 10f, (float)this.iImg[0].height * kge.z), this.iImg[l]);
+						GUI.DrawTexture(new Rect(leftX + 32f * ScreenDrawer.z + 160f * ScreenDrawer.z, (float)offsetY + ((float)(325 + 62 * l) * ScreenDrawer.z + 7f * ScreenDrawer.z), (float)this.iImg[0].width * ScreenDrawer.z * (1f + (float)MainScene.nowHorseId + (float)level * 0.2f) / 10f, (float)this.iImg[0].height * ScreenDrawer.z), this.iImg[l]);
 					}
 				}
-				if (kge.w > 500)
+				if (ScreenDrawer.w > 500)
 				{
-					GUI.Label(new Rect(rightX + 50f * kge.z, (float)offsetY + 65f * kge.z, 180f, 36f), MainScene.txts[19]);
+					GUI.Label(new Rect(rightX + 50f * ScreenDrawer.z, (float)offsetY + 65f * ScreenDrawer.z, 180f, 36f), MainScene.txts[19]);
 				}
 				else
 				{
-					GUI.Label(new Rect(rightX + 50f * kge.z, (float)offsetY + 65f * kge.z, 180f * kge.z, 36f), MainScene.txts[19]);
+					GUI.Label(new Rect(rightX + 50f * ScreenDrawer.z, (float)offsetY + 65f * ScreenDrawer.z, 180f * ScreenDrawer.z, 36f), MainScene.txts[19]);
 				}
-				GUI.DrawTexture(new Rect(rightX + 48f * kge.z, (float)offsetY + 140f * kge.z, (float)this.winsImg.width * kge.z, (float)this.winsImg.height * kge.z), this.winsImg);
-				if (kge.w > 500)
+				GUI.DrawTexture(new Rect(rightX + 48f * ScreenDrawer.z, (float)offsetY + 140f * ScreenDrawer.z, (float)this.winsImg.width * ScreenDrawer.z, (float)this.winsImg.height * ScreenDrawer.z), this.winsImg);
+				if (ScreenDrawer.w > 500)
 				{
-					GUI.Label(new Rect(rightX + 220f * kge.z - 30f * kge.z, (float)offsetY + 66f * kge.z, 180f * kge.z, 36f), Game.myPts + string.Empty);
-					kge.drawNumberString(this.numImg, (int)(rightX + 40f * kge.z + 30f), (int)((float)offsetY + 266f * kge.z), Game.my1 + string.Empty, -2);
-					kge.drawNumberString(this.numImg, (int)(rightX + 160f * kge.z + 20f), (int)((float)offsetY + 266f * kge.z), Game.my2 + string.Empty, -2);
-					kge.drawNumberString(this.numImg, (int)(rightX + 280f * kge.z + 20f), (int)((float)offsetY + 266f * kge.z), Game.my3 + string.Empty, -2);
+					GUI.Label(new Rect(rightX + 220f * ScreenDrawer.z - 30f * ScreenDrawer.z, (float)offsetY + 66f * ScreenDrawer.z, 180f * ScreenDrawer.z, 36f), Game.myPts + string.Empty);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 40f * ScreenDrawer.z + 30f), (int)((float)offsetY + 266f * ScreenDrawer.z), Game.my1 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 160f * ScreenDrawer.z + 20f), (int)((float)offsetY + 266f * ScreenDrawer.z), Game.my2 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 280f * ScreenDrawer.z + 20f), (int)((float)offsetY + 266f * ScreenDrawer.z), Game.my3 + string.Empty, -2);
 				}
 				else
 				{
-					GUI.Label(new Rect(rightX + 220f * kge.z - 40f * kge.z, (float)offsetY + 66f * kge.z, 180f * kge.z, 36f), Game.myPts + string.Empty);
-					kge.drawNumberString(this.numImgsmall1, (int)(rightX + 50f * kge.z + 20f * kge.z), (int)((float)offsetY + 266f * kge.z), Game.my1 + string.Empty, -2);
-					kge.drawNumberString(this.numImgsmall1, (int)(rightX + 170f * kge.z + 20f * kge.z), (int)((float)offsetY + 266f * kge.z), Game.my2 + string.Empty, -2);
-					kge.drawNumberString(this.numImgsmall1, (int)(rightX + 290f * kge.z + 20f * kge.z), (int)((float)offsetY + 266f * kge.z), Game.my3 + string.Empty, -2);
+					GUI.Label(new Rect(rightX + 220f * ScreenDrawer.z - 40f * ScreenDrawer.z, (float)offsetY + 66f * ScreenDrawer.z, 180f * ScreenDrawer.z, 36f), Game.myPts + string.Empty);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 50f * ScreenDrawer.z + 20f * ScreenDrawer.z), (int)((float)offsetY + 266f * ScreenDrawer.z), Game.my1 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 170f * ScreenDrawer.z + 20f * ScreenDrawer.z), (int)((float)offsetY + 266f * ScreenDrawer.z), Game.my2 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 290f * ScreenDrawer.z + 20f * ScreenDrawer.z), (int)((float)offsetY + 266f * ScreenDrawer.z), Game.my3 + string.Empty, -2);
 				}
 				if (Game.myFood < 50)
 				{
-					if (kge.w > 500)
+					if (ScreenDrawer.w > 500)
 					{
-						kge.drawNumberString(this.numImg2, (int)(rightX + 300f * kge.z), (int)((float)offsetY + 431f * kge.z), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+						ScreenDrawer.drawNumberString(this.numImg2, (int)(rightX + 300f * ScreenDrawer.z), (int)((float)offsetY + 431f * ScreenDrawer.z), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 					}
 					else
 					{
-						kge.drawNumberString(this.numImgsmall2, (int)(rightX + 300f * kge.z), (int)((float)offsetY + 431f * kge.z), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+						ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(rightX + 300f * ScreenDrawer.z), (int)((float)offsetY + 431f * ScreenDrawer.z), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 					}
 				}
-				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 352f * kge.z, 100f * kge.z, 36f), MainScene.txts[20]);
-				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 422f * kge.z, 100f * kge.z, 36f), MainScene.txts[21]);
-				GUI.Label(new Rect(rightX + 20f * kge.z, (float)offsetY + 492f * kge.z, 100f * kge.z, 36f), MainScene.txts[22]);
-				if (kge.w > 500)
+				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.z, (float)offsetY + 352f * ScreenDrawer.z, 100f * ScreenDrawer.z, 36f), MainScene.txts[20]);
+				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.z, (float)offsetY + 422f * ScreenDrawer.z, 100f * ScreenDrawer.z, 36f), MainScene.txts[21]);
+				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.z, (float)offsetY + 492f * ScreenDrawer.z, 100f * ScreenDrawer.z, 36f), MainScene.txts[22]);
+				if (ScreenDrawer.w > 500)
 				{
-					kge.drawImage(this.dollerImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 346f * kge.z));
-					kge.drawImage(this.foodImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 416f * kge.z));
-					kge.drawImage(this.bianzi, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 486f * kge.z));
+					ScreenDrawer.drawImage(this.dollerImg, (int)(rightX + 110f * ScreenDrawer.z), (int)((float)offsetY + 346f * ScreenDrawer.z));
+					ScreenDrawer.drawImage(this.foodImg, (int)(rightX + 110f * ScreenDrawer.z), (int)((float)offsetY + 416f * ScreenDrawer.z));
+					ScreenDrawer.drawImage(this.bianzi, (int)(rightX + 110f * ScreenDrawer.z), (int)((float)offsetY + 486f * ScreenDrawer.z));
 				}
 				else
 				{
-					kge.drawImage1(this.dollerImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 346f * kge.z));
-					kge.drawImage1(this.foodImg, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 416f * kge.z));
-					kge.drawImage1(this.bianzi, (int)(rightX + 110f * kge.z), (int)((float)offsetY + 486f * kge.z));
+					ScreenDrawer.drawImage1(this.dollerImg, (int)(rightX + 110f * ScreenDrawer.z), (int)((float)offsetY + 346f * ScreenDrawer.z));
+					ScreenDrawer.drawImage1(this.foodImg, (int)(rightX + 110f * ScreenDrawer.z), (int)((float)offsetY + 416f * ScreenDrawer.z));
+					ScreenDrawer.drawImage1(this.bianzi, (int)(rightX + 110f * ScreenDrawer.z), (int)((float)offsetY + 486f * ScreenDrawer.z));
 				}
-				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 357f * kge.z, 180f * kge.z, 36f), Game.myMoney + string.Empty);
-				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 427f * kge.z, 180f * kge.z, 36f), Game.myFood + string.Empty);
-				GUI.Label(new Rect(rightX + 170f * kge.z, (float)offsetY + 492f * kge.z, 180f * kge.z, 36f), Game.horsetame[MainScene.nowHorseId] + "/" + Game.horsetame_max[MainScene.nowHorseId]);
+				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.z, (float)offsetY + 357f * ScreenDrawer.z, 180f * ScreenDrawer.z, 36f), Game.myMoney + string.Empty);
+				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.z, (float)offsetY + 427f * ScreenDrawer.z, 180f * ScreenDrawer.z, 36f), Game.myFood + string.Empty);
+				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.z, (float)offsetY + 492f * ScreenDrawer.z, 180f * ScreenDrawer.z, 36f), Game.horsetame[MainScene.nowHorseId] + "/" + Game.horsetame_max[MainScene.nowHorseId]);
 				if (!MainScene.showWindow)
 				{
-					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 352f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
-					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 422f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
-					GUI.DrawTexture(new Rect(rightX + 350f * kge.z, (float)offsetY + 492f * kge.z, (float)this.addImg.width * kge.z, (float)this.addImg.height * kge.z), this.addImg);
+					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.z, (float)offsetY + 352f * ScreenDrawer.z, (float)this.addImg.width * ScreenDrawer.z, (float)this.addImg.height * ScreenDrawer.z), this.addImg);
+					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.z, (float)offsetY + 422f * ScreenDrawer.z, (float)this.addImg.width * ScreenDrawer.z, (float)this.addImg.height * ScreenDrawer.z), this.addImg);
+					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.z, (float)offsetY + 492f * ScreenDrawer.z, (float)this.addImg.width * ScreenDrawer.z, (float)this.addImg.height * ScreenDrawer.z), this.addImg);
 				}
 				offsetY -= MainScene.dispOffY;
 				if (!MainScene.showWindow)
 				{
-					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z + (float)offsetY, 200f * kge.z, 60f * kge.z), MainScene.txts[5]))
+					if (GUI.Button(new Rect(20f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z + (float)offsetY, 200f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[5]))
 					{
 						this.buttonAudio();
 						MainScene.showpress = false;
@@ -541,13 +541,13 @@ public partial class MainScene : MonoBehaviour
 					}
 				}
 				int startShift = 0;
-				if (kge.w >= 800)
+				if (ScreenDrawer.w >= 800)
 				{
 					startShift = 17;
 				}
 				if (!MainScene.showWindow)
 				{
-					if (GUI.Button(new Rect((float)startShift + (float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z + (float)offsetY, 200f * kge.z, 60f * kge.z), MainScene.txts[24]))
+					if (GUI.Button(new Rect((float)startShift + (float)Screen.width - 240f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z + (float)offsetY, 200f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[24]))
 					{
 						this.buttonAudio();
 						MainScene.showpress = false;
@@ -641,7 +641,7 @@ public partial class MainScene : MonoBehaviour
 					{
 						this.mapImg = (Texture2D)Resources.Load("GUI/stagemap", typeof(Texture2D));
 					}
-					float mapX = (float)(kge.w - this.mapImg.width * kge.z) / 2f;
+					float mapX = (float)(ScreenDrawer.w - this.mapImg.width * ScreenDrawer.z) / 2f;
 					int mapOffsetY = 0;
 					if (MainScene.presstimes > 0)
 					{
@@ -657,7 +657,7 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (MainScene.stateAction == SA_IN)
 					{
-						MainScene.stageTimes = (int)((float)MainScene.stageTimes + 10f * kge.speed);
+						MainScene.stageTimes = (int)((float)MainScene.stageTimes + 10f * ScreenDrawer.speed);
 						if (MainScene.stageTimes > 0)
 						{
 							MainScene.stageTimes = 0;
@@ -667,7 +667,7 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (MainScene.stateAction == SA_OUT)
 					{
-						MainScene.stageTimes = (int)((float)MainScene.stageTimes - 10f * kge.speed);
+						MainScene.stageTimes = (int)((float)MainScene.stageTimes - 10f * ScreenDrawer.speed);
 						if (MainScene.stageTimes <= MainScene.MAIN_INIT_Y)
 						{
 							if (MainScene.stateGo == 0)
@@ -694,7 +694,7 @@ public partial class MainScene : MonoBehaviour
 					{
 						this.mainBgImg = (Texture2D)Resources.Load("GUI/mbg", typeof(Texture2D));
 					}
-					if (kge.w > 500)
+					if (ScreenDrawer.w > 500)
 					{
 						GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
 						GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
@@ -702,22 +702,22 @@ public partial class MainScene : MonoBehaviour
 					else
 					{
 						GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainBgImg);
-						kge.drawImage1(this.titleImg, 0, (int)(-20f * kge.z));
+						ScreenDrawer.drawImage1(this.titleImg, 0, (int)(-20f * ScreenDrawer.z));
 					}
 					mapOffsetY = MainScene.stageTimes;
-					GUI.DrawTexture(new Rect(mapX - 55f * kge.z, -(float)mapOffsetY + 30f * kge.z, (float)this.mapImg.width * kge.z * 0.95f, (float)this.mapImg.height * kge.z * 0.95f), this.mapImg);
-					GUI.DrawTexture(new Rect((float)kge.w - 240f * kge.z, -(float)mapOffsetY + 130f * kge.z, (float)this.stageInfoImg.width * kge.z, (float)this.stageInfoImg.height * kge.z), this.stageInfoImg);
-					GUI.Label(new Rect((float)kge.w - 280f * kge.z, -(float)mapOffsetY + 184f * kge.z + 0f * kge.z, 300f * kge.z, 36f), Game.mapname[MainScene.stageSelect]);
-					GUI.Label(new Rect((float)kge.w - 270f * kge.z, -(float)mapOffsetY + 184f * kge.z + 102f * kge.z, 300f * kge.z, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
-					GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)mapOffsetY + 184f * kge.z + 204f * kge.z, 300f * kge.z, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
-					GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)mapOffsetY + 184f * kge.z + 306f * kge.z, 300f * kge.z, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
+					GUI.DrawTexture(new Rect(mapX - 55f * ScreenDrawer.z, -(float)mapOffsetY + 30f * ScreenDrawer.z, (float)this.mapImg.width * ScreenDrawer.z * 0.95f, (float)this.mapImg.height * ScreenDrawer.z * 0.95f), this.mapImg);
+					GUI.DrawTexture(new Rect((float)ScreenDrawer.w - 240f * ScreenDrawer.z, -(float)mapOffsetY + 130f * ScreenDrawer.z, (float)this.stageInfoImg.width * ScreenDrawer.z, (float)this.stageInfoImg.height * ScreenDrawer.z), this.stageInfoImg);
+					GUI.Label(new Rect((float)ScreenDrawer.w - 280f * ScreenDrawer.z, -(float)mapOffsetY + 184f * ScreenDrawer.z + 0f * ScreenDrawer.z, 300f * ScreenDrawer.z, 36f), Game.mapname[MainScene.stageSelect]);
+					GUI.Label(new Rect((float)ScreenDrawer.w - 270f * ScreenDrawer.z, -(float)mapOffsetY + 184f * ScreenDrawer.z + 102f * ScreenDrawer.z, 300f * ScreenDrawer.z, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
+					GUI.Label(new Rect((float)ScreenDrawer.w - 260f * ScreenDrawer.z, -(float)mapOffsetY + 184f * ScreenDrawer.z + 204f * ScreenDrawer.z, 300f * ScreenDrawer.z, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
+					GUI.Label(new Rect((float)ScreenDrawer.w - 260f * ScreenDrawer.z, -(float)mapOffsetY + 184f * ScreenDrawer.z + 306f * ScreenDrawer.z, 300f * ScreenDrawer.z, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
 					if (Game.openStage - 1 <= 14)
 					{
 						this.Drawlight((int)mapX, mapOffsetY);
 					}
-					GUI.DrawTexture(new Rect(mapX - 48f * kge.z + (float)Game.mapx[MainScene.stageSelect] * kge.z * 0.95f - 3f * kge.z, -(float)mapOffsetY + 30f * kge.z + (float)Game.mapy[MainScene.stageSelect] * kge.z * 0.95f - 40f * kge.z, (float)this.flagImg.width * kge.z, (float)this.flagImg.height * kge.z), this.flagImg);
-					GUI.DrawTexture(new Rect(719f * kge.z, -(float)mapOffsetY + 184f * kge.z + 0f * kge.z, (float)this.trackline.width * kge.z, (float)this.trackline.height * kge.z), this.trackline);
-					GUI.DrawTexture(new Rect(718f * kge.z, -(float)mapOffsetY + 131f * kge.z + 0f * kge.z, (float)this.star2.width * kge.z, (float)this.star2.height * kge.z), this.star2);
+					GUI.DrawTexture(new Rect(mapX - 48f * ScreenDrawer.z + (float)Game.mapx[MainScene.stageSelect] * ScreenDrawer.z * 0.95f - 3f * ScreenDrawer.z, -(float)mapOffsetY + 30f * ScreenDrawer.z + (float)Game.mapy[MainScene.stageSelect] * ScreenDrawer.z * 0.95f - 40f * ScreenDrawer.z, (float)this.flagImg.width * ScreenDrawer.z, (float)this.flagImg.height * ScreenDrawer.z), this.flagImg);
+					GUI.DrawTexture(new Rect(719f * ScreenDrawer.z, -(float)mapOffsetY + 184f * ScreenDrawer.z + 0f * ScreenDrawer.z, (float)this.trackline.width * ScreenDrawer.z, (float)this.trackline.height * ScreenDrawer.z), this.trackline);
+					GUI.DrawTexture(new Rect(718f * ScreenDrawer.z, -(float)mapOffsetY + 131f * ScreenDrawer.z + 0f * ScreenDrawer.z, (float)this.star2.width * ScreenDrawer.z, (float)this.star2.height * ScreenDrawer.z), this.star2);
 					// The register window returns from OnGUI early. The full-screen Box is drawn
 					// after the window so it blocks clicks on the map beneath. The pop-up block at
 					// the end is skipped for as long as isShowReg stays true.
@@ -739,13 +739,13 @@ public partial class MainScene : MonoBehaviour
 							"\n",
 							MainScene.txts[232]
 						});
-						GUI.Window(1, new Rect(((float)kge.w - 500f * kge.z) * 0.5f, ((float)kge.h - 600f * kge.z) * 0.5f, 500f * kge.z, 600f * kge.z), new GUI.WindowFunction(this.doREG), text);
-						GUI.Box(new Rect(-50f, -50f, (float)(kge.w + 100), (float)(kge.h + 100)), string.Empty);
+						GUI.Window(1, new Rect(((float)ScreenDrawer.w - 500f * ScreenDrawer.z) * 0.5f, ((float)ScreenDrawer.h - 600f * ScreenDrawer.z) * 0.5f, 500f * ScreenDrawer.z, 600f * ScreenDrawer.z), new GUI.WindowFunction(this.doREG), text);
+						GUI.Box(new Rect(-50f, -50f, (float)(ScreenDrawer.w + 100), (float)(ScreenDrawer.h + 100)), string.Empty);
 						return;
 					}
 					if (!MainScene.showWindow)
 					{
-						if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z - (float)mapOffsetY, 220f * kge.z, 60f * kge.z), MainScene.txts[5]))
+						if (GUI.Button(new Rect(20f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z - (float)mapOffsetY, 220f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[5]))
 						{
 							MainCamvas.SSS(MainScene.nowHorseId, true);
 							this.buttonAudio();
@@ -755,39 +755,39 @@ public partial class MainScene : MonoBehaviour
 							MainScene.stateGo = 0;
 						}
 					}
-					float barX = ((float)kge.w - 400f * kge.z) / 2f;
+					float barX = ((float)ScreenDrawer.w - 400f * ScreenDrawer.z) / 2f;
 					if (Game.myFood < 50)
 					{
-						if (kge.w > 500)
+						if (ScreenDrawer.w > 500)
 						{
-							kge.drawNumberString(this.numImg2, (int)(barX + 420f * kge.z - 50f * kge.z), (int)((float)kge.h - 50f * kge.z - (float)mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+							ScreenDrawer.drawNumberString(this.numImg2, (int)(barX + 420f * ScreenDrawer.z - 50f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 50f * ScreenDrawer.z - (float)mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 						}
 						else
 						{
-							kge.drawNumberString(this.numImgsmall2, (int)(barX + 420f * kge.z - 50f * kge.z), (int)((float)kge.h - 50f * kge.z - (float)mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+							ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(barX + 420f * ScreenDrawer.z - 50f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 50f * ScreenDrawer.z - (float)mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 						}
 					}
-					if (kge.w > 500)
+					if (ScreenDrawer.w > 500)
 					{
-						kge.drawImage(this.dollerImg, (int)(barX - 50f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
-						kge.drawImage(this.addImg, (int)(barX + 150f * kge.z - 10f), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
-						GUI.Label(new Rect(barX - 10f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myMoney + string.Empty);
-						kge.drawImage(this.foodImg, (int)(barX + 235f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
-						kge.drawImage(this.addImg, (int)(barX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
-						GUI.Label(new Rect(barX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
+						ScreenDrawer.drawImage(this.dollerImg, (int)(barX - 50f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)mapOffsetY));
+						ScreenDrawer.drawImage(this.addImg, (int)(barX + 150f * ScreenDrawer.z - 10f), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)mapOffsetY));
+						GUI.Label(new Rect(barX - 10f * ScreenDrawer.z, (float)ScreenDrawer.h - 55f * ScreenDrawer.z - (float)mapOffsetY, 180f * ScreenDrawer.z, 36f), Game.myMoney + string.Empty);
+						ScreenDrawer.drawImage(this.foodImg, (int)(barX + 235f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)mapOffsetY));
+						ScreenDrawer.drawImage(this.addImg, (int)(barX + 410f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)mapOffsetY));
+						GUI.Label(new Rect(barX + 270f * ScreenDrawer.z - 20f * ScreenDrawer.z, (float)ScreenDrawer.h - 55f * ScreenDrawer.z - (float)mapOffsetY, 180f * ScreenDrawer.z, 36f), Game.myFood + string.Empty);
 					}
 					else
 					{
-						kge.drawImage1(this.dollerImg, (int)(barX - 50f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
-						kge.drawImage1(this.addImg, (int)(barX + 185f * kge.z - 10f), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
-						GUI.Label(new Rect(barX - 10f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myMoney + string.Empty);
-						kge.drawImage1(this.foodImg, (int)(barX + 235f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
-						kge.drawImage1(this.addImg, (int)(barX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)mapOffsetY));
-						GUI.Label(new Rect(barX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)mapOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
+						ScreenDrawer.drawImage1(this.dollerImg, (int)(barX - 50f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)mapOffsetY));
+						ScreenDrawer.drawImage1(this.addImg, (int)(barX + 185f * ScreenDrawer.z - 10f), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)mapOffsetY));
+						GUI.Label(new Rect(barX - 10f * ScreenDrawer.z, (float)ScreenDrawer.h - 55f * ScreenDrawer.z - (float)mapOffsetY, 180f * ScreenDrawer.z, 36f), Game.myMoney + string.Empty);
+						ScreenDrawer.drawImage1(this.foodImg, (int)(barX + 235f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)mapOffsetY));
+						ScreenDrawer.drawImage1(this.addImg, (int)(barX + 410f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)mapOffsetY));
+						GUI.Label(new Rect(barX + 270f * ScreenDrawer.z - 20f * ScreenDrawer.z, (float)ScreenDrawer.h - 55f * ScreenDrawer.z - (float)mapOffsetY, 180f * ScreenDrawer.z, 36f), Game.myFood + string.Empty);
 					}
 					if (!MainScene.showWindow)
 					{
-						if (GUI.Button(new Rect((float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z - (float)mapOffsetY, 220f * kge.z, 60f * kge.z), MainScene.txts[107]))
+						if (GUI.Button(new Rect((float)Screen.width - 240f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z - (float)mapOffsetY, 220f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[107]))
 						{
 							GameObject admob = GameObject.Find("Admob");
 							admob.SendMessage("HideBanner");
@@ -819,7 +819,7 @@ public partial class MainScene : MonoBehaviour
 						{
 							return;
 						}
-						GUI.Label(new Rect(((float)kge.w - 200f * kge.z) / 2f, (float)(kge.h / 4 * 3) + ((float)kge.h - 640f * kge.z) / 3f, 200f * kge.z, 38f), MainScene.txts[162]);
+						GUI.Label(new Rect(((float)ScreenDrawer.w - 200f * ScreenDrawer.z) / 2f, (float)(ScreenDrawer.h / 4 * 3) + ((float)ScreenDrawer.h - 640f * ScreenDrawer.z) / 3f, 200f * ScreenDrawer.z, 38f), MainScene.txts[162]);
 						// The race check runs on exactly one tick of the 500-step countdown.
 						// startTimes starts at 500 and is decremented below, so the check runs on
 						// the third OnGUI call after the press. The "Loading" label from the line
@@ -864,7 +864,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						MainScene.startTimes--;
 					}
-					if (kge.w < 500)
+					if (ScreenDrawer.w < 500)
 					{
 						GUI.skin.button.fontSize = 16;
 						GUI.skin = this.hosre_skin1;
@@ -918,7 +918,7 @@ public partial class MainScene : MonoBehaviour
 						{
 							this.pdl = (Texture2D)Resources.Load("GUI/pdl", typeof(Texture2D));
 						}
-						float pdlX = (float)(kge.w - this.pdl.width * kge.z) / 2f;
+						float pdlX = (float)(ScreenDrawer.w - this.pdl.width * ScreenDrawer.z) / 2f;
 						int pdlOffsetY = 0;
 						if (MainScene.presstimes > 0)
 						{
@@ -934,7 +934,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						if (MainScene.stateAction == SA_IN)
 						{
-							MainScene.stageTimes = (int)((float)MainScene.stageTimes + 10f * kge.speed);
+							MainScene.stageTimes = (int)((float)MainScene.stageTimes + 10f * ScreenDrawer.speed);
 							if (MainScene.stageTimes > 0)
 							{
 								MainScene.stageTimes = 0;
@@ -944,7 +944,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						if (MainScene.stateAction == SA_OUT)
 						{
-							MainScene.stageTimes = (int)((float)MainScene.stageTimes - 10f * kge.speed);
+							MainScene.stageTimes = (int)((float)MainScene.stageTimes - 10f * ScreenDrawer.speed);
 							if (MainScene.stageTimes <= MainScene.MAIN_INIT_Y)
 							{
 								if (MainScene.stateGo == 0)
@@ -971,7 +971,7 @@ public partial class MainScene : MonoBehaviour
 						{
 							this.mainBgImg = (Texture2D)Resources.Load("GUI/mbg", typeof(Texture2D));
 						}
-						if (kge.w > 500)
+						if (ScreenDrawer.w > 500)
 						{
 							GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
 							GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
@@ -979,15 +979,15 @@ public partial class MainScene : MonoBehaviour
 						else
 						{
 							GUI.DrawTexture(new Rect(0f, 0f, 480f, 320f), this.mainBgImg);
-							kge.drawImage1(this.titleImg, 0, (int)(-20f * kge.z));
+							ScreenDrawer.drawImage1(this.titleImg, 0, (int)(-20f * ScreenDrawer.z));
 						}
 						pdlOffsetY = MainScene.stageTimes;
-						GUI.DrawTexture(new Rect(pdlX - 55f * kge.z, -(float)pdlOffsetY + 30f * kge.z, (float)this.pdl.width * kge.z * 0.95f, (float)this.pdl.height * kge.z * 0.95f), this.pdl);
-						GUI.DrawTexture(new Rect((float)kge.w - 240f * kge.z, -(float)pdlOffsetY + 130f * kge.z, (float)this.stageInfoImg.width * kge.z, (float)this.stageInfoImg.height * kge.z), this.stageInfoImg);
-						GUI.Label(new Rect((float)kge.w - 280f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 0f * kge.z, 300f * kge.z, 36f), Game.mapname[MainScene.stageSelect]);
-						GUI.Label(new Rect((float)kge.w - 270f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 102f * kge.z, 300f * kge.z, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
-						GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 204f * kge.z, 300f * kge.z, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
-						GUI.Label(new Rect((float)kge.w - 260f * kge.z, -(float)pdlOffsetY + 184f * kge.z + 306f * kge.z, 300f * kge.z, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
+						GUI.DrawTexture(new Rect(pdlX - 55f * ScreenDrawer.z, -(float)pdlOffsetY + 30f * ScreenDrawer.z, (float)this.pdl.width * ScreenDrawer.z * 0.95f, (float)this.pdl.height * ScreenDrawer.z * 0.95f), this.pdl);
+						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - 240f * ScreenDrawer.z, -(float)pdlOffsetY + 130f * ScreenDrawer.z, (float)this.stageInfoImg.width * ScreenDrawer.z, (float)this.stageInfoImg.height * ScreenDrawer.z), this.stageInfoImg);
+						GUI.Label(new Rect((float)ScreenDrawer.w - 280f * ScreenDrawer.z, -(float)pdlOffsetY + 184f * ScreenDrawer.z + 0f * ScreenDrawer.z, 300f * ScreenDrawer.z, 36f), Game.mapname[MainScene.stageSelect]);
+						GUI.Label(new Rect((float)ScreenDrawer.w - 270f * ScreenDrawer.z, -(float)pdlOffsetY + 184f * ScreenDrawer.z + 102f * ScreenDrawer.z, 300f * ScreenDrawer.z, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
+						GUI.Label(new Rect((float)ScreenDrawer.w - 260f * ScreenDrawer.z, -(float)pdlOffsetY + 184f * ScreenDrawer.z + 204f * ScreenDrawer.z, 300f * ScreenDrawer.z, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
+						GUI.Label(new Rect((float)ScreenDrawer.w - 260f * ScreenDrawer.z, -(float)pdlOffsetY + 184f * ScreenDrawer.z + 306f * ScreenDrawer.z, 300f * ScreenDrawer.z, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
 						int firstPoint = 0;
 						if (Game.openStage - 1 > 14)
 						{
@@ -999,7 +999,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						for (int pointIndex = firstPoint; pointIndex < Game.H_STAGE_MAX; pointIndex++)
 						{
-							GUI.DrawTexture(new Rect(pdlX - 55f * kge.z + (float)Game.mapx[pointIndex] * kge.z * 0.95f - 3f * kge.z, -(float)pdlOffsetY + 30f * kge.z + (float)Game.mapy[pointIndex] * kge.z * 0.95f - 3f * kge.z, (float)this.pointImg.width * kge.z, (float)this.pointImg.height * kge.z), this.pointImg);
+							GUI.DrawTexture(new Rect(pdlX - 55f * ScreenDrawer.z + (float)Game.mapx[pointIndex] * ScreenDrawer.z * 0.95f - 3f * ScreenDrawer.z, -(float)pdlOffsetY + 30f * ScreenDrawer.z + (float)Game.mapy[pointIndex] * ScreenDrawer.z * 0.95f - 3f * ScreenDrawer.z, (float)this.pointImg.width * ScreenDrawer.z, (float)this.pointImg.height * ScreenDrawer.z), this.pointImg);
 						}
 						if (Game.openStage - 1 > 14)
 						{
@@ -1010,11 +1010,11 @@ public partial class MainScene : MonoBehaviour
 							this.Drawlight1((int)pdlX, pdlOffsetY, 16);
 							this.Drawlight1((int)pdlX, pdlOffsetY, 17);
 						}
-						GUI.DrawTexture(new Rect(pdlX - 48f * kge.z + (float)Game.mapx[MainScene.stageSelect] * kge.z * 0.95f - 3f * kge.z, -(float)pdlOffsetY + 30f * kge.z + (float)Game.mapy[MainScene.stageSelect] * kge.z * 0.95f - 40f * kge.z, (float)this.flagImg.width * kge.z, (float)this.flagImg.height * kge.z), this.flagImg);
-						GUI.DrawTexture(new Rect(80f * kge.z, -(float)pdlOffsetY + 154f * kge.z + 306f * kge.z, (float)this.star1.width * kge.z, (float)this.star1.height * kge.z), this.star1);
+						GUI.DrawTexture(new Rect(pdlX - 48f * ScreenDrawer.z + (float)Game.mapx[MainScene.stageSelect] * ScreenDrawer.z * 0.95f - 3f * ScreenDrawer.z, -(float)pdlOffsetY + 30f * ScreenDrawer.z + (float)Game.mapy[MainScene.stageSelect] * ScreenDrawer.z * 0.95f - 40f * ScreenDrawer.z, (float)this.flagImg.width * ScreenDrawer.z, (float)this.flagImg.height * ScreenDrawer.z), this.flagImg);
+						GUI.DrawTexture(new Rect(80f * ScreenDrawer.z, -(float)pdlOffsetY + 154f * ScreenDrawer.z + 306f * ScreenDrawer.z, (float)this.star1.width * ScreenDrawer.z, (float)this.star1.height * ScreenDrawer.z), this.star1);
 						if (!MainScene.showWindow)
 						{
-							if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z - (float)pdlOffsetY, 220f * kge.z, 60f * kge.z), MainScene.txts[5]))
+							if (GUI.Button(new Rect(20f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z - (float)pdlOffsetY, 220f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[5]))
 							{
 								UnityEngine.Debug.Log("111111111111111111");
 								MainCamvas.SSS(MainScene.nowHorseId, true);
@@ -1030,39 +1030,39 @@ public partial class MainScene : MonoBehaviour
 								UnityEngine.Debug.Log("6666666666666666666666666666666");
 							}
 						}
-						float pdlBarX = ((float)kge.w - 400f * kge.z) / 2f;
+						float pdlBarX = ((float)ScreenDrawer.w - 400f * ScreenDrawer.z) / 2f;
 						if (Game.myFood < 50)
 						{
-							if (kge.w > 500)
+							if (ScreenDrawer.w > 500)
 							{
-								kge.drawNumberString(this.numImg2, (int)(pdlBarX + 420f * kge.z - 50f * kge.z), (int)((float)kge.h - 50f * kge.z - (float)pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+								ScreenDrawer.drawNumberString(this.numImg2, (int)(pdlBarX + 420f * ScreenDrawer.z - 50f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 50f * ScreenDrawer.z - (float)pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 							}
 							else
 							{
-								kge.drawNumberString(this.numImgsmall2, (int)(pdlBarX + 420f * kge.z - 50f * kge.z), (int)((float)kge.h - 50f * kge.z - (float)pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+								ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(pdlBarX + 420f * ScreenDrawer.z - 50f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 50f * ScreenDrawer.z - (float)pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 							}
 						}
-						if (kge.w > 500)
+						if (ScreenDrawer.w > 500)
 						{
-							kge.drawImage(this.dollerImg, (int)(pdlBarX - 50f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
-							kge.drawImage(this.addImg, (int)(pdlBarX + 185f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
-							GUI.Label(new Rect(pdlBarX - 10f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myMoney + string.Empty);
-							kge.drawImage(this.foodImg, (int)(pdlBarX + 235f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
-							kge.drawImage(this.addImg, (int)(pdlBarX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
-							GUI.Label(new Rect(pdlBarX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
+							ScreenDrawer.drawImage(this.dollerImg, (int)(pdlBarX - 50f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)pdlOffsetY));
+							ScreenDrawer.drawImage(this.addImg, (int)(pdlBarX + 185f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX - 10f * ScreenDrawer.z, (float)ScreenDrawer.h - 55f * ScreenDrawer.z - (float)pdlOffsetY, 180f * ScreenDrawer.z, 36f), Game.myMoney + string.Empty);
+							ScreenDrawer.drawImage(this.foodImg, (int)(pdlBarX + 235f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)pdlOffsetY));
+							ScreenDrawer.drawImage(this.addImg, (int)(pdlBarX + 410f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX + 270f * ScreenDrawer.z - 20f * ScreenDrawer.z, (float)ScreenDrawer.h - 55f * ScreenDrawer.z - (float)pdlOffsetY, 180f * ScreenDrawer.z, 36f), Game.myFood + string.Empty);
 						}
 						else
 						{
-							kge.drawImage1(this.dollerImg, (int)(pdlBarX - 50f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
-							kge.drawImage1(this.addImg, (int)(pdlBarX + 185f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
-							GUI.Label(new Rect(pdlBarX - 10f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myMoney + string.Empty);
-							kge.drawImage1(this.foodImg, (int)(pdlBarX + 235f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
-							kge.drawImage1(this.addImg, (int)(pdlBarX + 410f * kge.z), (int)((float)kge.h - 63f * kge.z - (float)pdlOffsetY));
-							GUI.Label(new Rect(pdlBarX + 270f * kge.z - 20f * kge.z, (float)kge.h - 55f * kge.z - (float)pdlOffsetY, 180f * kge.z, 36f), Game.myFood + string.Empty);
+							ScreenDrawer.drawImage1(this.dollerImg, (int)(pdlBarX - 50f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)pdlOffsetY));
+							ScreenDrawer.drawImage1(this.addImg, (int)(pdlBarX + 185f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX - 10f * ScreenDrawer.z, (float)ScreenDrawer.h - 55f * ScreenDrawer.z - (float)pdlOffsetY, 180f * ScreenDrawer.z, 36f), Game.myMoney + string.Empty);
+							ScreenDrawer.drawImage1(this.foodImg, (int)(pdlBarX + 235f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)pdlOffsetY));
+							ScreenDrawer.drawImage1(this.addImg, (int)(pdlBarX + 410f * ScreenDrawer.z), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.z - (float)pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX + 270f * ScreenDrawer.z - 20f * ScreenDrawer.z, (float)ScreenDrawer.h - 55f * ScreenDrawer.z - (float)pdlOffsetY, 180f * ScreenDrawer.z, 36f), Game.myFood + string.Empty);
 						}
 						if (!MainScene.showWindow)
 						{
-							if (GUI.Button(new Rect((float)Screen.width - 240f * kge.z, (float)Screen.height - 70f * kge.z - (float)pdlOffsetY, 220f * kge.z, 60f * kge.z), MainScene.txts[107]))
+							if (GUI.Button(new Rect((float)Screen.width - 240f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z - (float)pdlOffsetY, 220f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[107]))
 							{
 								this.buttonAudio();
 								MainScene.startTimes = 500;
@@ -1070,7 +1070,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						if (MainScene.startTimes > 0)
 						{
-							GUI.Label(new Rect(((float)kge.w - 200f * kge.z) / 2f, (float)(kge.h / 4 * 3) + ((float)kge.h - 640f * kge.z) / 3f, 200f * kge.z, 38f), MainScene.txts[162]);
+							GUI.Label(new Rect(((float)ScreenDrawer.w - 200f * ScreenDrawer.z) / 2f, (float)(ScreenDrawer.h / 4 * 3) + ((float)ScreenDrawer.h - 640f * ScreenDrawer.z) / 3f, 200f * ScreenDrawer.z, 38f), MainScene.txts[162]);
 							if (MainScene.startTimes == 498)
 							{
 								int pdlCheckResult = Game.checkFoodAndMoney(MainScene.stageSelect + 1);
@@ -1103,7 +1103,7 @@ public partial class MainScene : MonoBehaviour
 							}
 							MainScene.startTimes--;
 						}
-						if (kge.w < 500)
+						if (ScreenDrawer.w < 500)
 						{
 							GUI.skin.button.fontSize = 16;
 							GUI.skin = this.hosre_skin1;
@@ -1148,9 +1148,9 @@ public partial class MainScene : MonoBehaviour
 		// A window id below zero shows nothing even when showWindow is set.
 		if (MainScene.showWindow && MainScene.windowId >= 0)
 		{
-			GUI.Box(new Rect(-50f, -50f, (float)(kge.w + 100), (float)(kge.h + 100)), string.Empty);
-			MainScene.windowHeight = (int)(550f * kge.z);
-			MainScene.windowWidth = (int)(500f * kge.z);
+			GUI.Box(new Rect(-50f, -50f, (float)(ScreenDrawer.w + 100), (float)(ScreenDrawer.h + 100)), string.Empty);
+			MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
+			MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
 			if (MainScene.windowId == 0)
 			{
 				if (Game.mySpeedPower[MainScene.nowHorseId] != Game.mySpeedPower_max[MainScene.nowHorseId])
@@ -1332,38 +1332,38 @@ public partial class MainScene : MonoBehaviour
 					"\n",
 					MainScene.txts[83]
 				});
-				MainScene.windowWidth = (int)(500f * kge.z);
-				if (kge.w > 480)
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				if (ScreenDrawer.w > 480)
 				{
-					MainScene.windowHeight = (int)(360f * kge.z);
+					MainScene.windowHeight = (int)(360f * ScreenDrawer.z);
 				}
 				else
 				{
-					MainScene.windowHeight = (int)(360f * kge.z);
+					MainScene.windowHeight = (int)(360f * ScreenDrawer.z);
 				}
 			}
 			if (MainScene.windowId == 0 || MainScene.windowId == 1 || MainScene.windowId == 2 || MainScene.windowId == 3)
 			{
-				MainScene.windowHeight = (int)(550f * kge.z);
-				MainScene.windowWidth = (int)(500f * kge.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
 			}
 			if (MainScene.windowId == 5)
 			{
 				MainScene.infostr = MainScene.txts[89] + "\n";
-				MainScene.windowWidth = (int)(500f * kge.z);
-				MainScene.windowHeight = (int)(230f * kge.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(230f * ScreenDrawer.z);
 			}
 			if (MainScene.windowId == 6)
 			{
 				MainScene.infostr = MainScene.txts[88] + "\n";
-				MainScene.windowWidth = (int)(500f * kge.z);
-				if (kge.w > 480)
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				if (ScreenDrawer.w > 480)
 				{
-					MainScene.windowHeight = (int)(360f * kge.z);
+					MainScene.windowHeight = (int)(360f * ScreenDrawer.z);
 				}
 				else
 				{
-					MainScene.windowHeight = (int)(360f * kge.z);
+					MainScene.windowHeight = (int)(360f * ScreenDrawer.z);
 				}
 			}
 			if (MainScene.windowId == 16)
@@ -1405,14 +1405,14 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 18)
 			{
-				MainScene.windowWidth = (int)(500f * kge.z);
-				if (kge.w < 500)
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				if (ScreenDrawer.w < 500)
 				{
-					MainScene.windowHeight = (int)(245f * kge.z);
+					MainScene.windowHeight = (int)(245f * ScreenDrawer.z);
 				}
 				else
 				{
-					MainScene.windowHeight = (int)(230f * kge.z);
+					MainScene.windowHeight = (int)(230f * ScreenDrawer.z);
 				}
 				MainScene.infostr = MainScene.txts[138];
 			}
@@ -1442,8 +1442,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 12)
 			{
-				MainScene.windowWidth = (int)(550f * kge.z);
-				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(550f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
 				MainScene.infostr = this.GetStr(new string[]
 				{
 					MainScene.txts[216],
@@ -1472,8 +1472,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 60)
 			{
-				MainScene.windowWidth = (int)(500f * kge.z);
-				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
 				MainScene.infostr = this.GetStr(new string[]
 				{
 					"Warning",
@@ -1489,8 +1489,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 13)
 			{
-				MainScene.windowWidth = (int)(500f * kge.z);
-				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
 				MainScene.infostr = this.GetStr(new string[]
 				{
 					MainScene.txts[164],
@@ -1504,8 +1504,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 22)
 			{
-				MainScene.windowWidth = (int)(500f * kge.z);
-				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
 				MainScene.infostr = this.GetStr(new string[]
 				{
 					MainScene.txts[93],
@@ -1517,8 +1517,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 23)
 			{
-				MainScene.windowWidth = (int)(500f * kge.z);
-				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
 				MainScene.infostr = this.GetStr(new string[]
 				{
 					"Food",
@@ -1532,8 +1532,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 24)
 			{
-				MainScene.windowWidth = (int)(500f * kge.z);
-				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
 				MainScene.infostr = this.GetStr(new string[]
 				{
 					MainScene.txts[97],
@@ -1545,8 +1545,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 50)
 			{
-				MainScene.windowWidth = (int)(500f * kge.z);
-				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
 				MainScene.infostr = this.GetStr(new string[]
 				{
 					MainScene.txts[97],
@@ -1560,8 +1560,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 70)
 			{
-				MainScene.windowWidth = (int)(500f * kge.z);
-				MainScene.windowHeight = (int)(550f * kge.z);
+				MainScene.windowWidth = (int)(500f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(550f * ScreenDrawer.z);
 				MainScene.infostr = this.GetStr(new string[]
 				{
 					"Reward",
@@ -1577,19 +1577,19 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowId == 14)
 			{
-				MainScene.windowWidth = (int)(350f * kge.z);
-				MainScene.windowHeight = (int)(300f * kge.z);
+				MainScene.windowWidth = (int)(350f * ScreenDrawer.z);
+				MainScene.windowHeight = (int)(300f * ScreenDrawer.z);
 			}
 			// The default window is centred horizontally. Vertically it sits 25 × z above centre,
 			// because 50 × z is taken from the height before halving.
-			int windowX = (int)(((float)kge.w - (float)MainScene.windowWidth) / 2f);
-			float windowY = ((float)(kge.h - MainScene.windowHeight) - 50f * kge.z) / 2f;
+			int windowX = (int)(((float)ScreenDrawer.w - (float)MainScene.windowWidth) / 2f);
+			float windowY = ((float)(ScreenDrawer.h - MainScene.windowHeight) - 50f * ScreenDrawer.z) / 2f;
 			// Purchase windows use a picture texture as their content. The skin names are crossed:
 			// a small screen uses skin3 but sets skin2's font, and a large screen does the
 			// reverse.
 			if (MainScene.windowMode == WM_DECLARE)
 			{
-				if (kge.w < 500)
+				if (ScreenDrawer.w < 500)
 				{
 					GUI.skin = this.hosre_skin3;
 					this.hosre_skin2.window.fontSize = 16;
@@ -1607,152 +1607,152 @@ public partial class MainScene : MonoBehaviour
 				}
 				if (MainScene.windowId == 25)
 				{
-					if (kge.w > 960)
+					if (ScreenDrawer.w > 960)
 					{
 						this.giftpic = (Texture2D)Resources.Load("GUI/giftpic1", typeof(Texture2D));
-						windowX = (int)(((float)kge.w - (float)this.giftpic.width * kge.z) / 2f);
-						windowY = ((float)kge.h - (float)this.giftpic.height * kge.z) / 2f;
-						GUI.Window(0, new Rect((float)windowX, windowY, (float)this.giftpic.width * kge.z, (float)this.giftpic.height * kge.z), new GUI.WindowFunction(this.DoWindow), this.giftpic);
+						windowX = (int)(((float)ScreenDrawer.w - (float)this.giftpic.width * ScreenDrawer.z) / 2f);
+						windowY = ((float)ScreenDrawer.h - (float)this.giftpic.height * ScreenDrawer.z) / 2f;
+						GUI.Window(0, new Rect((float)windowX, windowY, (float)this.giftpic.width * ScreenDrawer.z, (float)this.giftpic.height * ScreenDrawer.z), new GUI.WindowFunction(this.DoWindow), this.giftpic);
 					}
 					else
 					{
 						this.giftpic = (Texture2D)Resources.Load("GUI/giftpic1", typeof(Texture2D));
-						windowX = (int)(((float)kge.w - (float)this.giftpic.width * kge.z) / 2f);
-						windowY = ((float)kge.h - (float)this.giftpic.height * kge.z) / 2f;
-						GUI.Window(0, new Rect((float)windowX, windowY, (float)this.giftpic.width * kge.z, (float)this.giftpic.height * kge.z), new GUI.WindowFunction(this.DoWindow), this.giftpic);
+						windowX = (int)(((float)ScreenDrawer.w - (float)this.giftpic.width * ScreenDrawer.z) / 2f);
+						windowY = ((float)ScreenDrawer.h - (float)this.giftpic.height * ScreenDrawer.z) / 2f;
+						GUI.Window(0, new Rect((float)windowX, windowY, (float)this.giftpic.width * ScreenDrawer.z, (float)this.giftpic.height * ScreenDrawer.z), new GUI.WindowFunction(this.DoWindow), this.giftpic);
 					}
 				}
 				else
 				{
 					if (MainScene.windowId == 7)
 					{
-						if (kge.w > 960)
+						if (ScreenDrawer.w > 960)
 						{
 							this.spanishhorse = (Texture2D)Resources.Load("GUI/spanish", typeof(Texture2D));
-							windowX = (int)(((float)kge.w - (float)this.spanishhorse.width * kge.z) / 2f);
-							windowY = ((float)kge.h - (float)this.spanishhorse.height * kge.z) / 2f;
-							GUI.Window(0, new Rect((float)windowX, windowY, (float)this.spanishhorse.width * kge.z * 0.8f, (float)this.spanishhorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
+							windowX = (int)(((float)ScreenDrawer.w - (float)this.spanishhorse.width * ScreenDrawer.z) / 2f);
+							windowY = ((float)ScreenDrawer.h - (float)this.spanishhorse.height * ScreenDrawer.z) / 2f;
+							GUI.Window(0, new Rect((float)windowX, windowY, (float)this.spanishhorse.width * ScreenDrawer.z * 0.8f, (float)this.spanishhorse.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
 						}
 						else
 						{
 							this.spanishhorse = (Texture2D)Resources.Load("GUI/spanish", typeof(Texture2D));
-							windowX = (int)(((float)kge.w - (float)this.spanishhorse.width * kge.z) / 2f + 80f * kge.z);
-							windowY = ((float)kge.h - (float)this.spanishhorse.height * kge.z) / 2f;
-							GUI.Window(0, new Rect((float)windowX, windowY, (float)this.spanishhorse.width * kge.z * 0.8f, (float)this.spanishhorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
+							windowX = (int)(((float)ScreenDrawer.w - (float)this.spanishhorse.width * ScreenDrawer.z) / 2f + 80f * ScreenDrawer.z);
+							windowY = ((float)ScreenDrawer.h - (float)this.spanishhorse.height * ScreenDrawer.z) / 2f;
+							GUI.Window(0, new Rect((float)windowX, windowY, (float)this.spanishhorse.width * ScreenDrawer.z * 0.8f, (float)this.spanishhorse.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
 						}
 					}
 					else
 					{
 						if (MainScene.windowId == 8)
 						{
-							if (kge.w > 960)
+							if (ScreenDrawer.w > 960)
 							{
 								this.germanhorse = (Texture2D)Resources.Load("GUI/german", typeof(Texture2D));
-								windowX = (int)(((float)kge.w - (float)this.germanhorse.width * kge.z * 0.8f) / 2f);
-								windowY = ((float)kge.h - (float)this.germanhorse.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-								GUI.Window(0, new Rect((float)windowX, windowY, (float)this.germanhorse.width * kge.z * 0.8f, (float)this.germanhorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
+								windowX = (int)(((float)ScreenDrawer.w - (float)this.germanhorse.width * ScreenDrawer.z * 0.8f) / 2f);
+								windowY = ((float)ScreenDrawer.h - (float)this.germanhorse.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+								GUI.Window(0, new Rect((float)windowX, windowY, (float)this.germanhorse.width * ScreenDrawer.z * 0.8f, (float)this.germanhorse.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
 							}
 							else
 							{
 								this.germanhorse = (Texture2D)Resources.Load("GUI/german", typeof(Texture2D));
-								windowX = (int)(((float)kge.w - (float)this.germanhorse.width * kge.z * 0.8f) / 2f);
-								windowY = ((float)kge.h - (float)this.germanhorse.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-								GUI.Window(0, new Rect((float)windowX, windowY, (float)this.germanhorse.width * kge.z * 0.8f, (float)this.germanhorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
+								windowX = (int)(((float)ScreenDrawer.w - (float)this.germanhorse.width * ScreenDrawer.z * 0.8f) / 2f);
+								windowY = ((float)ScreenDrawer.h - (float)this.germanhorse.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+								GUI.Window(0, new Rect((float)windowX, windowY, (float)this.germanhorse.width * ScreenDrawer.z * 0.8f, (float)this.germanhorse.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
 							}
 						}
 						else
 						{
 							if (MainScene.windowId == 15)
 							{
-								if (kge.w > 960)
+								if (ScreenDrawer.w > 960)
 								{
 									this.zombiehorse = (Texture2D)Resources.Load("GUI/zombie", typeof(Texture2D));
-									windowX = (int)(((float)kge.w - (float)this.zombiehorse.width * kge.z * 0.8f) / 2f);
-									windowY = ((float)kge.h - (float)this.zombiehorse.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-									GUI.Window(0, new Rect((float)windowX, windowY, (float)this.zombiehorse.width * kge.z * 0.8f, (float)this.zombiehorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
+									windowX = (int)(((float)ScreenDrawer.w - (float)this.zombiehorse.width * ScreenDrawer.z * 0.8f) / 2f);
+									windowY = ((float)ScreenDrawer.h - (float)this.zombiehorse.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+									GUI.Window(0, new Rect((float)windowX, windowY, (float)this.zombiehorse.width * ScreenDrawer.z * 0.8f, (float)this.zombiehorse.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
 								}
 								else
 								{
 									this.zombiehorse = (Texture2D)Resources.Load("GUI/zombie", typeof(Texture2D));
-									windowX = (int)(((float)kge.w - (float)this.zombiehorse.width * kge.z * 0.8f) / 2f);
-									windowY = ((float)kge.h - (float)this.zombiehorse.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-									GUI.Window(0, new Rect((float)windowX, windowY, (float)this.zombiehorse.width * kge.z * 0.8f, (float)this.zombiehorse.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
+									windowX = (int)(((float)ScreenDrawer.w - (float)this.zombiehorse.width * ScreenDrawer.z * 0.8f) / 2f);
+									windowY = ((float)ScreenDrawer.h - (float)this.zombiehorse.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+									GUI.Window(0, new Rect((float)windowX, windowY, (float)this.zombiehorse.width * ScreenDrawer.z * 0.8f, (float)this.zombiehorse.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
 								}
 							}
 							else
 							{
 								if (MainScene.windowId == 20)
 								{
-									if (kge.w > 960)
+									if (ScreenDrawer.w > 960)
 									{
 										this.liger = (Texture2D)Resources.Load("GUI/liger", typeof(Texture2D));
-										windowX = (int)(((float)kge.w - (float)this.liger.width * kge.z * 0.8f) / 2f);
-										windowY = ((float)kge.h - (float)this.liger.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-										GUI.Window(0, new Rect((float)windowX, windowY, (float)this.liger.width * kge.z * 0.8f, (float)this.liger.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
+										windowX = (int)(((float)ScreenDrawer.w - (float)this.liger.width * ScreenDrawer.z * 0.8f) / 2f);
+										windowY = ((float)ScreenDrawer.h - (float)this.liger.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+										GUI.Window(0, new Rect((float)windowX, windowY, (float)this.liger.width * ScreenDrawer.z * 0.8f, (float)this.liger.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
 									}
 									else
 									{
 										this.liger = (Texture2D)Resources.Load("GUI/liger", typeof(Texture2D));
-										windowX = (int)(((float)kge.w - (float)this.liger.width * kge.z * 0.8f) / 2f);
-										windowY = ((float)kge.h - (float)this.liger.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-										GUI.Window(0, new Rect((float)windowX, windowY, (float)this.liger.width * kge.z * 0.8f, (float)this.liger.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
+										windowX = (int)(((float)ScreenDrawer.w - (float)this.liger.width * ScreenDrawer.z * 0.8f) / 2f);
+										windowY = ((float)ScreenDrawer.h - (float)this.liger.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+										GUI.Window(0, new Rect((float)windowX, windowY, (float)this.liger.width * ScreenDrawer.z * 0.8f, (float)this.liger.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
 									}
 								}
 								else
 								{
 									if (MainScene.windowId == 21)
 									{
-										if (kge.w > 960)
+										if (ScreenDrawer.w > 960)
 										{
 											this.eyeworm = (Texture2D)Resources.Load("GUI/eyeworm", typeof(Texture2D));
-											windowX = (int)(((float)kge.w - (float)this.eyeworm.width * kge.z * 0.8f) / 2f);
-											windowY = ((float)kge.h - (float)this.eyeworm.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-											GUI.Window(0, new Rect((float)windowX, windowY, (float)this.eyeworm.width * kge.z * 0.8f, (float)this.eyeworm.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
+											windowX = (int)(((float)ScreenDrawer.w - (float)this.eyeworm.width * ScreenDrawer.z * 0.8f) / 2f);
+											windowY = ((float)ScreenDrawer.h - (float)this.eyeworm.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+											GUI.Window(0, new Rect((float)windowX, windowY, (float)this.eyeworm.width * ScreenDrawer.z * 0.8f, (float)this.eyeworm.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
 										}
 										else
 										{
 											this.eyeworm = (Texture2D)Resources.Load("GUI/eyeworm", typeof(Texture2D));
-											windowX = (int)(((float)kge.w - (float)this.eyeworm.width * kge.z * 0.8f) / 2f);
-											windowY = ((float)kge.h - (float)this.eyeworm.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-											GUI.Window(0, new Rect((float)windowX, windowY, (float)this.eyeworm.width * kge.z * 0.8f, (float)this.eyeworm.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
+											windowX = (int)(((float)ScreenDrawer.w - (float)this.eyeworm.width * ScreenDrawer.z * 0.8f) / 2f);
+											windowY = ((float)ScreenDrawer.h - (float)this.eyeworm.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+											GUI.Window(0, new Rect((float)windowX, windowY, (float)this.eyeworm.width * ScreenDrawer.z * 0.8f, (float)this.eyeworm.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
 										}
 									}
 									else
 									{
 										if (MainScene.windowId == 26)
 										{
-											if (kge.w > 960)
+											if (ScreenDrawer.w > 960)
 											{
 												this.horse7 = (Texture2D)Resources.Load("GUI/horse7", typeof(Texture2D));
-												windowX = (int)(((float)kge.w - (float)this.horse7.width * kge.z * 0.8f) / 2f);
-												windowY = ((float)kge.h - (float)this.horse7.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-												GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse7.width * kge.z * 0.8f, (float)this.horse7.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
+												windowX = (int)(((float)ScreenDrawer.w - (float)this.horse7.width * ScreenDrawer.z * 0.8f) / 2f);
+												windowY = ((float)ScreenDrawer.h - (float)this.horse7.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+												GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse7.width * ScreenDrawer.z * 0.8f, (float)this.horse7.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
 											}
 											else
 											{
 												this.horse7 = (Texture2D)Resources.Load("GUI/horse7", typeof(Texture2D));
-												windowX = (int)(((float)kge.w - (float)this.horse7.width * kge.z * 0.8f) / 2f);
-												windowY = ((float)kge.h - (float)this.horse7.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-												GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse7.width * kge.z * 0.8f, (float)this.horse7.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
+												windowX = (int)(((float)ScreenDrawer.w - (float)this.horse7.width * ScreenDrawer.z * 0.8f) / 2f);
+												windowY = ((float)ScreenDrawer.h - (float)this.horse7.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+												GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse7.width * ScreenDrawer.z * 0.8f, (float)this.horse7.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
 											}
 										}
 										else
 										{
 											if (MainScene.windowId == 27)
 											{
-												if (kge.w > 960)
+												if (ScreenDrawer.w > 960)
 												{
 													this.horse8 = (Texture2D)Resources.Load("GUI/horse8", typeof(Texture2D));
-													windowX = (int)(((float)kge.w - (float)this.horse8.width * kge.z * 0.8f) / 2f);
-													windowY = ((float)kge.h - (float)this.horse8.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-													GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse8.width * kge.z * 0.8f, (float)this.horse8.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
+													windowX = (int)(((float)ScreenDrawer.w - (float)this.horse8.width * ScreenDrawer.z * 0.8f) / 2f);
+													windowY = ((float)ScreenDrawer.h - (float)this.horse8.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+													GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse8.width * ScreenDrawer.z * 0.8f, (float)this.horse8.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
 												}
 												else
 												{
 													this.horse8 = (Texture2D)Resources.Load("GUI/horse8", typeof(Texture2D));
-													windowX = (int)(((float)kge.w - (float)this.horse8.width * kge.z * 0.8f) / 2f);
-													windowY = ((float)kge.h - (float)this.horse8.height * kge.z * 0.8f) / 2f - 60f * kge.z;
-													GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse8.width * kge.z * 0.8f, (float)this.horse8.height * kge.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
+													windowX = (int)(((float)ScreenDrawer.w - (float)this.horse8.width * ScreenDrawer.z * 0.8f) / 2f);
+													windowY = ((float)ScreenDrawer.h - (float)this.horse8.height * ScreenDrawer.z * 0.8f) / 2f - 60f * ScreenDrawer.z;
+													GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse8.width * ScreenDrawer.z * 0.8f, (float)this.horse8.height * ScreenDrawer.z * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
 												}
 											}
 										}
@@ -1769,7 +1769,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowMode == WM_BACKBUY)
 			{
-				if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), MainScene.txts[5]))
+				if (GUI.Button(new Rect(20f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z, 200f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[5]))
 				{
 					this.buttonAudio();
 					MainScene.showWindow = false;
@@ -1787,7 +1787,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowMode == WM_DECLARE)
 			{
-				if (kge.w < 500)
+				if (ScreenDrawer.w < 500)
 				{
 					GUI.skin = this.hosre_skin3;
 					this.hosre_skin2.window.fontSize = 16;
@@ -1804,12 +1804,12 @@ public partial class MainScene : MonoBehaviour
 					this.hosre_skin3.window.contentOffset = contentOffset;
 				}
 				int smallShiftY = 0;
-				if (kge.w == 480)
+				if (ScreenDrawer.w == 480)
 				{
 					smallShiftY = 20;
 				}
 				int labelShiftY = 0;
-				if (kge.w >= 800)
+				if (ScreenDrawer.w >= 800)
 				{
 					labelShiftY = 10;
 				}
@@ -1819,11 +1819,11 @@ public partial class MainScene : MonoBehaviour
 				}
 				if (MainScene.windowId == 7)
 				{
-					if (kge.w > 960)
+					if (ScreenDrawer.w > 960)
 					{
 						if (!MainScene.buytime2)
 						{
-							if (GUI.Button(new Rect(((float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), this.goldnewb))
+							if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.spanishhorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, ((float)this.spanishhorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 							{
 								this.buttonAudio();
 								// Every price branch has the same pattern. If there is not enough
@@ -1854,7 +1854,7 @@ public partial class MainScene : MonoBehaviour
 							}
 							if (!MainScene.buytime2 && this.spanishhorse != null)
 							{
-								GUI.Label(new Rect(((float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 10000");
+								GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.spanishhorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, ((float)this.spanishhorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 10000");
 							}
 						}
 					}
@@ -1863,7 +1863,7 @@ public partial class MainScene : MonoBehaviour
 						if (!MainScene.buytime2)
 						{
 							int shiftX;
-							if (kge.w >= 800)
+							if (ScreenDrawer.w >= 800)
 							{
 								shiftX = -20;
 							}
@@ -1871,7 +1871,7 @@ public partial class MainScene : MonoBehaviour
 							{
 								shiftX = -12;
 							}
-							if (GUI.Button(new Rect(((float)(shiftX + shiftX) + (float)kge.w + (float)this.spanishhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.spanishhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+							if (GUI.Button(new Rect(((float)(shiftX + shiftX) + (float)ScreenDrawer.w + (float)this.spanishhorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)smallShiftY + ((float)this.spanishhorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 							{
 								this.buttonAudio();
 								if (Game.myMoney - 10000 < 0)
@@ -1901,11 +1901,11 @@ public partial class MainScene : MonoBehaviour
 				{
 					if (MainScene.windowId == 8)
 					{
-						if (kge.w > 960)
+						if (ScreenDrawer.w > 960)
 						{
 							if (!MainScene.buytime3)
 							{
-								if (GUI.Button(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), this.goldnewb))
+								if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.germanhorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, ((float)this.germanhorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 								{
 									this.buttonAudio();
 									if (Game.myMoney - 50000 < 0)
@@ -1930,7 +1930,7 @@ public partial class MainScene : MonoBehaviour
 								}
 								if (!MainScene.buytime3 && this.germanhorse != null)
 								{
-									GUI.Label(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 50000");
+									GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.germanhorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)labelShiftY + ((float)this.germanhorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 50000");
 								}
 							}
 						}
@@ -1939,7 +1939,7 @@ public partial class MainScene : MonoBehaviour
 							if (!MainScene.buytime3)
 							{
 								int shiftX;
-								if (kge.w >= 800)
+								if (ScreenDrawer.w >= 800)
 								{
 									shiftX = -20;
 								}
@@ -1947,7 +1947,7 @@ public partial class MainScene : MonoBehaviour
 								{
 									shiftX = -12;
 								}
-								if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), this.goldnewb))
+								if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.germanhorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)smallShiftY + ((float)this.germanhorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 								{
 									this.buttonAudio();
 									if (Game.myMoney - 50000 < 0)
@@ -1972,7 +1972,7 @@ public partial class MainScene : MonoBehaviour
 								}
 								if (!MainScene.buytime3 && this.germanhorse != null)
 								{
-									GUI.Label(new Rect(((float)kge.w + (float)this.germanhorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.germanhorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 50000");
+									GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.germanhorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)(labelShiftY + smallShiftY) + ((float)this.germanhorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 50000");
 								}
 							}
 						}
@@ -1981,11 +1981,11 @@ public partial class MainScene : MonoBehaviour
 					{
 						if (MainScene.windowId == 15)
 						{
-							if (kge.w > 960)
+							if (ScreenDrawer.w > 960)
 							{
 								if (!MainScene.buytime4)
 								{
-									if (GUI.Button(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+									if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.zombiehorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, ((float)this.zombiehorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 									{
 										this.buttonAudio();
 										if (Game.myMoney - 100000 < 0)
@@ -2010,7 +2010,7 @@ public partial class MainScene : MonoBehaviour
 									}
 									if (!MainScene.buytime4 && this.zombiehorse != null)
 									{
-										GUI.Label(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 100000");
+										GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.zombiehorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)labelShiftY + ((float)this.zombiehorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 100000");
 									}
 								}
 							}
@@ -2019,7 +2019,7 @@ public partial class MainScene : MonoBehaviour
 								if (!MainScene.buytime4)
 								{
 									int shiftX;
-									if (kge.w >= 800)
+									if (ScreenDrawer.w >= 800)
 									{
 										shiftX = -20;
 									}
@@ -2027,7 +2027,7 @@ public partial class MainScene : MonoBehaviour
 									{
 										shiftX = -12;
 									}
-									if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+									if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.zombiehorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)smallShiftY + ((float)this.zombiehorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 									{
 										this.buttonAudio();
 										if (Game.myMoney - 100000 < 0)
@@ -2052,7 +2052,7 @@ public partial class MainScene : MonoBehaviour
 									}
 									if (!MainScene.buytime4 && this.zombiehorse != null)
 									{
-										GUI.Label(new Rect(((float)kge.w + (float)this.zombiehorse.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.zombiehorse.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 100000");
+										GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.zombiehorse.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)(labelShiftY + smallShiftY) + ((float)this.zombiehorse.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 100000");
 									}
 								}
 							}
@@ -2061,11 +2061,11 @@ public partial class MainScene : MonoBehaviour
 						{
 							if (MainScene.windowId == 20)
 							{
-								if (kge.w > 960)
+								if (ScreenDrawer.w > 960)
 								{
 									if (!MainScene.buytime5)
 									{
-										if (GUI.Button(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+										if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.liger.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, ((float)this.liger.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 										{
 											this.buttonAudio();
 											if (Game.myMoney - 200000 < 0)
@@ -2090,7 +2090,7 @@ public partial class MainScene : MonoBehaviour
 										}
 										if (!MainScene.buytime5 && this.liger != null)
 										{
-											GUI.Label(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 200000");
+											GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.liger.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)labelShiftY + ((float)this.liger.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 200000");
 										}
 									}
 								}
@@ -2099,7 +2099,7 @@ public partial class MainScene : MonoBehaviour
 									if (!MainScene.buytime5)
 									{
 										int shiftX;
-										if (kge.w >= 800)
+										if (ScreenDrawer.w >= 800)
 										{
 											shiftX = -20;
 										}
@@ -2107,7 +2107,7 @@ public partial class MainScene : MonoBehaviour
 										{
 											shiftX = -12;
 										}
-										if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+										if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.liger.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)smallShiftY + ((float)this.liger.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 										{
 											this.buttonAudio();
 											if (Game.myMoney - 200000 < 0)
@@ -2132,7 +2132,7 @@ public partial class MainScene : MonoBehaviour
 										}
 										if (!MainScene.buytime5 && this.liger != null)
 										{
-											GUI.Label(new Rect(((float)kge.w + (float)this.liger.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.liger.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 200000");
+											GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.liger.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)(labelShiftY + smallShiftY) + ((float)this.liger.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 200000");
 										}
 									}
 								}
@@ -2141,11 +2141,11 @@ public partial class MainScene : MonoBehaviour
 							{
 								if (MainScene.windowId == 21)
 								{
-									if (kge.w > 960)
+									if (ScreenDrawer.w > 960)
 									{
 										if (!MainScene.buytime6)
 										{
-											if (GUI.Button(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+											if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.eyeworm.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, ((float)this.eyeworm.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 											{
 												this.buttonAudio();
 												if (Game.myMoney - 500000 < 0)
@@ -2170,7 +2170,7 @@ public partial class MainScene : MonoBehaviour
 											}
 											if (!MainScene.buytime6 && this.eyeworm != null)
 											{
-												GUI.Label(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 500000");
+												GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.eyeworm.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)labelShiftY + ((float)this.eyeworm.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 500000");
 											}
 										}
 									}
@@ -2179,7 +2179,7 @@ public partial class MainScene : MonoBehaviour
 										if (!MainScene.buytime6)
 										{
 											int shiftX;
-											if (kge.w >= 800)
+											if (ScreenDrawer.w >= 800)
 											{
 												shiftX = -20;
 											}
@@ -2187,7 +2187,7 @@ public partial class MainScene : MonoBehaviour
 											{
 												shiftX = -12;
 											}
-											if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+											if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.eyeworm.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)smallShiftY + ((float)this.eyeworm.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 											{
 												this.buttonAudio();
 												if (Game.myMoney - 500000 < 0)
@@ -2212,7 +2212,7 @@ public partial class MainScene : MonoBehaviour
 											}
 											if (!MainScene.buytime6 && this.eyeworm != null)
 											{
-												GUI.Label(new Rect(((float)kge.w + (float)this.eyeworm.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.eyeworm.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 500000");
+												GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.eyeworm.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)(labelShiftY + smallShiftY) + ((float)this.eyeworm.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 500000");
 											}
 										}
 									}
@@ -2221,11 +2221,11 @@ public partial class MainScene : MonoBehaviour
 								{
 									if (MainScene.windowId == 26)
 									{
-										if (kge.w > 960)
+										if (ScreenDrawer.w > 960)
 										{
 											if (!MainScene.buytime7)
 											{
-												if (GUI.Button(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+												if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.horse7.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, ((float)this.horse7.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 												{
 													this.buttonAudio();
 													if (Game.myMoney - 1000000 < 0)
@@ -2250,7 +2250,7 @@ public partial class MainScene : MonoBehaviour
 												}
 												if (!MainScene.buytime7 && this.horse7 != null)
 												{
-													GUI.Label(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 1000000");
+													GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.horse7.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)labelShiftY + ((float)this.horse7.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 1000000");
 												}
 											}
 										}
@@ -2259,7 +2259,7 @@ public partial class MainScene : MonoBehaviour
 											if (!MainScene.buytime7)
 											{
 												int shiftX;
-												if (kge.w >= 800)
+												if (ScreenDrawer.w >= 800)
 												{
 													shiftX = -20;
 												}
@@ -2267,7 +2267,7 @@ public partial class MainScene : MonoBehaviour
 												{
 													shiftX = -12;
 												}
-												if (GUI.Button(new Rect(((float)(shiftX + shiftX + kge.w) + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+												if (GUI.Button(new Rect(((float)(shiftX + shiftX + ScreenDrawer.w) + (float)this.horse7.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)smallShiftY + ((float)this.horse7.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 												{
 													this.buttonAudio();
 													if (Game.myMoney - 1000000 < 0)
@@ -2292,7 +2292,7 @@ public partial class MainScene : MonoBehaviour
 												}
 												if (!MainScene.buytime7 && this.horse7 != null)
 												{
-													GUI.Label(new Rect(((float)kge.w + (float)this.horse7.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse7.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 1000000");
+													GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.horse7.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse7.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 1000000");
 												}
 											}
 										}
@@ -2301,11 +2301,11 @@ public partial class MainScene : MonoBehaviour
 									{
 										if (MainScene.windowId == 27)
 										{
-											if (kge.w > 960)
+											if (ScreenDrawer.w > 960)
 											{
 												if (!MainScene.buytime8)
 												{
-													if (GUI.Button(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+													if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.horse8.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, ((float)this.horse8.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 													{
 														this.buttonAudio();
 														if (Game.myMoney - 2000000 < 0)
@@ -2330,7 +2330,7 @@ public partial class MainScene : MonoBehaviour
 													}
 													if (!MainScene.buytime8 && this.horse8 != null)
 													{
-														GUI.Label(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)labelShiftY + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 2000000");
+														GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.horse8.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)labelShiftY + ((float)this.horse8.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 2000000");
 													}
 												}
 											}
@@ -2339,7 +2339,7 @@ public partial class MainScene : MonoBehaviour
 												if (!MainScene.buytime8)
 												{
 													int shiftX;
-													if (kge.w >= 800)
+													if (ScreenDrawer.w >= 800)
 													{
 														shiftX = -20;
 													}
@@ -2347,7 +2347,7 @@ public partial class MainScene : MonoBehaviour
 													{
 														shiftX = -12;
 													}
-													if (GUI.Button(new Rect(((float)(shiftX + kge.w) + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)smallShiftY + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 80f * kge.z, (float)this.goldnewb.width * kge.z * 1f, (float)this.goldnewb.height * kge.z * 1.5f), this.goldnewb))
+													if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.horse8.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)smallShiftY + ((float)this.horse8.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.z, (float)this.goldnewb.width * ScreenDrawer.z * 1f, (float)this.goldnewb.height * ScreenDrawer.z * 1.5f), this.goldnewb))
 													{
 														this.buttonAudio();
 														if (Game.myMoney - 2000000 < 0)
@@ -2372,7 +2372,7 @@ public partial class MainScene : MonoBehaviour
 													}
 													if (!MainScene.buytime8 && this.horse8 != null)
 													{
-														GUI.Label(new Rect(((float)kge.w + (float)this.horse8.width * kge.z * 0.8f) / 2f - 270f * kge.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse8.height * kge.z * 0.8f + (float)kge.h) / 2f - 52f * kge.z, (float)this.dollarnewb.width * kge.z * 1f, (float)this.dollarnewb.height * kge.z * 1.5f), " 2000000");
+														GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.horse8.width * ScreenDrawer.z * 0.8f) / 2f - 270f * ScreenDrawer.z, (float)(labelShiftY + smallShiftY) + ((float)this.horse8.height * ScreenDrawer.z * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.z, (float)this.dollarnewb.width * ScreenDrawer.z * 1f, (float)this.dollarnewb.height * ScreenDrawer.z * 1.5f), " 2000000");
 													}
 												}
 											}
@@ -2388,7 +2388,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				if (MainScene.windowId == 4)
 				{
-					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), MainScene.txts[5]))
+					if (GUI.Button(new Rect(20f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z, 200f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[5]))
 					{
 						this.buttonAudio();
 						MainScene.showWindow = false;
@@ -2396,7 +2396,7 @@ public partial class MainScene : MonoBehaviour
 				}
 				else
 				{
-					if (GUI.Button(new Rect(20f * kge.z, (float)Screen.height - 70f * kge.z, 200f * kge.z, 60f * kge.z), MainScene.txts[5]))
+					if (GUI.Button(new Rect(20f * ScreenDrawer.z, (float)Screen.height - 70f * ScreenDrawer.z, 200f * ScreenDrawer.z, 60f * ScreenDrawer.z), MainScene.txts[5]))
 					{
 						this.buttonAudio();
 						MainScene.showWindow = false;
@@ -2405,12 +2405,12 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowMode == WM_YESNO && MainScene.windowId == 50)
 			{
-				if (GUI.Button(new Rect((float)windowX, windowY + (float)MainScene.windowHeight + 10f * kge.z, 150f * kge.z, 65f * kge.z), MainScene.txts[5]))
+				if (GUI.Button(new Rect((float)windowX, windowY + (float)MainScene.windowHeight + 10f * ScreenDrawer.z, 150f * ScreenDrawer.z, 65f * ScreenDrawer.z), MainScene.txts[5]))
 				{
 					this.buttonAudio();
 					MainScene.showWindow = false;
 				}
-				if (GUI.Button(new Rect((float)(windowX + MainScene.windowWidth) - 150f * kge.z, windowY + (float)MainScene.windowHeight + 10f * kge.z, 150f * kge.z, 65f * kge.z), MainScene.txts[101]))
+				if (GUI.Button(new Rect((float)(windowX + MainScene.windowWidth) - 150f * ScreenDrawer.z, windowY + (float)MainScene.windowHeight + 10f * ScreenDrawer.z, 150f * ScreenDrawer.z, 65f * ScreenDrawer.z), MainScene.txts[101]))
 				{
 					this.buttonAudio();
 					MainScene.showWindow = false;
@@ -2426,10 +2426,10 @@ public partial class MainScene : MonoBehaviour
 		MainScene.drawHit();
 		if (MainScene.isIndi)
 		{
-			GUI.Box(new Rect(-50f * kge.z, -50f * kge.z, (float)kge.w + 100f * kge.z, (float)kge.h + 100f * kge.z), string.Empty);
+			GUI.Box(new Rect(-50f * ScreenDrawer.z, -50f * ScreenDrawer.z, (float)ScreenDrawer.w + 100f * ScreenDrawer.z, (float)ScreenDrawer.h + 100f * ScreenDrawer.z), string.Empty);
 			// The loading spinner turns 30° × z every 5 OnGUI calls and repeats after 12 steps.
 			// indiTimes is never reset here.
-			kge.drawImage(this.indiImg, (kge.w - this.indiImg.width) / 2, (kge.h - this.indiImg.height) / 2, (float)(MainScene.indiTimes / 5 % 12) * 30f * kge.z);
+			ScreenDrawer.drawImage(this.indiImg, (ScreenDrawer.w - this.indiImg.width) / 2, (ScreenDrawer.h - this.indiImg.height) / 2, (float)(MainScene.indiTimes / 5 % 12) * 30f * ScreenDrawer.z);
 			MainScene.indiTimes++;
 		}
 	}

@@ -10,9 +10,9 @@ public partial class MainScene : MonoBehaviour
 	{
 		this.FixedUpdate1();
 		if (Input.GetMouseButtonDown(0))
-			this.touchPressed((int)Input.mousePosition.x, (int)(kge.h - Input.mousePosition.y));
+			this.touchPressed((int)Input.mousePosition.x, (int)(ScreenDrawer.h - Input.mousePosition.y));
 		if (Input.GetMouseButtonUp(0))
-			this.touchReleased((int)Input.mousePosition.x, (int)(kge.h - Input.mousePosition.y));
+			this.touchReleased((int)Input.mousePosition.x, (int)(ScreenDrawer.h - Input.mousePosition.y));
 	}
 
 	/// <summary>
@@ -21,7 +21,7 @@ public partial class MainScene : MonoBehaviour
 	/// </summary>
 	public virtual void SetFonts()
 	{
-		Font font = kge.w < 500 ? this.fontSmall : this.fontBig;
+		Font font = ScreenDrawer.w < 500 ? this.fontSmall : this.fontBig;
 		this.horse_skin.font = font;
 		this.hosre_skin1.font = font;
 		this.hosre_skin2.font = font;
@@ -145,7 +145,7 @@ public partial class MainScene : MonoBehaviour
 	/// </summary>
 	public virtual void Drawbutton1()
 	{
-		kge.drawImage3(this.start[this.indexOfImg], (int)((kge.w - 250 * kge.z) / 2 - 10 * kge.z), (int)(280 * kge.z));
+		ScreenDrawer.drawImage3(this.start[this.indexOfImg], (int)((ScreenDrawer.w - 250 * ScreenDrawer.z) / 2 - 10 * ScreenDrawer.z), (int)(280 * ScreenDrawer.z));
 	}
 
 	/// <summary>
@@ -153,7 +153,7 @@ public partial class MainScene : MonoBehaviour
 	/// </summary>
 	public virtual void Drawgift(int offsetY)
 	{
-		kge.drawImage3(MainScene.gifttouched ? this.bigxgift : this.biggift, (int)((kge.w - this.biggift.width * 0.7f * kge.z) / 2), (int)(kge.h - 300 * kge.z + offsetY));
+		ScreenDrawer.drawImage3(MainScene.gifttouched ? this.bigxgift : this.biggift, (int)((ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.z) / 2), (int)(ScreenDrawer.h - 300 * ScreenDrawer.z + offsetY));
 	}
 
 	/// <summary>
@@ -170,7 +170,7 @@ public partial class MainScene : MonoBehaviour
 	public virtual void Drawlight1(int x, int offsetY, int stage)
 	{
 		Texture2D light = this.flashlight[this.indexOfImg1];
-		GUI.DrawTexture(new Rect(x - 48 * kge.z + Game.mapx[stage - 1] * kge.z * 0.95f - 3 * kge.z, -offsetY + 30 * kge.z + Game.mapy[stage - 1] * kge.z * 0.95f - 40 * kge.z, light.width * kge.z, light.height * kge.z), light);
+		GUI.DrawTexture(new Rect(x - 48 * ScreenDrawer.z + Game.mapx[stage - 1] * ScreenDrawer.z * 0.95f - 3 * ScreenDrawer.z, -offsetY + 30 * ScreenDrawer.z + Game.mapy[stage - 1] * ScreenDrawer.z * 0.95f - 40 * ScreenDrawer.z, light.width * ScreenDrawer.z, light.height * ScreenDrawer.z), light);
 	}
 
 	public virtual string GetStr(string[] parts)
@@ -184,7 +184,7 @@ public partial class MainScene : MonoBehaviour
 	/// </summary>
 	public virtual void doREG(int wid)
 	{
-		if (GUI.Button(new Rect(150 * kge.z, 520 * kge.z, 200 * kge.z, 60 * kge.z), MainScene.txts[5]))
+		if (GUI.Button(new Rect(150 * ScreenDrawer.z, 520 * ScreenDrawer.z, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[5]))
 		{
 			this.buttonAudio();
 			this.isShowReg = false;

@@ -29,11 +29,11 @@ public partial class MainScene : MonoBehaviour
 			// Screens wider than 960 and narrower ones use the same formula; the narrow branch
 			// only adds a fixed nudge at width 480. The button sits at the bottom-right corner of
 			// the scaled gift picture.
-			if(kge.w > 960) 
+			if(ScreenDrawer.w > 960) 
 			{
-				windowButtonX = (int)(giftpic.width * kge.z - buyconsume.width * kge.z);
-				windowButtonY = (int)(giftpic.height * kge.z - buyconsume.height * kge.z);
-				if(GUI.Button(new Rect(windowButtonX, windowButtonY, buyconsume.width * kge.z, buyconsume.height * kge.z), buyconsume))
+				windowButtonX = (int)(giftpic.width * ScreenDrawer.z - buyconsume.width * ScreenDrawer.z);
+				windowButtonY = (int)(giftpic.height * ScreenDrawer.z - buyconsume.height * ScreenDrawer.z);
+				if(GUI.Button(new Rect(windowButtonX, windowButtonY, buyconsume.width * ScreenDrawer.z, buyconsume.height * ScreenDrawer.z), buyconsume))
 				{
 					buttonAudio();
 					buytimes = true;
@@ -46,14 +46,14 @@ public partial class MainScene : MonoBehaviour
 			}
 			else 
 			{
-				windowButtonX = (int)(giftpic.width * kge.z - buyconsume.width * kge.z);
-				windowButtonY = (int)(giftpic.height * kge.z - buyconsume.height * kge.z);
-				if(kge.w == 480)
+				windowButtonX = (int)(giftpic.width * ScreenDrawer.z - buyconsume.width * ScreenDrawer.z);
+				windowButtonY = (int)(giftpic.height * ScreenDrawer.z - buyconsume.height * ScreenDrawer.z);
+				if(ScreenDrawer.w == 480)
 				{
 					windowButtonX -= 15;
 					windowButtonY += 10;
 				}
-				if(GUI.Button(new Rect(windowButtonX, windowButtonY, buyconsume.width * kge.z, buyconsume.height * kge.z), buyconsume))
+				if(GUI.Button(new Rect(windowButtonX, windowButtonY, buyconsume.width * ScreenDrawer.z, buyconsume.height * ScreenDrawer.z), buyconsume))
 				{
 					buttonAudio();
 					buytimes = true;
@@ -64,17 +64,17 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId <= 3)
 		{
-			// Stat windows are 450 by 550 units scaled by kge.z. The X offsets for widths 854 and
+			// Stat windows are 450 by 550 units scaled by ScreenDrawer.z. The X offsets for widths 854 and
 			// 800 are per-resolution tweaks and match no other width.
-			windowHeight = (int)(550 * kge.z);
-			windowWidth = (int)(450 * kge.z);
-			windowButtonX = (kge.w - windowWidth) / 2;
-			windowButtonY = (int)((kge.h - windowHeight - 50 * kge.z) / 2);
-			if(kge.w == 854)
+			windowHeight = (int)(550 * ScreenDrawer.z);
+			windowWidth = (int)(450 * ScreenDrawer.z);
+			windowButtonX = (ScreenDrawer.w - windowWidth) / 2;
+			windowButtonY = (int)((ScreenDrawer.h - windowHeight - 50 * ScreenDrawer.z) / 2);
+			if(ScreenDrawer.w == 854)
 				windowButtonX -= 35;
-			if(kge.w == 800)
+			if(ScreenDrawer.w == 800)
 				windowButtonX -= 9;
-			if(!isMaxWindowLevel && GUI.Button(new Rect(windowButtonX - windowWidth / 2 - 18 * kge.z, windowHeight - 105 * kge.z, 412 * kge.z, 65 * kge.z), txts[85] + ((nowHorseId + 1) * 1000) + txts[86]))
+			if(!isMaxWindowLevel && GUI.Button(new Rect(windowButtonX - windowWidth / 2 - 18 * ScreenDrawer.z, windowHeight - 105 * ScreenDrawer.z, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[85] + ((nowHorseId + 1) * 1000) + txts[86]))
 			{
 				buttonAudio();
 				// The price grows with the horse index: horse 0 costs 1000, horse 2 costs 3000.
@@ -148,7 +148,7 @@ public partial class MainScene : MonoBehaviour
 
 		if(windowId == 4) 
 		{
-			if(GUI.Button(new Rect(49 * kge.z, 116 * kge.z + 66 * kge.z * 0 + 10, 412 * kge.z, 65 * kge.z), txts[141]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 116 * ScreenDrawer.z + 66 * ScreenDrawer.z * 0 + 10, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[141]))
 			{
 				buttonAudio();
 				Debug.Log("buy50000cash");
@@ -160,7 +160,7 @@ public partial class MainScene : MonoBehaviour
 				air.buyPack1();
 				buytimes = true;
 			}
-			if(GUI.Button(new Rect(49 * kge.z, 116 * kge.z + 66 * kge.z * 2 - 10, 412 * kge.z, 65 * kge.z), txts[142]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 116 * ScreenDrawer.z + 66 * ScreenDrawer.z * 2 - 10, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[142]))
 			{
 				buttonAudio();
 				Debug.Log("buy30000cash");
@@ -173,7 +173,7 @@ public partial class MainScene : MonoBehaviour
 
 		if(windowId == 18)
 		{
-			if(GUI.Button(new Rect(49 * kge.z, 138 * kge.z + 66 * kge.z * 0, 412 * kge.z, 65 * kge.z), txts[152]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 138 * ScreenDrawer.z + 66 * ScreenDrawer.z * 0, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[152]))
 			{
 				buttonAudio();
 				// Food costs a flat 100 coins. Money and food are written straight to PlayerPrefs
@@ -198,7 +198,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 5) 
 		{
-			if(GUI.Button(new Rect(49 * kge.z, 120 * kge.z + 66 * kge.z * 0, 412 * kge.z, 65 * kge.z), txts[152]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 120 * ScreenDrawer.z + 66 * ScreenDrawer.z * 0, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[152]))
 			{
 				buttonAudio();
 				if(Game.myMoney - 100 < 0)
@@ -218,7 +218,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 6) 
 		{
-			if(GUI.Button(new Rect(49 * kge.z, 141 * kge.z + 66 * kge.z * 0, 412 * kge.z, 65 * kge.z), txts[141]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 141 * ScreenDrawer.z + 66 * ScreenDrawer.z * 0, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[141]))
 			{
 				buttonAudio();
 				Debug.Log("buy50000cash");
@@ -227,7 +227,7 @@ public partial class MainScene : MonoBehaviour
 				air.buyPack1();
 				buytimes = true;
 			}
-			if(GUI.Button(new Rect(49 * kge.z, 141 * kge.z + 66 * kge.z * 2 - 20, 412 * kge.z, 65 * kge.z), txts[142]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 141 * ScreenDrawer.z + 66 * ScreenDrawer.z * 2 - 20, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[142]))
 			{
 				buttonAudio();
 				Debug.Log("buy300000cash");
@@ -242,7 +242,7 @@ public partial class MainScene : MonoBehaviour
 		// all preview windows, and some branches set them again with the same values.
 		int nexusX = 0;
 		int nexusY = 0;
-		if(kge.w == 480)
+		if(ScreenDrawer.w == 480)
 		{
 			nexusX = -10;
 			nexusY = 20;
@@ -253,7 +253,7 @@ public partial class MainScene : MonoBehaviour
 			// resized to 16, or the reverse at 32. The font size and content offset of the
 			// inactive skin are changed. Because the skins are shared assets, these changes
 			// persist between windows.
-			if(kge.w < 500)
+			if(ScreenDrawer.w < 500)
 			{
 				GUI.skin = hosre_skin3;
 				hosre_skin2.button.fontSize = 16;
@@ -273,11 +273,11 @@ public partial class MainScene : MonoBehaviour
 				v.y = w;
 				hosre_skin3.window.contentOffset = v;
 			}
-			if(kge.w > 960)
+			if(ScreenDrawer.w > 960)
 			{
 				// The close button is placed near the top-right of the horse picture drawn at 0.8
 				// scale. Wide screens lift it 130 units, others 90.
-				if(!isMaxWindowLevel && GUI.Button(new Rect(spanishhorse.width * kge.z * 0.8f - 90 * kge.z, (kge.h - spanishhorse.height * kge.z * 0.8f) / 2 - 130 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(spanishhorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - spanishhorse.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -290,7 +290,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			else
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + spanishhorse.width * kge.z * 0.8f - 90 * kge.z, nexusY + (kge.h - spanishhorse.height * kge.z * 0.8f) / 2 - 90 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + spanishhorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - spanishhorse.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -301,7 +301,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 8) 
 		{
-			if(kge.w < 500)
+			if(ScreenDrawer.w < 500)
 			{
 				GUI.skin = hosre_skin3;
 				hosre_skin2.button.fontSize = 16;
@@ -321,9 +321,9 @@ public partial class MainScene : MonoBehaviour
 				v.y = w;
 				hosre_skin3.window.contentOffset = v;
 			}
-			if(kge.w > 960) 
+			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(germanhorse.width * kge.z * 0.8f - 90 * kge.z, (kge.h - germanhorse.height * kge.z * 0.8f) / 2 - 130 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(germanhorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - germanhorse.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -333,12 +333,12 @@ public partial class MainScene : MonoBehaviour
 			}
 			else 
 			{
-				if(kge.w == 480)
+				if(ScreenDrawer.w == 480)
 				{
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + germanhorse.width * kge.z * 0.8f - 90 * kge.z, nexusY + (kge.h - germanhorse.height * kge.z * 0.8f) / 2 - 90 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + germanhorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - germanhorse.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -349,7 +349,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 15) 
 		{
-			if(kge.w < 500)
+			if(ScreenDrawer.w < 500)
 			{
 				GUI.skin = hosre_skin3;
 				hosre_skin2.button.fontSize = 16;
@@ -369,9 +369,9 @@ public partial class MainScene : MonoBehaviour
 				v.y = w;
 				hosre_skin3.window.contentOffset = v;
 			}
-			if(kge.w > 960) 
+			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(zombiehorse.width * kge.z * 0.8f - 90 * kge.z, (kge.h - zombiehorse.height * kge.z * 0.8f) / 2 - 130 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(zombiehorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - zombiehorse.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -381,12 +381,12 @@ public partial class MainScene : MonoBehaviour
 			}
 			else 
 			{
-				if(kge.w == 480)
+				if(ScreenDrawer.w == 480)
 				{
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + zombiehorse.width * kge.z * 0.8f - 90 * kge.z, nexusY + (kge.h - zombiehorse.height * kge.z * 0.8f) / 2 - 90 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + zombiehorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - zombiehorse.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -397,7 +397,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 20) 
 		{
-			if(kge.w < 500)
+			if(ScreenDrawer.w < 500)
 			{
 				GUI.skin = hosre_skin3;
 				hosre_skin2.button.fontSize = 16;
@@ -417,9 +417,9 @@ public partial class MainScene : MonoBehaviour
 				v.y = w;
 				hosre_skin3.window.contentOffset = v;
 			}
-			if(kge.w > 960) 
+			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(liger.width * kge.z * 0.8f - 90 * kge.z, (kge.h - liger.height * kge.z * 0.8f) / 2 - 130 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(liger.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - liger.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -429,12 +429,12 @@ public partial class MainScene : MonoBehaviour
 			}
 			else 
 			{
-				if(kge.w == 480)
+				if(ScreenDrawer.w == 480)
 				{
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + liger.width * kge.z * 0.8f - 90 * kge.z, nexusY + (kge.h - liger.height * kge.z * 0.8f) / 2 - 90 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + liger.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - liger.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -445,7 +445,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 21) 
 		{
-			if(kge.w < 500)
+			if(ScreenDrawer.w < 500)
 			{
 				GUI.skin = hosre_skin3;
 				hosre_skin2.button.fontSize = 16;
@@ -465,9 +465,9 @@ public partial class MainScene : MonoBehaviour
 				v.y = w;
 				hosre_skin3.window.contentOffset = v;
 			}
-			if(kge.w > 960) 
+			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(eyeworm.width * kge.z * 0.8f - 90 * kge.z, (kge.h - eyeworm.height * kge.z * 0.8f) / 2 - 130 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(eyeworm.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - eyeworm.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -477,12 +477,12 @@ public partial class MainScene : MonoBehaviour
 			}
 			else 
 			{
-				if(kge.w == 480)
+				if(ScreenDrawer.w == 480)
 				{
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + eyeworm.width * kge.z * 0.8f - 90 * kge.z, nexusY + (kge.h - eyeworm.height * kge.z * 0.8f) / 2 - 90 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + eyeworm.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - eyeworm.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -494,19 +494,19 @@ public partial class MainScene : MonoBehaviour
 
 		if(windowId == 22)
 		{
-			windowHeight = (int)(500 * kge.z);
-			windowWidth = (int)(550 * kge.z);
-			windowButtonX = (kge.w - windowWidth) / 2;
-			windowButtonY = (int)((kge.h - windowHeight - 50 * kge.z) / 2);
-			if(kge.w == 854)
+			windowHeight = (int)(500 * ScreenDrawer.z);
+			windowWidth = (int)(550 * ScreenDrawer.z);
+			windowButtonX = (ScreenDrawer.w - windowWidth) / 2;
+			windowButtonY = (int)((ScreenDrawer.h - windowHeight - 50 * ScreenDrawer.z) / 2);
+			if(ScreenDrawer.w == 854)
 				windowButtonX -= 33;
-			if(kge.w == 800)
+			if(ScreenDrawer.w == 800)
 				windowButtonX -= 7;
 			// The tame price on the label grows with the horse index (10000 for horse 0, 20000 for
 			// horse 1). Horses not yet bought (buyHorse at 0 or below) are sent to window 9
 			// instead.
 			string hitButton = "花费" + (10000 + nowHorseId * 10000) + "金币提升驯服度";
-			if(!isMaxWindowLevel && GUI.Button(new Rect(windowButtonX - windowWidth / 2 + 83 * kge.z, windowHeight - 58 * kge.z, 412 * kge.z, 65 * kge.z), hitButton))
+			if(!isMaxWindowLevel && GUI.Button(new Rect(windowButtonX - windowWidth / 2 + 83 * ScreenDrawer.z, windowHeight - 58 * ScreenDrawer.z, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), hitButton))
 			{
 				if(Game.buyHorse[nowHorseId] <= 0)
 					openWindow(9, WM_BACK);
@@ -548,7 +548,7 @@ public partial class MainScene : MonoBehaviour
 
 		if(windowId == 26)
 		{
-			if(kge.w < 500)
+			if(ScreenDrawer.w < 500)
 			{
 				GUI.skin = hosre_skin3;
 				hosre_skin2.button.fontSize = 16;
@@ -568,9 +568,9 @@ public partial class MainScene : MonoBehaviour
 				v.y = w;
 				hosre_skin3.window.contentOffset = v;
 			}
-			if(kge.w > 960) 
+			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(horse7.width * kge.z * 0.8f - 90 * kge.z, (kge.h - horse7.height * kge.z * 0.8f) / 2 - 130 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(horse7.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - horse7.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -580,12 +580,12 @@ public partial class MainScene : MonoBehaviour
 			}
 			else 
 			{
-				if(kge.w == 480)
+				if(ScreenDrawer.w == 480)
 				{
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + horse7.width * kge.z * 0.8f - 90 * kge.z, nexusY + (kge.h - horse7.height * kge.z * 0.8f) / 2 - 90 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + horse7.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - horse7.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -596,7 +596,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 27)
 		{
-			if(kge.w < 500)
+			if(ScreenDrawer.w < 500)
 			{
 				GUI.skin = hosre_skin3;
 				hosre_skin2.button.fontSize = 16;
@@ -616,9 +616,9 @@ public partial class MainScene : MonoBehaviour
 				v.y = w;
 				hosre_skin3.window.contentOffset = v;
 			}
-			if(kge.w > 960) 
+			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(horse8.width * kge.z * 0.8f - 90 * kge.z, (kge.h - horse8.height * kge.z * 0.8f) / 2 - 130 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(horse8.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - horse8.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -628,12 +628,12 @@ public partial class MainScene : MonoBehaviour
 			}
 			else 
 			{
-				if(kge.w == 480)
+				if(ScreenDrawer.w == 480)
 				{
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + horse8.width * kge.z * 0.8f - 90 * kge.z, nexusY + (kge.h - horse8.height * kge.z * 0.8f) / 2 - 90 * kge.z, close.width * kge.z, close.height * kge.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + horse8.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - horse8.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
 				{
 					buttonAudio();
 					showWindow = false;

@@ -188,7 +188,7 @@ public partial class MainScene : MonoBehaviour {
 		mainTimes = MAIN_INIT_Y;
 		mainTimes1 = MAIN_INIT_Y;
 		stateAction = SA_IN;
-		kge.init();
+		ScreenDrawer.init();
 		Game.initGameData();
 		Game.loadGame();		
 		runs ++;
@@ -234,7 +234,7 @@ public partial class MainScene : MonoBehaviour {
 		}
 		
 		// On screens taller than 640 units the menu content is shifted down by 30.
-		if(kge.h > 640)
+		if(ScreenDrawer.h > 640)
 			dispOffY = 30;
 		
 		isnewopen = true;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [System.Serializable]
-public class kge : MonoBehaviour
+public class ScreenDrawer : MonoBehaviour
 {
 
 	//Initialize variable
@@ -132,6 +132,6 @@ public class kge : MonoBehaviour
 	public virtual void  Main ()
 	{
 	}
-	public kge()
+	public ScreenDrawer()
 	{}
 }
