@@ -176,9 +176,9 @@ public class RaceSceneTests
 	{
 		Running();
 		Game game = (Game)Here.Find("Main Camera").GetComponent(typeof(Game));
-		ScreenDrawer.z = 0.625f;
+		ScreenDrawer.scale = 0.625f;
 		ScreenDrawer.h = 400;
-		// The strip is 188 * z high and ends 20 * z above the bottom: bands of 23.5 from 270.
+		// The strip is 188 * scale high and ends 20 * scale above the bottom: bands of 23.5 from 270.
 		game.touchMoved(10, 328);
 		Assert.Equal(2, Game.ctrlFid);
 		Assert.False(Game.touchUDown);
@@ -187,7 +187,7 @@ public class RaceSceneTests
 		Assert.True(Game.touchUDown);
 		Here.Start(5).Do("frames 1");
 		GamePDL run = (GamePDL)Here.Find("Main Camera").GetComponent(typeof(GamePDL));
-		ScreenDrawer.z = 0.625f;
+		ScreenDrawer.scale = 0.625f;
 		ScreenDrawer.h = 400;
 		run.touchMoved(10, 352);
 		Assert.Equal(3, GamePDL.ctrlFid);

@@ -79,13 +79,13 @@ public class RulesTests
 		Here.Start(0);
 		Screen.width = 640;
 		ScreenDrawer.init();
-		Assert.Equal(0.625f, ScreenDrawer.z);
+		Assert.Equal(0.625f, ScreenDrawer.scale);
 		Screen.width = 960;
 		ScreenDrawer.init();
 		Assert.Equal(640, ScreenDrawer.w);
 		ScreenDrawer.isinit = false;
 		ScreenDrawer.init();
-		Assert.Equal(0.76171875f, ScreenDrawer.z);
+		Assert.Equal(0.76171875f, ScreenDrawer.scale);
 		Assert.Equal(2f, ScreenDrawer.speed);
 	}
 }

@@ -498,14 +498,14 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		}
 		// Counts down once per draw, so a notice lasts 80 drawHit calls.
 		hitTimes--;
-		// Above 500 wide the notice has a fixed size. Below that, it is scaled by ScreenDrawer.z.
+		// Above 500 wide the notice has a fixed size. Below that, it is scaled by ScreenDrawer.scale.
 		if (ScreenDrawer.w > 500)
 		{
 			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((ScreenDrawer.w - 420) / 2), (float)(ScreenDrawer.h - 50), (float)420, (float)40), hitStr);
 		}
 		else
 		{
-			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((ScreenDrawer.w - 420 * ScreenDrawer.z) / 2), (float)ScreenDrawer.h - 50f * ScreenDrawer.z, 420f * ScreenDrawer.z, (float)40), hitStr);
+			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((ScreenDrawer.w - 420 * ScreenDrawer.scale) / 2), (float)ScreenDrawer.h - 50f * ScreenDrawer.scale, 420f * ScreenDrawer.scale, (float)40), hitStr);
 		}
 	}
 

@@ -41,7 +41,7 @@ public partial class Game : MonoBehaviour
     }
 
     // Widths over 500 use the large layout with unscaled pixel offsets. Narrower screens use the
-    // small assets, and every offset is multiplied by ScreenDrawer.z.
+    // small assets, and every offset is multiplied by ScreenDrawer.scale.
     if (ScreenDrawer.w > 500)
     {
       GUI.skin = horse_skin;
@@ -93,14 +93,14 @@ public partial class Game : MonoBehaviour
     else
     {
       GUI.skin = horse_skin1;
-      ScreenDrawer.drawImage1(pauseImg, (int)(ScreenDrawer.w - pauseImg.width * ScreenDrawer.z - 5 * ScreenDrawer.z), (int)(150 * ScreenDrawer.z));
+      ScreenDrawer.drawImage1(pauseImg, (int)(ScreenDrawer.w - pauseImg.width * ScreenDrawer.scale - 5 * ScreenDrawer.scale), (int)(150 * ScreenDrawer.scale));
 
-      temp = (int)((Screen.width - 540 * ScreenDrawer.z) / 2);
+      temp = (int)((Screen.width - 540 * ScreenDrawer.scale) / 2);
 
-      GUI.DrawTexture(new Rect(temp, Screen.height - 45 * ScreenDrawer.z, 540 * ScreenDrawer.z, 35 * ScreenDrawer.z), barImg);
-      GUI.Label(new Rect((ScreenDrawer.w - 180 * ScreenDrawer.z) / 2, ScreenDrawer.h - 47 * ScreenDrawer.z, 180 * ScreenDrawer.z, 36), MainScene.txts[156] + hStage);
+      GUI.DrawTexture(new Rect(temp, Screen.height - 45 * ScreenDrawer.scale, 540 * ScreenDrawer.scale, 35 * ScreenDrawer.scale), barImg);
+      GUI.Label(new Rect((ScreenDrawer.w - 180 * ScreenDrawer.scale) / 2, ScreenDrawer.h - 47 * ScreenDrawer.scale, 180 * ScreenDrawer.scale, 36), MainScene.txts[156] + hStage);
 
-      // Same lane and progress mapping as the large layout, but with every offset scaled by ScreenDrawer.z.
+      // Same lane and progress mapping as the large layout, but with every offset scaled by ScreenDrawer.scale.
       move_x_txt = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
       if (move_x_txt >= H_MAX - 1)
       {
@@ -119,13 +119,13 @@ public partial class Game : MonoBehaviour
 
         if (k == move_x_txt)
         {
-          GUI.DrawTexture(new Rect(temp + firstPos * ScreenDrawer.z + k * 2 * ScreenDrawer.z + 8 * ScreenDrawer.z, Screen.height - 75 * ScreenDrawer.z + k * 3 * ScreenDrawer.z + 10 * ScreenDrawer.z, 42 * ScreenDrawer.z, 39 * ScreenDrawer.z), hicon1Img);
+          GUI.DrawTexture(new Rect(temp + firstPos * ScreenDrawer.scale + k * 2 * ScreenDrawer.scale + 8 * ScreenDrawer.scale, Screen.height - 75 * ScreenDrawer.scale + k * 3 * ScreenDrawer.scale + 10 * ScreenDrawer.scale, 42 * ScreenDrawer.scale, 39 * ScreenDrawer.scale), hicon1Img);
         }
 
 
         if (k != 0)
         {
-          GUI.DrawTexture(new Rect(temp + h * ScreenDrawer.z + k * 2 * ScreenDrawer.z + 8 * ScreenDrawer.z, Screen.height - 75 * ScreenDrawer.z + k * 3 * ScreenDrawer.z + 10 * ScreenDrawer.z, 42 * ScreenDrawer.z, 39 * ScreenDrawer.z), hicon2Img);
+          GUI.DrawTexture(new Rect(temp + h * ScreenDrawer.scale + k * 2 * ScreenDrawer.scale + 8 * ScreenDrawer.scale, Screen.height - 75 * ScreenDrawer.scale + k * 3 * ScreenDrawer.scale + 10 * ScreenDrawer.scale, 42 * ScreenDrawer.scale, 39 * ScreenDrawer.scale), hicon2Img);
         }
       }
     }
@@ -139,8 +139,8 @@ public partial class Game : MonoBehaviour
     }
     else
     {
-      ScreenDrawer.drawTile(ctrlImg1, (int)(40 * ScreenDrawer.z), (int)(ScreenDrawer.h - ctrlImg1.height - 20 * ScreenDrawer.z), ctrlImg1.width / 5, ctrlImg1.height, ctrlFid);
-      ScreenDrawer.drawTile(rushImg1, (int)(ScreenDrawer.w - rushImg1.width / 2 - 30 * ScreenDrawer.z), (int)(ScreenDrawer.h - rushImg1.height - 40 * ScreenDrawer.z), rushImg1.width / 2, rushImg1.height, rushFid);
+      ScreenDrawer.drawTile(ctrlImg1, (int)(40 * ScreenDrawer.scale), (int)(ScreenDrawer.h - ctrlImg1.height - 20 * ScreenDrawer.scale), ctrlImg1.width / 5, ctrlImg1.height, ctrlFid);
+      ScreenDrawer.drawTile(rushImg1, (int)(ScreenDrawer.w - rushImg1.width / 2 - 30 * ScreenDrawer.scale), (int)(ScreenDrawer.h - rushImg1.height - 40 * ScreenDrawer.scale), rushImg1.width / 2, rushImg1.height, rushFid);
     }
 
     // Counts OnGUI calls, not frames or seconds. Unity can call OnGUI several times per frame, so
@@ -152,18 +152,18 @@ public partial class Game : MonoBehaviour
     if (ScreenDrawer.w > 960)
     {
       // 力度
-      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 - 63 * ScreenDrawer.z, ScreenDrawer.h - rushImg.height - 72 * ScreenDrawer.z, power36Img[0].width * ScreenDrawer.z, power36Img[0].height * ScreenDrawer.z), power36Img[(int)(hPower[0] / 3.0f)]);
-      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 + 75 * ScreenDrawer.z, ScreenDrawer.h - rushImg.height - 126 * ScreenDrawer.z, powerImgNum[0].width * ScreenDrawer.z, powerImgNum[0].height * ScreenDrawer.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 - 63 * ScreenDrawer.scale, ScreenDrawer.h - rushImg.height - 72 * ScreenDrawer.scale, power36Img[0].width * ScreenDrawer.scale, power36Img[0].height * ScreenDrawer.scale), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 + 75 * ScreenDrawer.scale, ScreenDrawer.h - rushImg.height - 126 * ScreenDrawer.scale, powerImgNum[0].width * ScreenDrawer.scale, powerImgNum[0].height * ScreenDrawer.scale), powerImgNum[(int)(hPower[0] / 3.0f)]);
     }
     else if (ScreenDrawer.w > 500)
     {
-      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 - 61 * ScreenDrawer.z, ScreenDrawer.h - rushImg.height - 71 * ScreenDrawer.z, power36Img[0].width * ScreenDrawer.z, power36Img[0].height * ScreenDrawer.z), power36Img[(int)(hPower[0] / 3.0f)]);
-      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 + 75 * ScreenDrawer.z, ScreenDrawer.h - rushImg.height - 126 * ScreenDrawer.z, powerImgNum[0].width * ScreenDrawer.z, powerImgNum[0].height * ScreenDrawer.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 - 61 * ScreenDrawer.scale, ScreenDrawer.h - rushImg.height - 71 * ScreenDrawer.scale, power36Img[0].width * ScreenDrawer.scale, power36Img[0].height * ScreenDrawer.scale), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg.width / 2 + 75 * ScreenDrawer.scale, ScreenDrawer.h - rushImg.height - 126 * ScreenDrawer.scale, powerImgNum[0].width * ScreenDrawer.scale, powerImgNum[0].height * ScreenDrawer.scale), powerImgNum[(int)(hPower[0] / 3.0f)]);
     }
     else
     {
-      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg1.width / 2 - 60 * ScreenDrawer.z, ScreenDrawer.h - rushImg1.height - 71 * ScreenDrawer.z, power36Img[0].width * ScreenDrawer.z, power36Img[0].height * ScreenDrawer.z), power36Img[(int)(hPower[0] / 3.0f)]);
-      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg1.width / 2 + 75 * ScreenDrawer.z, ScreenDrawer.h - rushImg1.height - 126 * ScreenDrawer.z, powerImgNum[0].width * ScreenDrawer.z, powerImgNum[0].height * ScreenDrawer.z), powerImgNum[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg1.width / 2 - 60 * ScreenDrawer.scale, ScreenDrawer.h - rushImg1.height - 71 * ScreenDrawer.scale, power36Img[0].width * ScreenDrawer.scale, power36Img[0].height * ScreenDrawer.scale), power36Img[(int)(hPower[0] / 3.0f)]);
+      GUI.DrawTexture(new Rect(ScreenDrawer.w - rushImg1.width / 2 + 75 * ScreenDrawer.scale, ScreenDrawer.h - rushImg1.height - 126 * ScreenDrawer.scale, powerImgNum[0].width * ScreenDrawer.scale, powerImgNum[0].height * ScreenDrawer.scale), powerImgNum[(int)(hPower[0] / 3.0f)]);
     }
 
     // The countdown runs while readyTimes is under RTMAX. It is split into five equal slices by
@@ -189,7 +189,7 @@ public partial class Game : MonoBehaviour
 
       if (readyTimes >= 0 && readyTimes < RTMAX / 5 * 1)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), readyImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.scale) / 2, Screen.height - moveTimes * ScreenDrawer.scale, 185 * ScreenDrawer.scale, 80 * ScreenDrawer.scale), readyImg);
         // On the last call of each slice moveTimes goes back to 0, so the next image starts again
         // from the bottom edge.
         if (readyTimes == RTMAX / 5 * 1 - 1)
@@ -199,7 +199,7 @@ public partial class Game : MonoBehaviour
       }
       else if (readyTimes >= RTMAX / 5 * 1 && readyTimes < RTMAX / 5 * 2)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), oneImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.scale) / 2, Screen.height - moveTimes * ScreenDrawer.scale, 185 * ScreenDrawer.scale, 80 * ScreenDrawer.scale), oneImg);
         if (readyTimes == RTMAX / 5 * 2 - 1)
         {
           moveTimes = 0;
@@ -207,7 +207,7 @@ public partial class Game : MonoBehaviour
       }
       else if (readyTimes >= RTMAX / 5 * 2 && readyTimes < RTMAX / 5 * 3)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), twoImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.scale) / 2, Screen.height - moveTimes * ScreenDrawer.scale, 185 * ScreenDrawer.scale, 80 * ScreenDrawer.scale), twoImg);
         if (readyTimes == RTMAX / 5 * 3 - 1)
         {
           moveTimes = 0;
@@ -215,7 +215,7 @@ public partial class Game : MonoBehaviour
       }
       else if (readyTimes >= RTMAX / 5 * 3 && readyTimes < RTMAX / 5 * 4)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), threeImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.scale) / 2, Screen.height - moveTimes * ScreenDrawer.scale, 185 * ScreenDrawer.scale, 80 * ScreenDrawer.scale), threeImg);
         if (readyTimes == RTMAX / 5 * 4 - 1)
         {
           moveTimes = 0;
@@ -223,7 +223,7 @@ public partial class Game : MonoBehaviour
       }
       else if (readyTimes >= RTMAX / 5 * 4 && readyTimes < RTMAX / 5 * 5)
       {
-        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.z) / 2, Screen.height - moveTimes * ScreenDrawer.z, 185 * ScreenDrawer.z, 80 * ScreenDrawer.z), goImg);
+        GUI.DrawTexture(new Rect((Screen.width - readyImg.width * ScreenDrawer.scale) / 2, Screen.height - moveTimes * ScreenDrawer.scale, 185 * ScreenDrawer.scale, 80 * ScreenDrawer.scale), goImg);
         // The gStart guard makes the race start only once during the go slice. It sets all runners
         // moving and records startTime once.
         if (!gStart)
@@ -245,7 +245,7 @@ public partial class Game : MonoBehaviour
     // 已经操作过并获得力度
     if (hPower[0] >= 30 && hPower[0] <= 36)
     {
-      GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), hsImg);
+      GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.scale + 11 * ScreenDrawer.scale, 22 * ScreenDrawer.scale, 117 * ScreenDrawer.scale, 129 * ScreenDrawer.scale), hsImg);
     }
     if (hPower[0] >= 12 && hPower[0] < 30)
     {
@@ -256,14 +256,14 @@ public partial class Game : MonoBehaviour
       Drawhs2();
     }
 
-    GUI.DrawTexture(new Rect(10 * ScreenDrawer.z, 15 * ScreenDrawer.z, 250 * ScreenDrawer.z, 110 * ScreenDrawer.z), tdImg);
+    GUI.DrawTexture(new Rect(10 * ScreenDrawer.scale, 15 * ScreenDrawer.scale, 250 * ScreenDrawer.scale, 110 * ScreenDrawer.scale), tdImg);
     // Money, food, time and distance are drawn only during the Repaint event, not during layout or
     // input passes.
     if (Event.current.type == EventType.Repaint)
     {
 
       // Centers a 400 px-wide block that holds money on the left and food on the right.
-      x = (Screen.width - 400 * ScreenDrawer.z) / 2;
+      x = (Screen.width - 400 * ScreenDrawer.scale) / 2;
       if (ScreenDrawer.w > 500)
       {
         ScreenDrawer.drawImage(dollerImg, (int)x, 20);
@@ -273,11 +273,11 @@ public partial class Game : MonoBehaviour
         ScreenDrawer.drawNumberString(num1Img, (int)(x + 290), 28, myFood + "", -2);
       } else
       {
-        ScreenDrawer.drawImage1(dollerImg, (int)x, (int)(20 * ScreenDrawer.z));
-        ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 50 * ScreenDrawer.z), (int)(28 * ScreenDrawer.z), myMoney + "", -2);
+        ScreenDrawer.drawImage1(dollerImg, (int)x, (int)(20 * ScreenDrawer.scale));
+        ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 50 * ScreenDrawer.scale), (int)(28 * ScreenDrawer.scale), myMoney + "", -2);
 
-        ScreenDrawer.drawImage1(foodImg, (int)(x + 300 * ScreenDrawer.z), (int)(20 * ScreenDrawer.z));
-        ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 350 * ScreenDrawer.z), (int)(28 * ScreenDrawer.z), myFood + "", -2);
+        ScreenDrawer.drawImage1(foodImg, (int)(x + 300 * ScreenDrawer.scale), (int)(20 * ScreenDrawer.scale));
+        ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 350 * ScreenDrawer.scale), (int)(28 * ScreenDrawer.scale), myFood + "", -2);
       }
 
       // The timestamp difference is treated as seconds. For example, 125 s gives mm = 2 and ss =
@@ -329,25 +329,25 @@ public partial class Game : MonoBehaviour
 
       if (ScreenDrawer.w > 500)
       {
-        ScreenDrawer.drawNumberString(num2Img, (int)(130 * ScreenDrawer.z - 12), (int)(35 * ScreenDrawer.z - 1), ggg, -2);
-        ScreenDrawer.drawNumberString(num2Img, (int)(190 * ScreenDrawer.z - 4), (int)(35 * ScreenDrawer.z - 1), hhh + "", -2);
+        ScreenDrawer.drawNumberString(num2Img, (int)(130 * ScreenDrawer.scale - 12), (int)(35 * ScreenDrawer.scale - 1), ggg, -2);
+        ScreenDrawer.drawNumberString(num2Img, (int)(190 * ScreenDrawer.scale - 4), (int)(35 * ScreenDrawer.scale - 1), hhh + "", -2);
 
-        ScreenDrawer.drawImage(mhImg, (int)(4 + 173 * ScreenDrawer.z - 8), (int)(35 * ScreenDrawer.z - 1));
+        ScreenDrawer.drawImage(mhImg, (int)(4 + 173 * ScreenDrawer.scale - 8), (int)(35 * ScreenDrawer.scale - 1));
         // Clamping z to the stage length keeps the remaining distance from going negative after
         // the line.
         if (x > hStageM[hStage - 1])
           x = hStageM[hStage - 1];
-        ScreenDrawer.drawNumberString(num3Img, (int)(130 * ScreenDrawer.z - 8), (int)(78 * ScreenDrawer.z - 1), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
+        ScreenDrawer.drawNumberString(num3Img, (int)(130 * ScreenDrawer.scale - 8), (int)(78 * ScreenDrawer.scale - 1), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
       }
       else
       {
-        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(130 * ScreenDrawer.z), (int)(35 * ScreenDrawer.z), ggg, -2);
-        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(190 * ScreenDrawer.z), (int)(35 * ScreenDrawer.z), hhh + "", -2);
+        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(130 * ScreenDrawer.scale), (int)(35 * ScreenDrawer.scale), ggg, -2);
+        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(190 * ScreenDrawer.scale), (int)(35 * ScreenDrawer.scale), hhh + "", -2);
 
-        ScreenDrawer.drawImage1(mhImg, (int)(173 * ScreenDrawer.z), (int)(35 * ScreenDrawer.z));
+        ScreenDrawer.drawImage1(mhImg, (int)(173 * ScreenDrawer.scale), (int)(35 * ScreenDrawer.scale));
         if (x > hStageM[hStage - 1])
           x = hStageM[hStage - 1];
-        ScreenDrawer.drawNumberString(num3Imgsmall, (int)(130 * ScreenDrawer.z), (int)(78 * ScreenDrawer.z), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
+        ScreenDrawer.drawNumberString(num3Imgsmall, (int)(130 * ScreenDrawer.scale), (int)(78 * ScreenDrawer.scale), UnityBuiltins.parseInt(hStageM[hStage - 1] - x) + "", -2);
       }
     }
 
@@ -357,10 +357,10 @@ public partial class Game : MonoBehaviour
       if (!(hHorse[0].position.z <= 100))
       {
         // The box extends 50 px past every edge so the dimmed backdrop covers the whole screen.
-        GUI.Box(new Rect((float)(-50 * ScreenDrawer.z), (float)(-50 * ScreenDrawer.z), (float)(ScreenDrawer.w + 100 * ScreenDrawer.z), (float)(ScreenDrawer.h + 100 * ScreenDrawer.z)), "");
+        GUI.Box(new Rect((float)(-50 * ScreenDrawer.scale), (float)(-50 * ScreenDrawer.scale), (float)(ScreenDrawer.w + 100 * ScreenDrawer.scale), (float)(ScreenDrawer.h + 100 * ScreenDrawer.scale)), "");
 
-        x = (Screen.width - resultImg.width * ScreenDrawer.z) / 2;
-        float resulty = (Screen.height - resultImg.height * ScreenDrawer.z) / 2;
+        x = (Screen.width - resultImg.width * ScreenDrawer.scale) / 2;
+        float resulty = (Screen.height - resultImg.height * ScreenDrawer.scale) / 2;
         // First phase: the finish image rises. It slows to 1 px per call within a band around
         // mid-screen, and ends once overTimes reaches the screen height.
         if (overTimes < Screen.height)
@@ -379,17 +379,17 @@ public partial class Game : MonoBehaviour
           }
           else
           {
-            ScreenDrawer.drawImage1(finishImg, (int)((Screen.width - finishImg.width * ScreenDrawer.z) / 2), (int)((Screen.height - overTimes * ScreenDrawer.z)));
+            ScreenDrawer.drawImage1(finishImg, (int)((Screen.width - finishImg.width * ScreenDrawer.scale) / 2), (int)((Screen.height - overTimes * ScreenDrawer.scale)));
           }
         }
         else
         {
           // Second phase: the panel slides up from below as overTimes keeps growing. It stops 50 *
-          // ScreenDrawer.z above the vertically centered position.
+          // ScreenDrawer.scale above the vertically centered position.
           overTimes = (int)(overTimes + 20 * gameSpeed);
-          resulty += Screen.height - (overTimes * ScreenDrawer.z - Screen.height);
-          if (resulty < (Screen.height - resultImg.height * ScreenDrawer.z) / 2 - 50 * ScreenDrawer.z)
-            resulty = (Screen.height - resultImg.height * ScreenDrawer.z) / 2 - 50 * ScreenDrawer.z;
+          resulty += Screen.height - (overTimes * ScreenDrawer.scale - Screen.height);
+          if (resulty < (Screen.height - resultImg.height * ScreenDrawer.scale) / 2 - 50 * ScreenDrawer.scale)
+            resulty = (Screen.height - resultImg.height * ScreenDrawer.scale) / 2 - 50 * ScreenDrawer.scale;
           if (ScreenDrawer.w > 500)
           {
             // Ranks above 3 count as a loss and use the losing panel.
@@ -416,9 +416,9 @@ public partial class Game : MonoBehaviour
             {
               ScreenDrawer.drawImage1(resultImg, (int)x, (int)resulty);
             }
-            ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 118 * ScreenDrawer.z), (int)(resulty + 224 * ScreenDrawer.z), getMoney + "", -2);
-            ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 345 * ScreenDrawer.z), (int)(resulty + 224 * ScreenDrawer.z), getPts + "", -2);
-            ScreenDrawer.drawImage1(sortImg[(int)(hMySort - 1)], (int)(20 + x + (resultImg.width * ScreenDrawer.z - 320 * ScreenDrawer.z) / 2), (int)(resulty + 75 * ScreenDrawer.z));
+            ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 118 * ScreenDrawer.scale), (int)(resulty + 224 * ScreenDrawer.scale), getMoney + "", -2);
+            ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 345 * ScreenDrawer.scale), (int)(resulty + 224 * ScreenDrawer.scale), getPts + "", -2);
+            ScreenDrawer.drawImage1(sortImg[(int)(hMySort - 1)], (int)(20 + x + (resultImg.width * ScreenDrawer.scale - 320 * ScreenDrawer.scale) / 2), (int)(resulty + 75 * ScreenDrawer.scale));
           }
 
           if (hMySort > 3)
@@ -426,7 +426,7 @@ public partial class Game : MonoBehaviour
             if (ScreenDrawer.w > 500)
               ScreenDrawer.drawImage(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 - 60), (int)(resulty + 130));
             else
-              ScreenDrawer.drawImage1(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 * ScreenDrawer.z), (int)(resulty + 130 * ScreenDrawer.z));
+              ScreenDrawer.drawImage1(failedImg, (int)(x + (resultImg.width - failedImg.width) / 2 * ScreenDrawer.scale), (int)(resulty + 130 * ScreenDrawer.scale));
           }
           else
           {
@@ -437,7 +437,7 @@ public partial class Game : MonoBehaviour
             }
             else
             {
-              ScreenDrawer.drawTile(winsImg1, (int)(x + (resultImg.width * ScreenDrawer.z - 110 * ScreenDrawer.z) / 2), (int)(resulty + 125 * ScreenDrawer.z), (int)(110 * ScreenDrawer.z), (int)(100 * ScreenDrawer.z), hMySort - 1);
+              ScreenDrawer.drawTile(winsImg1, (int)(x + (resultImg.width * ScreenDrawer.scale - 110 * ScreenDrawer.scale) / 2), (int)(resulty + 125 * ScreenDrawer.scale), (int)(110 * ScreenDrawer.scale), (int)(100 * ScreenDrawer.scale), hMySort - 1);
             }
           }
 
@@ -479,7 +479,7 @@ public partial class Game : MonoBehaviour
           {
             if (ScreenDrawer.w >= 800)
             {
-              if (GUI.Button(new Rect(x + money * ScreenDrawer.z + 80 * ScreenDrawer.z - 100, resulty + resultImg.height * ScreenDrawer.z + 20 + 20 * ScreenDrawer.z, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[119]))
+              if (GUI.Button(new Rect(x + money * ScreenDrawer.scale + 80 * ScreenDrawer.scale - 100, resulty + resultImg.height * ScreenDrawer.scale + 20 + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[119]))
               {
                 Debug.LogError("hihi");
                 buttonAudio();
@@ -504,8 +504,8 @@ public partial class Game : MonoBehaviour
             }
             else
             {
-              if (GUI.Button(new Rect((Screen.width - resultImg.width * ScreenDrawer.z) / 2,
-                                      resulty + resultImg.height * ScreenDrawer.z + 20 * ScreenDrawer.z - 10, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[119]))
+              if (GUI.Button(new Rect((Screen.width - resultImg.width * ScreenDrawer.scale) / 2,
+                                      resulty + resultImg.height * ScreenDrawer.scale + 20 * ScreenDrawer.scale - 10, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[119]))
               {
                 Debug.LogError("hihi");
 
@@ -530,16 +530,16 @@ public partial class Game : MonoBehaviour
             }
 
             // After a win the retry button sits 240 units across and the home button shifts down
-            // by 70 * ScreenDrawer.z.
+            // by 70 * ScreenDrawer.scale.
             move_x = 240;
-            nnn2 = (int)(money * ScreenDrawer.z + 140 * ScreenDrawer.z);
-            mm = (int)(70 * ScreenDrawer.z);
+            nnn2 = (int)(money * ScreenDrawer.scale + 140 * ScreenDrawer.scale);
+            mm = (int)(70 * ScreenDrawer.scale);
           }
           else
           {
             move_x = 240;
-            nnn2 = (int)(money * ScreenDrawer.z + 20 * ScreenDrawer.z);
-            mm = (int)(0 * ScreenDrawer.z);
+            nnn2 = (int)(money * ScreenDrawer.scale + 20 * ScreenDrawer.scale);
+            mm = (int)(0 * ScreenDrawer.scale);
 
             // The gift offer appears only if the gift was never bought, there are at least 3
             // recorded fails, and the selected stage is below 5.
@@ -563,7 +563,7 @@ public partial class Game : MonoBehaviour
                     nnn = 60;
                     idbug = 0;
                   }
-                  if (GUI.Button(new Rect(nnn + x + money * ScreenDrawer.z + 60 * ScreenDrawer.z - 60, idbug + resulty + resultImg.height * ScreenDrawer.z + 90 * ScreenDrawer.z, 350 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[121]))
+                  if (GUI.Button(new Rect(nnn + x + money * ScreenDrawer.scale + 60 * ScreenDrawer.scale - 60, idbug + resulty + resultImg.height * ScreenDrawer.scale + 90 * ScreenDrawer.scale, 350 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[121]))
                   {
                     Debug.LogError("hihi");
 
@@ -588,7 +588,7 @@ public partial class Game : MonoBehaviour
             idbug = -30;
           }
 
-          if (GUI.Button(new Rect(temp + x + move_x * ScreenDrawer.z + 60 * ScreenDrawer.z + 30 - 40, idbug + resulty + resultImg.height * ScreenDrawer.z + 20 + 20 * ScreenDrawer.z, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[120]))
+          if (GUI.Button(new Rect(temp + x + move_x * ScreenDrawer.scale + 60 * ScreenDrawer.scale + 30 - 40, idbug + resulty + resultImg.height * ScreenDrawer.scale + 20 + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[120]))
           {
             Debug.LogError("hihi");
 
@@ -904,7 +904,7 @@ public partial class Game : MonoBehaviour
             }
           }
 
-          if (GUI.Button(new Rect(idbug + x + nnn2 + 60 * ScreenDrawer.z - myGet, temp + resulty + resultImg.height * ScreenDrawer.z + mm + 20 * ScreenDrawer.z, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[117]))
+          if (GUI.Button(new Rect(idbug + x + nnn2 + 60 * ScreenDrawer.scale - myGet, temp + resulty + resultImg.height * ScreenDrawer.scale + mm + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[117]))
           {
             buttonAudio();
 
@@ -924,15 +924,15 @@ public partial class Game : MonoBehaviour
       GUI.Box(new Rect((float)(-50), (float)(-50), (float)(ScreenDrawer.w + 100), (float)(ScreenDrawer.h + 100)), "");
       if (ScreenDrawer.w > 500)
       {
-        GUI.Label(new Rect((ScreenDrawer.w - 150) / 2, ScreenDrawer.h / 2 - 50, 150 * ScreenDrawer.z, 36), MainScene.txts[116]);
+        GUI.Label(new Rect((ScreenDrawer.w - 150) / 2, ScreenDrawer.h / 2 - 50, 150 * ScreenDrawer.scale, 36), MainScene.txts[116]);
 
-        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.z) / 2, ScreenDrawer.h / 2 + 20 * ScreenDrawer.z, 150 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[117]))
+        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.scale) / 2, ScreenDrawer.h / 2 + 20 * ScreenDrawer.scale, 150 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[117]))
         {
           Debug.LogError("hihi");
           buttonAudio();
           Application.LoadLevel(0);
         }
-        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.z) / 2 + 300 * ScreenDrawer.z, ScreenDrawer.h / 2 + 20 * ScreenDrawer.z, 150 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[118]))
+        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.scale) / 2 + 300 * ScreenDrawer.scale, ScreenDrawer.h / 2 + 20 * ScreenDrawer.scale, 150 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[118]))
         {
           Debug.LogError("hihi");
           buttonAudio();
@@ -941,15 +941,15 @@ public partial class Game : MonoBehaviour
       }
       else
       {
-        GUI.Label(new Rect((ScreenDrawer.w - 150 * ScreenDrawer.z) / 2, ScreenDrawer.h / 2 - 50 * ScreenDrawer.z, 150 * ScreenDrawer.z, 36), MainScene.txts[116]);
+        GUI.Label(new Rect((ScreenDrawer.w - 150 * ScreenDrawer.scale) / 2, ScreenDrawer.h / 2 - 50 * ScreenDrawer.scale, 150 * ScreenDrawer.scale, 36), MainScene.txts[116]);
 
-        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.z) / 2, ScreenDrawer.h / 2 + 20 * ScreenDrawer.z, 150 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[117]))
+        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.scale) / 2, ScreenDrawer.h / 2 + 20 * ScreenDrawer.scale, 150 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[117]))
         {
           Debug.LogError("hihi");
           buttonAudio();
           Application.LoadLevel(0);
         }
-        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.z) / 2 + 300 * ScreenDrawer.z, ScreenDrawer.h / 2 + 20 * ScreenDrawer.z, 150 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[118]))
+        if (GUI.Button(new Rect((ScreenDrawer.w - 450 * ScreenDrawer.scale) / 2 + 300 * ScreenDrawer.scale, ScreenDrawer.h / 2 + 20 * ScreenDrawer.scale, 150 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[118]))
         {
           Debug.LogError("hihi");
           buttonAudio();
@@ -966,7 +966,7 @@ public partial class Game : MonoBehaviour
       {
         Application.LoadLevel(0);
       }
-      GUI.Label(new Rect((ScreenDrawer.w - 200 * ScreenDrawer.z) / 2, 55 * ScreenDrawer.z, 200 * ScreenDrawer.z, 38), MainScene.txts[162]);
+      GUI.Label(new Rect((ScreenDrawer.w - 200 * ScreenDrawer.scale) / 2, 55 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 38), MainScene.txts[162]);
     }
   }
 }

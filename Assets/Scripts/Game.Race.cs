@@ -204,7 +204,7 @@ public partial class Game : UnityEngine.MonoBehaviour {
 
     /// <summary>
     /// dy is measured from the top of the screen. Screens wider than 500 use fixed pixel hit boxes,
-    /// while narrower ones scale the boxes by ScreenDrawer.z. rushTouched stops a held touch from firing a
+    /// while narrower ones scale the boxes by ScreenDrawer.scale. rushTouched stops a held touch from firing a
     /// second rush.
     /// </summary>
     public virtual void touchPressed(int dx, int dy) {
@@ -218,12 +218,12 @@ public partial class Game : UnityEngine.MonoBehaviour {
                 isPause = true;
             }
         } else {
-            if(dx > ScreenDrawer.w - rushImg.width*ScreenDrawer.z/2 - 45*ScreenDrawer.z && dy > ScreenDrawer.h - rushImg.height*ScreenDrawer.z - 60*ScreenDrawer.z && rushTouched==false) {
+            if(dx > ScreenDrawer.w - rushImg.width*ScreenDrawer.scale/2 - 45*ScreenDrawer.scale && dy > ScreenDrawer.h - rushImg.height*ScreenDrawer.scale - 60*ScreenDrawer.scale && rushTouched==false) {
                 rushFid = 1;
                 rushSpeed();
                 rushTouched = true;
             }
-            if(dx > ScreenDrawer.w - pauseImg.width*ScreenDrawer.z - 15*ScreenDrawer.z && dy > 150*ScreenDrawer.z && dy < 210*ScreenDrawer.z) {
+            if(dx > ScreenDrawer.w - pauseImg.width*ScreenDrawer.scale - 15*ScreenDrawer.scale && dy > 150*ScreenDrawer.scale && dy < 210*ScreenDrawer.scale) {
                 isPause = true;
             }
         }
@@ -252,9 +252,9 @@ public partial class Game : UnityEngine.MonoBehaviour {
     public virtual void touchMoved(int dx, int dy) {
         if(dx < 250) {
             isCtrlMode = true;
-            float e = dy - (ScreenDrawer.h - 188*ScreenDrawer.z - 20*ScreenDrawer.z);
-            // The 188 * ScreenDrawer.z high strip is split into five bands.
-            float s = 188*ScreenDrawer.z/5;
+            float e = dy - (ScreenDrawer.h - 188*ScreenDrawer.scale - 20*ScreenDrawer.scale);
+            // The 188 * ScreenDrawer.scale high strip is split into five bands.
+            float s = 188*ScreenDrawer.scale/5;
             int i = UnityScript.Lang.UnityBuiltins.parseInt(e/s);
             ctrlFid = i;
             if(ctrlFid < 0) {
@@ -500,7 +500,7 @@ public partial class Game : UnityEngine.MonoBehaviour {
     /// <summary>
     /// Picks the GUI skin by screen width and sizes the window font and offset on the other skin.
     /// The gift texture is loaded once, then a window 1.5x its size is centred on screen. Wide
-    /// screens shift it down by 80 * ScreenDrawer.z.
+    /// screens shift it down by 80 * ScreenDrawer.scale.
     /// </summary>
     public virtual void openWindow1() {
         if(ScreenDrawer.w < 500) {
@@ -522,16 +522,16 @@ public partial class Game : UnityEngine.MonoBehaviour {
             if(giftpic == null) {
                 giftpic = ((UnityEngine.Texture2D) (UnityEngine.Resources.Load("GUI/giftpic1", typeof(UnityEngine.Texture2D))));
             }
-            awx = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.z*1.5f))/2));
-            awy = ((int) (((ScreenDrawer.h-(giftpic.height*ScreenDrawer.z*1.5f))/2)+(80*ScreenDrawer.z)));
-            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*ScreenDrawer.z*1.5f, giftpic.height*ScreenDrawer.z*1.5f), windowId => DoWindow1(), giftpic);
+            awx = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.scale*1.5f))/2));
+            awy = ((int) (((ScreenDrawer.h-(giftpic.height*ScreenDrawer.scale*1.5f))/2)+(80*ScreenDrawer.scale)));
+            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*ScreenDrawer.scale*1.5f, giftpic.height*ScreenDrawer.scale*1.5f), windowId => DoWindow1(), giftpic);
         } else {
             if(giftpic == null) {
                 giftpic = ((UnityEngine.Texture2D) (UnityEngine.Resources.Load("GUI/giftpic1", typeof(UnityEngine.Texture2D))));
             }
-            awx = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.z*1.5f))/2));
-            awy = ((int) ((ScreenDrawer.h-(giftpic.height*ScreenDrawer.z*1.5f))/2));
-            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*ScreenDrawer.z*1.5f, giftpic.height*ScreenDrawer.z*1.5f), windowId => DoWindow1(), giftpic);
+            awx = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.scale*1.5f))/2));
+            awy = ((int) ((ScreenDrawer.h-(giftpic.height*ScreenDrawer.scale*1.5f))/2));
+            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*ScreenDrawer.scale*1.5f, giftpic.height*ScreenDrawer.scale*1.5f), windowId => DoWindow1(), giftpic);
         }
     }
 

@@ -148,15 +148,15 @@ public partial class Game : MonoBehaviour
         // An index past the cases handled here draws nothing for that frame.
         if (this.indexOfImg == 0)
         {
-            ScreenDrawer.drawImage3(this.fingerone[0], 0, (int)(ScreenDrawer.h - this.ctrlImg.height * ScreenDrawer.z));
+            ScreenDrawer.drawImage3(this.fingerone[0], 0, (int)(ScreenDrawer.h - this.ctrlImg.height * ScreenDrawer.scale));
         }
         else if (this.indexOfImg == 1)
         {
-            ScreenDrawer.drawImage3(this.fingerone[1], 0, (int)(ScreenDrawer.h - (this.ctrlImg.height) * ScreenDrawer.z));
+            ScreenDrawer.drawImage3(this.fingerone[1], 0, (int)(ScreenDrawer.h - (this.ctrlImg.height) * ScreenDrawer.scale));
         }
         else if (this.indexOfImg == 2)
         {
-            ScreenDrawer.drawImage3(this.fingerone[2], 0, (int)(ScreenDrawer.h - (this.ctrlImg.height) * ScreenDrawer.z));
+            ScreenDrawer.drawImage3(this.fingerone[2], 0, (int)(ScreenDrawer.h - (this.ctrlImg.height) * ScreenDrawer.scale));
         }
     }
 
@@ -165,11 +165,11 @@ public partial class Game : MonoBehaviour
     {
         if (this.indexOfImg1 == 0)
         {
-            ScreenDrawer.drawImage3(this.fingertwo[0], (int)(ScreenDrawer.w - this.rushImg.width * ScreenDrawer.z / 2 - 30 * ScreenDrawer.z), (int)(ScreenDrawer.h - (this.rushImg.height) * ScreenDrawer.z - 40 * ScreenDrawer.z));
+            ScreenDrawer.drawImage3(this.fingertwo[0], (int)(ScreenDrawer.w - this.rushImg.width * ScreenDrawer.scale / 2 - 30 * ScreenDrawer.scale), (int)(ScreenDrawer.h - (this.rushImg.height) * ScreenDrawer.scale - 40 * ScreenDrawer.scale));
         }
         else if (this.indexOfImg1 == 1)
         {
-            ScreenDrawer.drawImage3(this.fingertwo[1], (int)(ScreenDrawer.w - this.rushImg.width * ScreenDrawer.z / 2 - 30 * ScreenDrawer.z), (int)(ScreenDrawer.h - (this.rushImg.height) * ScreenDrawer.z - 40 * ScreenDrawer.z));
+            ScreenDrawer.drawImage3(this.fingertwo[1], (int)(ScreenDrawer.w - this.rushImg.width * ScreenDrawer.scale / 2 - 30 * ScreenDrawer.scale), (int)(ScreenDrawer.h - (this.rushImg.height) * ScreenDrawer.scale - 40 * ScreenDrawer.scale));
         }
     }
 
@@ -179,15 +179,15 @@ public partial class Game : MonoBehaviour
     {
         if (this.indexOfImg2 == 0)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg1[0]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.scale + 11 * ScreenDrawer.scale, 22 * ScreenDrawer.scale, 117 * ScreenDrawer.scale, 129 * ScreenDrawer.scale), this.hsImg1[0]);
         }
         else if (this.indexOfImg2 == 1)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg1[1]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.scale + 11 * ScreenDrawer.scale, 22 * ScreenDrawer.scale, 117 * ScreenDrawer.scale, 129 * ScreenDrawer.scale), this.hsImg1[1]);
         }
         else if (this.indexOfImg2 == 2)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg1[2]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.scale + 11 * ScreenDrawer.scale, 22 * ScreenDrawer.scale, 117 * ScreenDrawer.scale, 129 * ScreenDrawer.scale), this.hsImg1[2]);
         }
     }
 
@@ -195,19 +195,19 @@ public partial class Game : MonoBehaviour
     {
         if (this.indexOfImg3 == 0)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg2[0]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.scale + 11 * ScreenDrawer.scale, 22 * ScreenDrawer.scale, 117 * ScreenDrawer.scale, 129 * ScreenDrawer.scale), this.hsImg2[0]);
         }
         else if (this.indexOfImg3 == 1)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg2[1]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.scale + 11 * ScreenDrawer.scale, 22 * ScreenDrawer.scale, 117 * ScreenDrawer.scale, 129 * ScreenDrawer.scale), this.hsImg2[1]);
         }
         else if (this.indexOfImg3 == 2)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg2[2]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.scale + 11 * ScreenDrawer.scale, 22 * ScreenDrawer.scale, 117 * ScreenDrawer.scale, 129 * ScreenDrawer.scale), this.hsImg2[2]);
         }
         else if (this.indexOfImg3 == 3)
         {
-            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.z + 11 * ScreenDrawer.z, 22 * ScreenDrawer.z, 117 * ScreenDrawer.z, 129 * ScreenDrawer.z), this.hsImg2[3]);
+            GUI.DrawTexture(new Rect(Screen.width - 160 * ScreenDrawer.scale + 11 * ScreenDrawer.scale, 22 * ScreenDrawer.scale, 117 * ScreenDrawer.scale, 129 * ScreenDrawer.scale), this.hsImg2[3]);
         }
     }
 

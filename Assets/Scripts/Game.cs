@@ -696,17 +696,17 @@ public partial class Game : MonoBehaviour {
 		winW = 600;
 		winH = 590;
 		//2014Feb
-		MIN_WIN_OFFSET = (int)(15*ScreenDrawer.z);
+		MIN_WIN_OFFSET = (int)(15*ScreenDrawer.scale);
 		MID_WIN_OFFSET= MIN_WIN_OFFSET*3;
-		MAX_WIN_OFFSET = (int)(winW*ScreenDrawer.z + MIN_WIN_OFFSET);
+		MAX_WIN_OFFSET = (int)(winW*ScreenDrawer.scale + MIN_WIN_OFFSET);
 		winOffset = MAX_WIN_OFFSET;
 		// Centres the window on screen using ScreenDrawer.w and ScreenDrawer.h as the screen size.
-		awx = (int)((ScreenDrawer.w-winW)*ScreenDrawer.z/2);
-		awy = (int)((ScreenDrawer.h-winH)*ScreenDrawer.z/2);
+		awx = (int)((ScreenDrawer.w-winW)*ScreenDrawer.scale/2);
+		awy = (int)((ScreenDrawer.h-winH)*ScreenDrawer.scale/2);
 		//2014Feb
 		
-		BUTTON_W = (int)(200*ScreenDrawer.z);
-		BUTTON_H = (int)(60*ScreenDrawer.z);
+		BUTTON_W = (int)(200*ScreenDrawer.scale);
+		BUTTON_H = (int)(60*ScreenDrawer.scale);
 		
 		// The array is created only once. Any later call reuses it and just reassigns its six
 		// slots.

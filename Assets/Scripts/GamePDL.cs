@@ -96,11 +96,11 @@ public class GamePDL : MonoBehaviour
 
 	 public void OnGUI()
 	{
-		GUI.Label(new Rect(20 * ScreenDrawer.z, 35 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "My Money: "+Mycash.ToString());
-		GUI.Label(new Rect(20 * ScreenDrawer.z, 75 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "wo z: "+this.transform.position.z.ToString());
-		GUI.Label(new Rect(20 * ScreenDrawer.z, 115 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "wo x: "+horse1.position.x.ToString());
-		GUI.Label(new Rect(20 * ScreenDrawer.z, 155 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "droptime: "+droptime.ToString());
-		GUI.Label(new Rect(20 * ScreenDrawer.z, 195 * ScreenDrawer.z, 300 * ScreenDrawer.z, 36), "dizzytime: "+dizzytime.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.scale, 35 * ScreenDrawer.scale, 300 * ScreenDrawer.scale, 36), "My Money: "+Mycash.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.scale, 75 * ScreenDrawer.scale, 300 * ScreenDrawer.scale, 36), "wo z: "+this.transform.position.z.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.scale, 115 * ScreenDrawer.scale, 300 * ScreenDrawer.scale, 36), "wo x: "+horse1.position.x.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.scale, 155 * ScreenDrawer.scale, 300 * ScreenDrawer.scale, 36), "droptime: "+droptime.ToString());
+		GUI.Label(new Rect(20 * ScreenDrawer.scale, 195 * ScreenDrawer.scale, 300 * ScreenDrawer.scale, 36), "dizzytime: "+dizzytime.ToString());
 	}
 
 	public void initRoad()
@@ -278,9 +278,9 @@ public class GamePDL : MonoBehaviour
 		int aa = 0;
 		if (dx < 250) {
 			isCtrlMode = true;
-			float hh = dy - (ScreenDrawer.h - 188 * ScreenDrawer.z - 20 * ScreenDrawer.z);
-			// kk is a fifth of the 188 * z high strip.
-			float kk = 188 * ScreenDrawer.z / 5;
+			float hh = dy - (ScreenDrawer.h - 188 * ScreenDrawer.scale - 20 * ScreenDrawer.scale);
+			// kk is a fifth of the 188 * scale high strip.
+			float kk = 188 * ScreenDrawer.scale / 5;
 			// The band index is clamped to 0..4, but the up/down flags use the raw aa, so values
 			// outside the range still steer.
 			aa = (int)((int)((hh) / kk));

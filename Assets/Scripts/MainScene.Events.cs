@@ -140,10 +140,10 @@ public partial class MainScene : MonoBehaviour
       if ( MainScene.hitTimes > 0 ) {
         MainScene.hitTimes-- ; 
         if ( ScreenDrawer.w > 500 ) {
-          GUI.Box ( new Rect(( ( ScreenDrawer.w - 420 * ScreenDrawer.z ) / 2 ),( ScreenDrawer.h - 80 * ScreenDrawer.z ),( 420 * ScreenDrawer.z ),( 40 * ScreenDrawer.z ))  , MainScene.hitStr ) ; 
+          GUI.Box ( new Rect(( ( ScreenDrawer.w - 420 * ScreenDrawer.scale ) / 2 ),( ScreenDrawer.h - 80 * ScreenDrawer.scale ),( 420 * ScreenDrawer.scale ),( 40 * ScreenDrawer.scale ))  , MainScene.hitStr ) ; 
         }
         else {
-          GUI.Box ( new Rect(( ( ScreenDrawer.w - 420 * ScreenDrawer.z ) / 2 ),( ScreenDrawer.h - 80 * ScreenDrawer.z ),( 420 * ScreenDrawer.z ),( 60 * ScreenDrawer.z ))  , MainScene.hitStr ) ; 
+          GUI.Box ( new Rect(( ( ScreenDrawer.w - 420 * ScreenDrawer.scale ) / 2 ),( ScreenDrawer.h - 80 * ScreenDrawer.scale ),( 420 * ScreenDrawer.scale ),( 60 * ScreenDrawer.scale ))  , MainScene.hitStr ) ; 
         }
       }
     }
@@ -158,7 +158,7 @@ public partial class MainScene : MonoBehaviour
     }
     public virtual void touchPressed ( int dx , int dy ) {
       if ( MainScene.state == MainScene.ST_MAIN ) {
-        if ( dx > ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z && dx < ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z + this.start [ 0 ].width * 0.7f * ScreenDrawer.z && dy > 280 * ScreenDrawer.z && dy < 280 * ScreenDrawer.z + this.start [ 0 ].height * 0.7f * ScreenDrawer.z ) {
+        if ( dx > ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 10 * ScreenDrawer.scale && dx < ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 10 * ScreenDrawer.scale + this.start [ 0 ].width * 0.7f * ScreenDrawer.scale && dy > 280 * ScreenDrawer.scale && dy < 280 * ScreenDrawer.scale + this.start [ 0 ].height * 0.7f * ScreenDrawer.scale ) {
           MainScene.starttouched = true ; 
           this.buttonAudio (  ) ; 
           MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
@@ -174,9 +174,9 @@ public partial class MainScene : MonoBehaviour
             }
           }
           else {
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z - this.about [ 0 ].width * 0.9f * ScreenDrawer.z) ; 
-            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.z && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.z ) {
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale - this.about [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
+            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.scale) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
               MainScene.abouttouched = true ; 
               this.buttonAudio (  ) ; 
             }
@@ -190,18 +190,18 @@ public partial class MainScene : MonoBehaviour
             }
           }
           else {
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z) ; 
-            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.z ) {
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
+            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
               MainScene.moregamestouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
       }
       if ( MainScene.state == MainScene.ST_HORSE ) {
-        float leftx  = 10 * ScreenDrawer.z ; 
-        float rightx  = Screen.width - this.dlgImg.width * ScreenDrawer.z - 15 * ScreenDrawer.z ; 
-        if ( dx > leftx + 20 * ScreenDrawer.z && dx <= leftx + 100 * ScreenDrawer.z && dy > 160 * ScreenDrawer.z && dy < 250 * ScreenDrawer.z ) {
+        float leftx  = 10 * ScreenDrawer.scale ; 
+        float rightx  = Screen.width - this.dlgImg.width * ScreenDrawer.scale - 15 * ScreenDrawer.scale ; 
+        if ( dx > leftx + 20 * ScreenDrawer.scale && dx <= leftx + 100 * ScreenDrawer.scale && dy > 160 * ScreenDrawer.scale && dy < 250 * ScreenDrawer.scale ) {
           MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId-- ; 
           if ( MainScene.nowHorseId < 0 ) {
@@ -211,7 +211,7 @@ public partial class MainScene : MonoBehaviour
           this.buttonAudio (  ) ; 
           return ; 
         }
-        if ( dx > leftx + 330 * ScreenDrawer.z && dx <= leftx + 420 * ScreenDrawer.z && dy > 160 * ScreenDrawer.z && dy < 250 * ScreenDrawer.z ) {
+        if ( dx > leftx + 330 * ScreenDrawer.scale && dx <= leftx + 420 * ScreenDrawer.scale && dy > 160 * ScreenDrawer.scale && dy < 250 * ScreenDrawer.scale ) {
           MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId++ ; 
           if ( MainScene.nowHorseId > 7 ) {
@@ -226,7 +226,7 @@ public partial class MainScene : MonoBehaviour
           offy = MainScene.dispOffY ; 
           print ( "dispOffY: " + MainScene.dispOffY ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.z && dx <= leftx + 381 * ScreenDrawer.z + this.addImg.width * ScreenDrawer.z && dy >= offy + 320 * ScreenDrawer.z - 3 * ScreenDrawer.z && dy <= offy + 320 * ScreenDrawer.z + 6 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z ) {
+        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 320 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 320 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
@@ -235,7 +235,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.mySpeedPower [ MainScene.nowHorseId ] < Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(0) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.mySpeedPower [ MainScene.nowHorseId ] >= Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.z && dx <= leftx + 381 * ScreenDrawer.z + this.addImg.width * ScreenDrawer.z && dy >= offy + 382 * ScreenDrawer.z - 3 * ScreenDrawer.z && dy <= offy + 382 * ScreenDrawer.z + 6 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z ) {
+        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 382 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 382 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
@@ -244,7 +244,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.mySpeed [ MainScene.nowHorseId ] < Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(1) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.mySpeed [ MainScene.nowHorseId ] >= Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.z && dx <= leftx + 381 * ScreenDrawer.z + this.addImg.width * ScreenDrawer.z && dy >= offy + 444 * ScreenDrawer.z - 3 * ScreenDrawer.z && dy <= offy + 444 * ScreenDrawer.z + 6 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z ) {
+        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 444 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 444 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
@@ -253,7 +253,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.myRecovery [ MainScene.nowHorseId ] < Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(2) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.myRecovery [ MainScene.nowHorseId ] >= Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.z && dx <= leftx + 381 * ScreenDrawer.z + this.addImg.width * ScreenDrawer.z && dy >= offy + 506 * ScreenDrawer.z - 3 * ScreenDrawer.z && dy <= offy + 506 * ScreenDrawer.z + 6 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z ) {
+        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 506 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 506 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
@@ -262,19 +262,19 @@ public partial class MainScene : MonoBehaviour
           if ( Game.myStamina [ MainScene.nowHorseId ] > Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(3) , (object)(MainScene.WM_BACKBUY) ) ; 
           if ( Game.myStamina [ MainScene.nowHorseId ] <= Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.z && dx < ScreenDrawer.w - 20 * ScreenDrawer.z && dy >= 352 * ScreenDrawer.z - 10 * ScreenDrawer.z && dy <= 352 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.scale && dx < ScreenDrawer.w - 20 * ScreenDrawer.scale && dy >= 352 * ScreenDrawer.scale - 10 * ScreenDrawer.scale && dy <= 352 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.z && dx < ScreenDrawer.w - 20 * ScreenDrawer.z && dy >= 422 * ScreenDrawer.z - 10 * ScreenDrawer.z && dy <= 422 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.scale && dx < ScreenDrawer.w - 20 * ScreenDrawer.scale && dy >= 422 * ScreenDrawer.scale - 10 * ScreenDrawer.scale && dy <= 422 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.z && dx < ScreenDrawer.w - 20 * ScreenDrawer.z && dy >= 492 * ScreenDrawer.z - 10 * ScreenDrawer.z && dy <= 492 * ScreenDrawer.z + this.addImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.scale && dx < ScreenDrawer.w - 20 * ScreenDrawer.scale && dy >= 492 * ScreenDrawer.scale - 10 * ScreenDrawer.scale && dy <= 492 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(22)  , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( PlayerPrefs.GetInt ( "giftbuy" ) == 0 && MainScene.showpress && MainScene.showWindow == false && dx > ( ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z && dx < ( ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.z ) / 2 + this.biggift.width * 0.7f * ScreenDrawer.z + 20 * ScreenDrawer.z && dy > ScreenDrawer.h - 300 * ScreenDrawer.z && dy < ScreenDrawer.h - 300 * ScreenDrawer.z + 120 * ScreenDrawer.z ) {
+        if ( PlayerPrefs.GetInt ( "giftbuy" ) == 0 && MainScene.showpress && MainScene.showWindow == false && dx > ( ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.scale ) / 2 - 10 * ScreenDrawer.scale && dx < ( ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.scale ) / 2 + this.biggift.width * 0.7f * ScreenDrawer.scale + 20 * ScreenDrawer.scale && dy > ScreenDrawer.h - 300 * ScreenDrawer.scale && dy < ScreenDrawer.h - 300 * ScreenDrawer.scale + 120 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.gifttouched = true ; 
           MainScene.openWindow ( (object)(25) , (object)(MainScene.WM_DECLARE) ) ; 
@@ -282,20 +282,20 @@ public partial class MainScene : MonoBehaviour
       }
       if ( MainScene.state == MainScene.ST_STAGE ) {
         if ( this.mapImg == null ) this.mapImg = (Texture2D)Resources.Load ( "GUI/stagemap" , typeof(Texture2D) ) ; 
-        float left  = ( ScreenDrawer.w - this.mapImg.width * ScreenDrawer.z ) / 2 ; 
-        float btnleft  = ( ScreenDrawer.w - 400 * ScreenDrawer.z ) / 2 ; 
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * ScreenDrawer.z && dx < btnleft + this.addImg.width * ScreenDrawer.z + 180 * ScreenDrawer.z && dy >= ScreenDrawer.h - 53 * ScreenDrawer.z ) {
+        float left  = ( ScreenDrawer.w - this.mapImg.width * ScreenDrawer.scale ) / 2 ; 
+        float btnleft  = ( ScreenDrawer.w - 400 * ScreenDrawer.scale ) / 2 ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * ScreenDrawer.scale && dx < btnleft + this.addImg.width * ScreenDrawer.scale + 180 * ScreenDrawer.scale && dy >= ScreenDrawer.h - 53 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * ScreenDrawer.z && dx < btnleft + this.addImg.width * ScreenDrawer.z + 430 * ScreenDrawer.z && dy >= ScreenDrawer.h - 53 * ScreenDrawer.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * ScreenDrawer.scale && dx < btnleft + this.addImg.width * ScreenDrawer.scale + 430 * ScreenDrawer.scale && dy >= ScreenDrawer.h - 53 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
         if ( ScreenDrawer.w == 854 ) {
           Debug.Log ( "---------854---------" ) ; 
           for ( int i  = 0 ; i < 15 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dy >= left - 90 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dx <= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.width * ScreenDrawer.z + 10 * ScreenDrawer.z && dy <= left - 90 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
+            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.scale + Game.mapx [ i ] * ScreenDrawer.scale * 0.95f - 5 * ScreenDrawer.scale && dy >= left - 90 * ScreenDrawer.scale + Game.mapy [ i ] * ScreenDrawer.scale * 0.95f - 5 * ScreenDrawer.scale && dx <= left - 55 * ScreenDrawer.scale + Game.mapx [ i ] * ScreenDrawer.scale * 0.95f + this.pointImg.width * ScreenDrawer.scale + 10 * ScreenDrawer.scale && dy <= left - 90 * ScreenDrawer.scale + Game.mapy [ i ] * ScreenDrawer.scale * 0.95f + this.pointImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale ) {
               if ( Game.openStage - 1 >= i ) {
                 this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
@@ -308,7 +308,7 @@ public partial class MainScene : MonoBehaviour
         else {
           Debug.Log ( "---------other---------" ) ; 
           for ( int i  = 0 ; i < 15 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dy >= left - 55 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dx <= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.width * ScreenDrawer.z + 10 * ScreenDrawer.z && dy <= left - 55 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z ) {
+            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.scale + Game.mapx [ i ] * ScreenDrawer.scale * 0.95f - 5 * ScreenDrawer.scale && dy >= left - 55 * ScreenDrawer.scale + Game.mapy [ i ] * ScreenDrawer.scale * 0.95f - 5 * ScreenDrawer.scale && dx <= left - 55 * ScreenDrawer.scale + Game.mapx [ i ] * ScreenDrawer.scale * 0.95f + this.pointImg.width * ScreenDrawer.scale + 10 * ScreenDrawer.scale && dy <= left - 55 * ScreenDrawer.scale + Game.mapy [ i ] * ScreenDrawer.scale * 0.95f + this.pointImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale ) {
               if ( Game.openStage - 1 >= i ) {
                 this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
@@ -318,7 +318,7 @@ public partial class MainScene : MonoBehaviour
             }
           }
         }
-        if ( MainScene.showpress && dx >= 718 * ScreenDrawer.z && dy >= 131 * ScreenDrawer.z && dx <= 718 * ScreenDrawer.z + this.star2.width * ScreenDrawer.z && dy <= 131 * ScreenDrawer.z + this.star2.height * ScreenDrawer.z ) {
+        if ( MainScene.showpress && dx >= 718 * ScreenDrawer.scale && dy >= 131 * ScreenDrawer.scale && dx <= 718 * ScreenDrawer.scale + this.star2.width * ScreenDrawer.scale && dy <= 131 * ScreenDrawer.scale + this.star2.height * ScreenDrawer.scale ) {
           Debug.Log ( "---------oh---------" ) ; 
           if ( Game.openStage - 1 >= 15 ) {
             this.buttonAudio (  ) ; 
@@ -335,8 +335,8 @@ public partial class MainScene : MonoBehaviour
         }
       }
       if ( MainScene.state == MainScene.ST_STAGEPDL ) {
-        float left  = ( ScreenDrawer.w - this.pdl.width * ScreenDrawer.z ) / 2 ; 
-        if ( MainScene.showpress && dx >= 80 * ScreenDrawer.z && dx <= 80 * ScreenDrawer.z + this.star1.width * ScreenDrawer.z && dy >= 154 * ScreenDrawer.z + 306 * ScreenDrawer.z && dy <= 154 * ScreenDrawer.z + 306 * ScreenDrawer.z + this.star1.height * ScreenDrawer.z ) {
+        float left  = ( ScreenDrawer.w - this.pdl.width * ScreenDrawer.scale ) / 2 ; 
+        if ( MainScene.showpress && dx >= 80 * ScreenDrawer.scale && dx <= 80 * ScreenDrawer.scale + this.star1.width * ScreenDrawer.scale && dy >= 154 * ScreenDrawer.scale + 306 * ScreenDrawer.scale && dy <= 154 * ScreenDrawer.scale + 306 * ScreenDrawer.scale + this.star1.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.openStage - 1 >= 15 ) MainScene.stageSelect = 14 ; 
           else MainScene.stageSelect = Game.openStage - 1 ; 
@@ -345,18 +345,18 @@ public partial class MainScene : MonoBehaviour
           Game.starslevel = 0 ; 
           PlayerPrefs.SetInt ( "starslevel", Game.starslevel ) ; 
         }
-        float btnleft  = ( ScreenDrawer.w - 400 * ScreenDrawer.z ) / 2 ; 
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * ScreenDrawer.z && dx < btnleft + this.addImg.width * ScreenDrawer.z + 180 * ScreenDrawer.z && dy >= ScreenDrawer.h - 53 * ScreenDrawer.z ) {
+        float btnleft  = ( ScreenDrawer.w - 400 * ScreenDrawer.scale ) / 2 ; 
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * ScreenDrawer.scale && dx < btnleft + this.addImg.width * ScreenDrawer.scale + 180 * ScreenDrawer.scale && dy >= ScreenDrawer.h - 53 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
         }
-        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * ScreenDrawer.z && dx < btnleft + this.addImg.width * ScreenDrawer.z + 430 * ScreenDrawer.z && dy >= ScreenDrawer.h - 53 * ScreenDrawer.z ) {
+        if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * ScreenDrawer.scale && dx < btnleft + this.addImg.width * ScreenDrawer.scale + 430 * ScreenDrawer.scale && dy >= ScreenDrawer.h - 53 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
         }
         if ( ScreenDrawer.w == 854 ) {
           for ( int i  = 15 ; i < 30 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dy >= left - 80 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dx <= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.width * ScreenDrawer.z + 10 * ScreenDrawer.z && dy <= left - 80 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z && Game.openStage - 1 > 14 ) {
+            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.scale + Game.mapx [ i ] * ScreenDrawer.scale * 0.95f - 5 * ScreenDrawer.scale && dy >= left - 80 * ScreenDrawer.scale + Game.mapy [ i ] * ScreenDrawer.scale * 0.95f - 5 * ScreenDrawer.scale && dx <= left - 55 * ScreenDrawer.scale + Game.mapx [ i ] * ScreenDrawer.scale * 0.95f + this.pointImg.width * ScreenDrawer.scale + 10 * ScreenDrawer.scale && dy <= left - 80 * ScreenDrawer.scale + Game.mapy [ i ] * ScreenDrawer.scale * 0.95f + this.pointImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale && Game.openStage - 1 > 14 ) {
               if ( Game.openStage - 1 >= i ) {
                 this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
@@ -370,7 +370,7 @@ public partial class MainScene : MonoBehaviour
         }
         else {
           for ( int i  = 15 ; i < 30 ; i++ ) {
-            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dy >= left - 55 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f - 5 * ScreenDrawer.z && dx <= left - 55 * ScreenDrawer.z + Game.mapx [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.width * ScreenDrawer.z + 10 * ScreenDrawer.z && dy <= left - 55 * ScreenDrawer.z + Game.mapy [ i ] * ScreenDrawer.z * 0.95f + this.pointImg.height * ScreenDrawer.z + 10 * ScreenDrawer.z && Game.openStage - 1 > 14 ) {
+            if ( MainScene.showpress && dx >= left - 55 * ScreenDrawer.scale + Game.mapx [ i ] * ScreenDrawer.scale * 0.95f - 5 * ScreenDrawer.scale && dy >= left - 55 * ScreenDrawer.scale + Game.mapy [ i ] * ScreenDrawer.scale * 0.95f - 5 * ScreenDrawer.scale && dx <= left - 55 * ScreenDrawer.scale + Game.mapx [ i ] * ScreenDrawer.scale * 0.95f + this.pointImg.width * ScreenDrawer.scale + 10 * ScreenDrawer.scale && dy <= left - 55 * ScreenDrawer.scale + Game.mapy [ i ] * ScreenDrawer.scale * 0.95f + this.pointImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale && Game.openStage - 1 > 14 ) {
               if ( Game.openStage - 1 >= i ) {
                 this.buttonAudio (  ) ; 
                 MainScene.stageSelect = i ; 
@@ -390,7 +390,7 @@ public partial class MainScene : MonoBehaviour
     }
     public virtual void touchReleased ( int dx , int dy ) {
       if ( MainScene.state == MainScene.ST_MAIN && MainScene.showWindow == false ) if ( MainScene.gcTouched == true || MainScene.gcTouched1 == true || MainScene.gcTouched2 == true || MainScene.gcTouched3 == true || MainScene.starttouched == true || MainScene.abouttouched == true || MainScene.moregamestouched == true ) {
-        if ( MainScene.starttouched == true && dx > ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z && dx < ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 10 * ScreenDrawer.z + this.start [ 0 ].width * 0.7f * ScreenDrawer.z && dy > 280 * ScreenDrawer.z && dy < 280 * ScreenDrawer.z + this.start [ 0 ].height * 0.7f * ScreenDrawer.z ) {
+        if ( MainScene.starttouched == true && dx > ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 10 * ScreenDrawer.scale && dx < ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 10 * ScreenDrawer.scale + this.start [ 0 ].width * 0.7f * ScreenDrawer.scale && dy > 280 * ScreenDrawer.scale && dy < 280 * ScreenDrawer.scale + this.start [ 0 ].height * 0.7f * ScreenDrawer.scale ) {
           MainScene.stateAction = MainScene.SA_OUT ; 
           MainScene.showpress = false ; 
           MainScene.presstimes = 50 ; 
@@ -410,15 +410,15 @@ public partial class MainScene : MonoBehaviour
             else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
           }
           else {
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z - this.about [ 0 ].width * 0.9f * ScreenDrawer.z) ; 
-            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.z && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.z ) {
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale - this.about [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
+            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.scale) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
               Game.loadGame (  ) ; 
               MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
             }
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z) ; 
-            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.z) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.z && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.z ) if ( ScreenDrawer.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
+            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale) ; 
+            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale ) if ( ScreenDrawer.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
             else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
           }
       }
@@ -452,19 +452,19 @@ public partial class MainScene : MonoBehaviour
       }
         switch ( this.indexOfImg ) {
           case 0 : 
-            ScreenDrawer.drawImage3 ( this.start [ 0 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 0 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 60 * ScreenDrawer.scale ) , (int)( 300 * ScreenDrawer.scale ) ) ; 
             break ; 
           case 1 : 
-            ScreenDrawer.drawImage3 ( this.start [ 1 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 1 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 60 * ScreenDrawer.scale ) , (int)( 300 * ScreenDrawer.scale ) ) ; 
             break ; 
           case 2 : 
-            ScreenDrawer.drawImage3 ( this.start [ 2 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 2 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 60 * ScreenDrawer.scale ) , (int)( 300 * ScreenDrawer.scale ) ) ; 
             break ; 
           case 3 : 
-            ScreenDrawer.drawImage3 ( this.start [ 3 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 3 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 60 * ScreenDrawer.scale ) , (int)( 300 * ScreenDrawer.scale ) ) ; 
             break ; 
           case 4 : 
-            ScreenDrawer.drawImage3 ( this.start [ 4 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.z ) / 2 - 60 * ScreenDrawer.z ) , (int)( 300 * ScreenDrawer.z ) ) ; 
+            ScreenDrawer.drawImage3 ( this.start [ 4 ] , (int)( ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 60 * ScreenDrawer.scale ) , (int)( 300 * ScreenDrawer.scale ) ) ; 
             break ; 
         }
     }

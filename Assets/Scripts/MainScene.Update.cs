@@ -145,7 +145,7 @@ public partial class MainScene : MonoBehaviour
 	/// </summary>
 	public virtual void Drawbutton1()
 	{
-		ScreenDrawer.drawImage3(this.start[this.indexOfImg], (int)((ScreenDrawer.w - 250 * ScreenDrawer.z) / 2 - 10 * ScreenDrawer.z), (int)(280 * ScreenDrawer.z));
+		ScreenDrawer.drawImage3(this.start[this.indexOfImg], (int)((ScreenDrawer.w - 250 * ScreenDrawer.scale) / 2 - 10 * ScreenDrawer.scale), (int)(280 * ScreenDrawer.scale));
 	}
 
 	/// <summary>
@@ -153,7 +153,7 @@ public partial class MainScene : MonoBehaviour
 	/// </summary>
 	public virtual void Drawgift(int offsetY)
 	{
-		ScreenDrawer.drawImage3(MainScene.gifttouched ? this.bigxgift : this.biggift, (int)((ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.z) / 2), (int)(ScreenDrawer.h - 300 * ScreenDrawer.z + offsetY));
+		ScreenDrawer.drawImage3(MainScene.gifttouched ? this.bigxgift : this.biggift, (int)((ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.scale) / 2), (int)(ScreenDrawer.h - 300 * ScreenDrawer.scale + offsetY));
 	}
 
 	/// <summary>
@@ -170,7 +170,7 @@ public partial class MainScene : MonoBehaviour
 	public virtual void Drawlight1(int x, int offsetY, int stage)
 	{
 		Texture2D light = this.flashlight[this.indexOfImg1];
-		GUI.DrawTexture(new Rect(x - 48 * ScreenDrawer.z + Game.mapx[stage - 1] * ScreenDrawer.z * 0.95f - 3 * ScreenDrawer.z, -offsetY + 30 * ScreenDrawer.z + Game.mapy[stage - 1] * ScreenDrawer.z * 0.95f - 40 * ScreenDrawer.z, light.width * ScreenDrawer.z, light.height * ScreenDrawer.z), light);
+		GUI.DrawTexture(new Rect(x - 48 * ScreenDrawer.scale + Game.mapx[stage - 1] * ScreenDrawer.scale * 0.95f - 3 * ScreenDrawer.scale, -offsetY + 30 * ScreenDrawer.scale + Game.mapy[stage - 1] * ScreenDrawer.scale * 0.95f - 40 * ScreenDrawer.scale, light.width * ScreenDrawer.scale, light.height * ScreenDrawer.scale), light);
 	}
 
 	public virtual string GetStr(string[] parts)
@@ -184,7 +184,7 @@ public partial class MainScene : MonoBehaviour
 	/// </summary>
 	public virtual void doREG(int wid)
 	{
-		if (GUI.Button(new Rect(150 * ScreenDrawer.z, 520 * ScreenDrawer.z, 200 * ScreenDrawer.z, 60 * ScreenDrawer.z), MainScene.txts[5]))
+		if (GUI.Button(new Rect(150 * ScreenDrawer.scale, 520 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[5]))
 		{
 			this.buttonAudio();
 			this.isShowReg = false;

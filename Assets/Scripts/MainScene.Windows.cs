@@ -31,9 +31,9 @@ public partial class MainScene : MonoBehaviour
 			// the scaled gift picture.
 			if(ScreenDrawer.w > 960) 
 			{
-				windowButtonX = (int)(giftpic.width * ScreenDrawer.z - buyconsume.width * ScreenDrawer.z);
-				windowButtonY = (int)(giftpic.height * ScreenDrawer.z - buyconsume.height * ScreenDrawer.z);
-				if(GUI.Button(new Rect(windowButtonX, windowButtonY, buyconsume.width * ScreenDrawer.z, buyconsume.height * ScreenDrawer.z), buyconsume))
+				windowButtonX = (int)(giftpic.width * ScreenDrawer.scale - buyconsume.width * ScreenDrawer.scale);
+				windowButtonY = (int)(giftpic.height * ScreenDrawer.scale - buyconsume.height * ScreenDrawer.scale);
+				if(GUI.Button(new Rect(windowButtonX, windowButtonY, buyconsume.width * ScreenDrawer.scale, buyconsume.height * ScreenDrawer.scale), buyconsume))
 				{
 					buttonAudio();
 					buytimes = true;
@@ -46,14 +46,14 @@ public partial class MainScene : MonoBehaviour
 			}
 			else 
 			{
-				windowButtonX = (int)(giftpic.width * ScreenDrawer.z - buyconsume.width * ScreenDrawer.z);
-				windowButtonY = (int)(giftpic.height * ScreenDrawer.z - buyconsume.height * ScreenDrawer.z);
+				windowButtonX = (int)(giftpic.width * ScreenDrawer.scale - buyconsume.width * ScreenDrawer.scale);
+				windowButtonY = (int)(giftpic.height * ScreenDrawer.scale - buyconsume.height * ScreenDrawer.scale);
 				if(ScreenDrawer.w == 480)
 				{
 					windowButtonX -= 15;
 					windowButtonY += 10;
 				}
-				if(GUI.Button(new Rect(windowButtonX, windowButtonY, buyconsume.width * ScreenDrawer.z, buyconsume.height * ScreenDrawer.z), buyconsume))
+				if(GUI.Button(new Rect(windowButtonX, windowButtonY, buyconsume.width * ScreenDrawer.scale, buyconsume.height * ScreenDrawer.scale), buyconsume))
 				{
 					buttonAudio();
 					buytimes = true;
@@ -64,17 +64,17 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId <= 3)
 		{
-			// Stat windows are 450 by 550 units scaled by ScreenDrawer.z. The X offsets for widths 854 and
+			// Stat windows are 450 by 550 units scaled by ScreenDrawer.scale. The X offsets for widths 854 and
 			// 800 are per-resolution tweaks and match no other width.
-			windowHeight = (int)(550 * ScreenDrawer.z);
-			windowWidth = (int)(450 * ScreenDrawer.z);
+			windowHeight = (int)(550 * ScreenDrawer.scale);
+			windowWidth = (int)(450 * ScreenDrawer.scale);
 			windowButtonX = (ScreenDrawer.w - windowWidth) / 2;
-			windowButtonY = (int)((ScreenDrawer.h - windowHeight - 50 * ScreenDrawer.z) / 2);
+			windowButtonY = (int)((ScreenDrawer.h - windowHeight - 50 * ScreenDrawer.scale) / 2);
 			if(ScreenDrawer.w == 854)
 				windowButtonX -= 35;
 			if(ScreenDrawer.w == 800)
 				windowButtonX -= 9;
-			if(!isMaxWindowLevel && GUI.Button(new Rect(windowButtonX - windowWidth / 2 - 18 * ScreenDrawer.z, windowHeight - 105 * ScreenDrawer.z, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[85] + ((nowHorseId + 1) * 1000) + txts[86]))
+			if(!isMaxWindowLevel && GUI.Button(new Rect(windowButtonX - windowWidth / 2 - 18 * ScreenDrawer.scale, windowHeight - 105 * ScreenDrawer.scale, 412 * ScreenDrawer.scale, 65 * ScreenDrawer.scale), txts[85] + ((nowHorseId + 1) * 1000) + txts[86]))
 			{
 				buttonAudio();
 				// The price grows with the horse index: horse 0 costs 1000, horse 2 costs 3000.
@@ -148,7 +148,7 @@ public partial class MainScene : MonoBehaviour
 
 		if(windowId == 4) 
 		{
-			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 116 * ScreenDrawer.z + 66 * ScreenDrawer.z * 0 + 10, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[141]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.scale, 116 * ScreenDrawer.scale + 66 * ScreenDrawer.scale * 0 + 10, 412 * ScreenDrawer.scale, 65 * ScreenDrawer.scale), txts[141]))
 			{
 				buttonAudio();
 				Debug.Log("buy50000cash");
@@ -160,7 +160,7 @@ public partial class MainScene : MonoBehaviour
 				air.buyPack1();
 				buytimes = true;
 			}
-			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 116 * ScreenDrawer.z + 66 * ScreenDrawer.z * 2 - 10, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[142]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.scale, 116 * ScreenDrawer.scale + 66 * ScreenDrawer.scale * 2 - 10, 412 * ScreenDrawer.scale, 65 * ScreenDrawer.scale), txts[142]))
 			{
 				buttonAudio();
 				Debug.Log("buy30000cash");
@@ -173,7 +173,7 @@ public partial class MainScene : MonoBehaviour
 
 		if(windowId == 18)
 		{
-			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 138 * ScreenDrawer.z + 66 * ScreenDrawer.z * 0, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[152]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.scale, 138 * ScreenDrawer.scale + 66 * ScreenDrawer.scale * 0, 412 * ScreenDrawer.scale, 65 * ScreenDrawer.scale), txts[152]))
 			{
 				buttonAudio();
 				// Food costs a flat 100 coins. Money and food are written straight to PlayerPrefs
@@ -198,7 +198,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 5) 
 		{
-			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 120 * ScreenDrawer.z + 66 * ScreenDrawer.z * 0, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[152]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.scale, 120 * ScreenDrawer.scale + 66 * ScreenDrawer.scale * 0, 412 * ScreenDrawer.scale, 65 * ScreenDrawer.scale), txts[152]))
 			{
 				buttonAudio();
 				if(Game.myMoney - 100 < 0)
@@ -218,7 +218,7 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId == 6) 
 		{
-			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 141 * ScreenDrawer.z + 66 * ScreenDrawer.z * 0, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[141]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.scale, 141 * ScreenDrawer.scale + 66 * ScreenDrawer.scale * 0, 412 * ScreenDrawer.scale, 65 * ScreenDrawer.scale), txts[141]))
 			{
 				buttonAudio();
 				Debug.Log("buy50000cash");
@@ -227,7 +227,7 @@ public partial class MainScene : MonoBehaviour
 				air.buyPack1();
 				buytimes = true;
 			}
-			if(GUI.Button(new Rect(49 * ScreenDrawer.z, 141 * ScreenDrawer.z + 66 * ScreenDrawer.z * 2 - 20, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), txts[142]))
+			if(GUI.Button(new Rect(49 * ScreenDrawer.scale, 141 * ScreenDrawer.scale + 66 * ScreenDrawer.scale * 2 - 20, 412 * ScreenDrawer.scale, 65 * ScreenDrawer.scale), txts[142]))
 			{
 				buttonAudio();
 				Debug.Log("buy300000cash");
@@ -277,7 +277,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				// The close button is placed near the top-right of the horse picture drawn at 0.8
 				// scale. Wide screens lift it 130 units, others 90.
-				if(!isMaxWindowLevel && GUI.Button(new Rect(spanishhorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - spanishhorse.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(spanishhorse.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, (ScreenDrawer.h - spanishhorse.height * ScreenDrawer.scale * 0.8f) / 2 - 130 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -290,7 +290,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			else
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + spanishhorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - spanishhorse.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + spanishhorse.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, nexusY + (ScreenDrawer.h - spanishhorse.height * ScreenDrawer.scale * 0.8f) / 2 - 90 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -323,7 +323,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(germanhorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - germanhorse.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(germanhorse.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, (ScreenDrawer.h - germanhorse.height * ScreenDrawer.scale * 0.8f) / 2 - 130 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -338,7 +338,7 @@ public partial class MainScene : MonoBehaviour
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + germanhorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - germanhorse.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + germanhorse.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, nexusY + (ScreenDrawer.h - germanhorse.height * ScreenDrawer.scale * 0.8f) / 2 - 90 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -371,7 +371,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(zombiehorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - zombiehorse.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(zombiehorse.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, (ScreenDrawer.h - zombiehorse.height * ScreenDrawer.scale * 0.8f) / 2 - 130 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -386,7 +386,7 @@ public partial class MainScene : MonoBehaviour
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + zombiehorse.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - zombiehorse.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + zombiehorse.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, nexusY + (ScreenDrawer.h - zombiehorse.height * ScreenDrawer.scale * 0.8f) / 2 - 90 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -419,7 +419,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(liger.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - liger.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(liger.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, (ScreenDrawer.h - liger.height * ScreenDrawer.scale * 0.8f) / 2 - 130 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -434,7 +434,7 @@ public partial class MainScene : MonoBehaviour
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + liger.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - liger.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + liger.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, nexusY + (ScreenDrawer.h - liger.height * ScreenDrawer.scale * 0.8f) / 2 - 90 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -467,7 +467,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(eyeworm.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - eyeworm.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(eyeworm.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, (ScreenDrawer.h - eyeworm.height * ScreenDrawer.scale * 0.8f) / 2 - 130 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -482,7 +482,7 @@ public partial class MainScene : MonoBehaviour
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + eyeworm.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - eyeworm.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + eyeworm.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, nexusY + (ScreenDrawer.h - eyeworm.height * ScreenDrawer.scale * 0.8f) / 2 - 90 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -494,10 +494,10 @@ public partial class MainScene : MonoBehaviour
 
 		if(windowId == 22)
 		{
-			windowHeight = (int)(500 * ScreenDrawer.z);
-			windowWidth = (int)(550 * ScreenDrawer.z);
+			windowHeight = (int)(500 * ScreenDrawer.scale);
+			windowWidth = (int)(550 * ScreenDrawer.scale);
 			windowButtonX = (ScreenDrawer.w - windowWidth) / 2;
-			windowButtonY = (int)((ScreenDrawer.h - windowHeight - 50 * ScreenDrawer.z) / 2);
+			windowButtonY = (int)((ScreenDrawer.h - windowHeight - 50 * ScreenDrawer.scale) / 2);
 			if(ScreenDrawer.w == 854)
 				windowButtonX -= 33;
 			if(ScreenDrawer.w == 800)
@@ -506,7 +506,7 @@ public partial class MainScene : MonoBehaviour
 			// horse 1). Horses not yet bought (buyHorse at 0 or below) are sent to window 9
 			// instead.
 			string hitButton = "花费" + (10000 + nowHorseId * 10000) + "金币提升驯服度";
-			if(!isMaxWindowLevel && GUI.Button(new Rect(windowButtonX - windowWidth / 2 + 83 * ScreenDrawer.z, windowHeight - 58 * ScreenDrawer.z, 412 * ScreenDrawer.z, 65 * ScreenDrawer.z), hitButton))
+			if(!isMaxWindowLevel && GUI.Button(new Rect(windowButtonX - windowWidth / 2 + 83 * ScreenDrawer.scale, windowHeight - 58 * ScreenDrawer.scale, 412 * ScreenDrawer.scale, 65 * ScreenDrawer.scale), hitButton))
 			{
 				if(Game.buyHorse[nowHorseId] <= 0)
 					openWindow(9, WM_BACK);
@@ -570,7 +570,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(horse7.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - horse7.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(horse7.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, (ScreenDrawer.h - horse7.height * ScreenDrawer.scale * 0.8f) / 2 - 130 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -585,7 +585,7 @@ public partial class MainScene : MonoBehaviour
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + horse7.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - horse7.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + horse7.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, nexusY + (ScreenDrawer.h - horse7.height * ScreenDrawer.scale * 0.8f) / 2 - 90 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -618,7 +618,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if(ScreenDrawer.w > 960) 
 			{
-				if(!isMaxWindowLevel && GUI.Button(new Rect(horse8.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, (ScreenDrawer.h - horse8.height * ScreenDrawer.z * 0.8f) / 2 - 130 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(horse8.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, (ScreenDrawer.h - horse8.height * ScreenDrawer.scale * 0.8f) / 2 - 130 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;
@@ -633,7 +633,7 @@ public partial class MainScene : MonoBehaviour
 					nexusX = -10;
 					nexusY = 20;
 				}
-				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + horse8.width * ScreenDrawer.z * 0.8f - 90 * ScreenDrawer.z, nexusY + (ScreenDrawer.h - horse8.height * ScreenDrawer.z * 0.8f) / 2 - 90 * ScreenDrawer.z, close.width * ScreenDrawer.z, close.height * ScreenDrawer.z), close))
+				if(!isMaxWindowLevel && GUI.Button(new Rect(nexusX + horse8.width * ScreenDrawer.scale * 0.8f - 90 * ScreenDrawer.scale, nexusY + (ScreenDrawer.h - horse8.height * ScreenDrawer.scale * 0.8f) / 2 - 90 * ScreenDrawer.scale, close.width * ScreenDrawer.scale, close.height * ScreenDrawer.scale), close))
 				{
 					buttonAudio();
 					showWindow = false;

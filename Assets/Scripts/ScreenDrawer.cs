@@ -8,7 +8,7 @@ public class ScreenDrawer : MonoBehaviour
 
 	//Initialize variable
 	[System.NonSerialized]
-	public static float z;
+	public static float scale;
 
 	[System.NonSerialized]
 	public static int w;
@@ -44,9 +44,9 @@ public class ScreenDrawer : MonoBehaviour
 		w = Screen.width;
 		h = Screen.height;
 		// For example, a 640 px wide screen gives 640 / 1024 = 0.625.
-		z = w / 1024.0f;
-		if (w >= 854) z = 0.78125f;
-		if (w >= 800) z = 0.76171875f;
+		scale = w / 1024.0f;
+		if (w >= 854) scale = 0.78125f;
+		if (w >= 800) scale = 0.76171875f;
 		// Substring throws if the reported system name has fewer than three characters.
 		string  a = SystemInfo.operatingSystem.Substring(0, 3);
 		if (a == "Win") 
@@ -116,7 +116,7 @@ public class ScreenDrawer : MonoBehaviour
 	public static void  drawImage1 ( Texture img ,  int dx ,  int dy )
 	{
 		if (img == null) return;
-		GUI.DrawTexture(new Rect(dx, dy, img.width * z, img.height * z), img, ScaleMode.ScaleToFit, true, 0);
+		GUI.DrawTexture(new Rect(dx, dy, img.width * scale, img.height * scale), img, ScaleMode.ScaleToFit, true, 0);
 	}
 	public static void  drawImage2 ( Texture img ,  int dx ,  int dy )
 	{
@@ -126,7 +126,7 @@ public class ScreenDrawer : MonoBehaviour
 	public static void  drawImage3 ( Texture img ,  int dx ,  int dy )
 	{
 		if (img == null) return;
-		Graphics.DrawTexture(new Rect(dx, dy, (img.width * .7f * z), (img.height * .7f * z) ), img,new Rect (0,0,1,1),0,0,0,0);
+		Graphics.DrawTexture(new Rect(dx, dy, (img.width * .7f * scale), (img.height * .7f * scale) ), img,new Rect (0,0,1,1),0,0,0,0);
 		
 	}
 	public virtual void  Main ()
