@@ -3,14 +3,14 @@ using UnityEngine;
 
 public partial class Game : global::UnityEngine.MonoBehaviour
 {
-	public virtual void initHorseSpeedRelatedWhileGaming(object index)
+	public virtual void initHorseSpeedRelatedWhileGaming(int index)
 	{
-		CHECK_CUR_TIME[global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(index)] = (int)this.getRanValue(CHECK_EXTRA_RAN_TIME[global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(index)]);
-		CHECK_curCheckingTime[global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(index)] = 0;
+		CHECK_CUR_TIME[index] = (int)this.getRanValue(CHECK_EXTRA_RAN_TIME[index]);
+		CHECK_curCheckingTime[index] = 0;
 		// Only the horse returned by getCurBigStack gets the full extra burst, and only while
 		// manualControlGamble is true. Every other horse draws a random extra between 0 and its
 		// ACCEL_EXTRA_RAN_SPEED.
-		ACCEL_CUR_SPEED[global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(index)] = ACCEL_BASE_SPEED + ((!(bool)this.manualControlGamble() || !(bool)global::Boo.Lang.Runtime.RuntimeServices.EqualityOperator(index, this.getCurBigStack())) ? this.getRanValue(ACCEL_EXTRA_RAN_SPEED[global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(index)]) : ACCEL_EXTRA_RAN_SPEED[global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(index)]);
+		ACCEL_CUR_SPEED[index] = ACCEL_BASE_SPEED + ((!this.manualControlGamble() || index != this.getCurBigStack()) ? this.getRanValue(ACCEL_EXTRA_RAN_SPEED[index]) : ACCEL_EXTRA_RAN_SPEED[index]);
 	}
 
 	public virtual void dealWithGambleFinish()
@@ -77,11 +77,11 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual int getCurHorseIndex(object index)
+	public virtual int getCurHorseIndex(int index)
 	{
 		for (int i = 0; i < H_MAX; i++)
 		{
-			if (global::Boo.Lang.Runtime.RuntimeServices.EqualityOperator(index, curHorseSort[i]))
+			if (index == curHorseSort[i])
 			{
 				return i;
 			}
@@ -431,10 +431,10 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		return UnityEngine.Random.Range(0, 100);
 	}
 
-	public virtual float getRanValue(object num)
+	public virtual float getRanValue(float num)
 	{
 		// The float Range includes both ends, 0..num.
-		return UnityEngine.Random.Range(0f, global::Boo.Lang.Runtime.RuntimeServices.UnboxSingle(num));
+		return UnityEngine.Random.Range(0f, num);
 	}
 
 	public virtual void setHorseRunSoundOn()
@@ -482,7 +482,7 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual void gambleTouchMoved(object x, object y)
+	public virtual void gambleTouchMoved(int x, int y)
 	{
 	}
 
@@ -509,19 +509,14 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual void showHit(object msg)
+	public virtual void showHit(string msg)
 	{
 		// Resetting the counter means a new notice replaces the current one at full time.
 		hitTimes = 80;
-		object text = msg;
-		if (!(msg is string))
-		{
-			text = global::Boo.Lang.Runtime.RuntimeServices.Coerce(text, typeof(string));
-		}
-		hitStr = (string)text;
+		hitStr = msg;
 	}
 
-	public virtual void DoWindow(object id)
+	public virtual void DoWindow(int id)
 	{
 	}
 

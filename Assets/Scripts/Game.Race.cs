@@ -174,31 +174,31 @@ public partial class Game : UnityEngine.MonoBehaviour {
     /// hMySpeedPower. Rivals get H_ADD_MAX plus a share of their base speed, and that share grows
     /// with the stage.
     /// </summary>
-    public virtual void addSpeed(object hid) {
-        if(!(hPower[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] < 3)) {
-            if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(hid, 0)) {
-                hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = hMySpeedPower;
+    public virtual void addSpeed(int hid) {
+        if(!(hPower[hid] < 3)) {
+            if(hid == 0) {
+                hSpeedAdd[hid] = hMySpeedPower;
             } else {
                 if(starslevel == 1) {
                     if(hStage < 17) {
                         // The divisor falls as hStage rises. At hStage 11 it is 5 - (11 - 6) / 5 =
                         // 4, so the rival gets a quarter of its speed added.
-                        hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + (hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] / (5 - ((((float) (hStage-6)) / 5)))) ;
+                        hSpeedAdd[hid] = H_ADD_MAX + (hSpeed[hid] / (5 - ((((float) (hStage-6)) / 5)))) ;
                     } else if(hStage >= 17 && hStage < 23) {
-                        hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + (hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] / ((5 - ((((float) (hStage-10)) / 5)))));
+                        hSpeedAdd[hid] = H_ADD_MAX + (hSpeed[hid] / ((5 - ((((float) (hStage-10)) / 5)))));
                     } else {
-                        hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + (hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] / (2.6f));
+                        hSpeedAdd[hid] = H_ADD_MAX + (hSpeed[hid] / (2.6f));
                     }
                 } else if(starslevel == 0) {
                     // This is a plain hStage > 13. At hStage 14 the divisor is 5 - 12 / 5 = 2.6.
                     if(hStage > (17 - 4)) {
-                        hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + (hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] / (5 - ((((float) (hStage-2)) / 5)))) ;
+                        hSpeedAdd[hid] = H_ADD_MAX + (hSpeed[hid] / (5 - ((((float) (hStage-2)) / 5)))) ;
                     } else {
-                        hSpeedAdd[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] = H_ADD_MAX + (hSpeed[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] / (5 - ((((float) (hStage)) / 5))));
+                        hSpeedAdd[hid] = H_ADD_MAX + (hSpeed[hid] / (5 - ((((float) (hStage)) / 5))));
                     }
                 }
             }
-            hPower[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(hid)] -= 3;
+            hPower[hid] -= 3;
         }
     }
 

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 public partial class Game : MonoBehaviour
 {
@@ -42,17 +41,17 @@ public partial class Game : MonoBehaviour
             this.powerImgNum[index] = (Texture2D)Resources.Load("GUI/p" + index, typeof(Texture2D));
     }
 
-    public virtual void runStage(object st)
+    public virtual void runStage(int st)
     {
         // Returns 1 when both resources suffice, -1 when money is short, -2 when food is short.
         // Any starslevel other than 0 or 1 leaves the failure branches doing nothing.
-        int num = checkFoodAndMoney(RuntimeServices.UnboxInt32(st));
+        int num = checkFoodAndMoney(st);
         if (num > 0)
         {
             // Road and statics are reset before Start() is called again, so the stage restarts in
             // place without reloading the scene.
             initRoad();
-            init(RuntimeServices.UnboxInt32(st));
+            init(st);
             Start();
         }
         else if (num == -1)
@@ -253,13 +252,13 @@ public partial class Game : MonoBehaviour
 
     public virtual void initMoneyBox(int stage)
     {
-        object mon;
+        int mon;
         int i;
         float y1 = 0f;
         // Integer Random.Range excludes the upper bound, so 6 to 11 money pickups are made.
-        mon = (object)UnityEngine.Random.Range(6, 12);
-        this.monBox = new Transform[RuntimeServices.UnboxInt32(mon)];
-        this.mobj = new GameObject[RuntimeServices.UnboxInt32(mon)];
+        mon = UnityEngine.Random.Range(6, 12);
+        this.monBox = new Transform[mon];
+        this.mobj = new GameObject[mon];
         this.moneyobj = (GameObject)Resources.Load("Object/Other/money", typeof(GameObject));
         int index = 0;
         int num1 = 30;
@@ -390,24 +389,24 @@ public partial class Game : MonoBehaviour
         }
     }
 
-    public static void setHorsePlay(object hid, object play)
+    public static void setHorsePlay(int hid, bool play)
     {
         // A looping play is wanted for running horses; stopping does not rewind, see
         // setAllHorseRewind.
-        if (RuntimeServices.ToBool(play))
+        if (play)
         {
-            ((Component)Game.hHorse[RuntimeServices.UnboxInt32(hid)]).animation.Play();
-            ((Component)Game.hHorse[RuntimeServices.UnboxInt32(hid)]).animation.wrapMode = WrapMode.Loop;
+            ((Component)Game.hHorse[hid]).animation.Play();
+            ((Component)Game.hHorse[hid]).animation.wrapMode = WrapMode.Loop;
         }
         else
-            ((Component)Game.hHorse[RuntimeServices.UnboxInt32(hid)]).animation.Stop();
+            ((Component)Game.hHorse[hid]).animation.Stop();
     }
 
-    public static void setAllHorsePlay(object play)
+    public static void setAllHorsePlay(bool play)
     {
         // Loops to H_MAX, which must not exceed the 6 slots in hHorse.
         for (int index = 0; index < Game.H_MAX; ++index)
-            Game.setHorsePlay((object)index, play);
+            Game.setHorsePlay(index, play);
     }
 
     public static void setAllHorseRewind()

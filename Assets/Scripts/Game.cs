@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public partial class Game : MonoBehaviour {
@@ -386,7 +385,7 @@ public partial class Game : MonoBehaviour {
 	[NonSerialized]
 	public static int[] POS_GAMBLE_Y;
 	[NonSerialized]
-	public static System.Object isGambleDataInited;
+	public static bool isGambleDataInited;
 	
 	//2014 Feb
 	[NonSerialized]//2014 Feb
@@ -665,10 +664,9 @@ public partial class Game : MonoBehaviour {
 		//0523
 		Game.gambletimes = 0;//0523
 		PlayerPrefs.SetInt("gambletimes",Game.gambletimes);//0523
-		// The flag is an object, so only a boxed true counts as already set up. Later calls just
-		// rebind hHorse to the scene horses and reopen the window at MAX_WIN_OFFSET. All the
+		// Once the flag is set, later calls just rebind hHorse to the scene horses and reopen the window at MAX_WIN_OFFSET. All the
 		// arrays and settings below are kept.
-		if( isGambleDataInited != null && isGambleDataInited.GetType() == typeof(bool) && RuntimeServices.ToBool(isGambleDataInited) )
+		if( isGambleDataInited )
 		{
 			
 			winOffset = MAX_WIN_OFFSET;//0523

@@ -37,14 +37,9 @@ public class MainCamvas : MonoBehaviour
 
 	public void OO(int index, bool flag)
 	{
-		Component[] vr = null;
 		// aa[index] holds the child components that SS collected, so SS must run for every index
 		// before OO is called.
-		object i = aa[index];
-		if (!(i is Component[])) {
-			i = ((Component[])(i));
-		}
-		vr = (Component[])i;
+		Component[] vr = (Component[])aa[index];
 		gcount = vr.Length;
 		gbs[index].active = flag;
 		for (var i2=0; i2<gcount; i2++) {

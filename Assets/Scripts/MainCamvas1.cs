@@ -56,15 +56,9 @@ public class MainCamvas1 : MonoBehaviour
 		Debug.Log ("-----" + aa.length + "-----");
 			
 		
-		Component[] cpm = null;
 		// aa[index] holds gbs[index]'s components; a model that Start left shown gets them here.
 		if (aa[index] == null) SS(index, flag);
-		object _obj = aa[index];
-		
-		if (!(_obj is Component[]))
-			_obj = Boo.Lang.Runtime.RuntimeServices.Coerce(_obj, typeof(Component[]));
-			
-		cpm = (Component[])_obj;
+		Component[] cpm = (Component[])aa[index];
 		
 		gcount = cpm.Length;
 		gbs[index].active = flag;
