@@ -41,9 +41,9 @@ public class GamePDL : MonoBehaviour
 	public bool gOver;
 	public bool dizzy;
 	public float curBeforeCamaraMoveLength;
-	public object touchDDown;
-	public object isCtrlMode;
-	public object rushTouched;
+	public bool touchDDown;
+	public bool isCtrlMode;
+	public bool rushTouched;
 	static public Vector3[] horseposition;
 
 	/// <summary>
@@ -64,13 +64,12 @@ public class GamePDL : MonoBehaviour
 
 	public void Start()
 	{
-		object vr = null;
 		// The coin count is a random int in 50..59, since the int overload of Random.Range
 		// excludes its upper bound.
-		vr = UnityEngine.Random.Range(50, 60);
-		moneyBox = new Transform[((int)(vr))];
+		int vr = UnityEngine.Random.Range(50, 60);
+		moneyBox = new Transform[vr];
 		int cc = 30;
-		obj = new GameObject[((int)(vr))];
+		obj = new GameObject[vr];
 		horseposition = new Vector3[GamePDL.H_MAX];
 		horseposition[0] = horse1.position;
 
@@ -107,8 +106,7 @@ public class GamePDL : MonoBehaviour
 	{
 		int cc = 180;
 		Vector3 vv = road1.position;
-		float v3z;
-		vv.z = v3z = cc;
+		vv.z = cc;
 		road1.position = vv;
 	}
 
@@ -127,7 +125,7 @@ public class GamePDL : MonoBehaviour
 		}
 	}
 
-	public bool initRaceStart(object stage)
+	public bool initRaceStart(int stage)
 	{
 		initGame();
 		if (hHorse == null) {
@@ -138,8 +136,7 @@ public class GamePDL : MonoBehaviour
 		ParticleEmitter pyy = (ParticleEmitter)hHorse[0].GetComponentInChildren(typeof(ParticleEmitter));
 		pyy.emit = false;
 		Vector3 v = this.transform.position;
-		float vz;
-		v.z = vz = horse1.position.z + 3;
+		v.z = horse1.position.z + 3;
 		this.transform.position = v;
 		target_startz = (int)getz();
 		obposition();
@@ -228,7 +225,7 @@ public class GamePDL : MonoBehaviour
 		trapBox.position = poq;
 	}
 
-	public void addSpeed(object hid)
+	public void addSpeed(int hid)
 	{
 	}
 
@@ -361,22 +358,18 @@ public class GamePDL : MonoBehaviour
 					if (hRunning[zs] == 1) {
 						float dd = horse1.position.x + 0.05f * gameSpeed;
 						Vector3 vv = horse1.position;
-						float v3x;
-						vv.x = v3x = dd;
+						vv.x = dd;
 						horse1.position = vv;
 					}
 				}
 			}
-			// touchDDown is an object holding a boxed bool, so it is compared with Equals rather
-			// than tested directly.
-			if (Equals(touchDDown, true)) {
+			if (touchDDown) {
 				if (horse1.position.x > -6.4f)
 				{
 					if (hRunning[zs] == 1) {
 						float dd = horse1.position.x - 0.05f * gameSpeed;
 						Vector3 vv = horse1.position;
-						float v3x;
-						vv.x = v3x = dd;
+						vv.x = dd;
 						horse1.position = vv;
 					}
 				}
