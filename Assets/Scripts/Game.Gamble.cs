@@ -68,7 +68,7 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 			{
 				// Rates are given out by win rank. The horse at rank index 5 gets an extra 1 for
 				// each gamble played. For example, RATE_SORT[5] = 3 and gambletimes = 4 give 7.
-				HORSE_RATE[curRateSort[i]] = RATE_SORT[i] + 1f * (float)gambletimes;
+				HORSE_RATE[curRateSort[i]] = RATE_SORT[i] + 1f * gambletimes;
 			}
 			else
 			{
@@ -218,7 +218,7 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		// The two road pieces take turns over a cycle of two road lengths. roadOffset is where the
 		// leader is inside that cycle.
 		float roadOffset = this.getGambleCurLength() % (one_road_length * 2);
-		if (!(roadOffset > (float)one_road_length))
+		if (!(roadOffset > one_road_length))
 		{
 			int distance = UnityScript.Lang.UnityBuiltins.parseInt(roadOffset + 50f) - one_road_length;
 			// This fires when the offset is in [L-50, L-25) for road length L. With L = 200, an
@@ -234,7 +234,7 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			int distance = UnityScript.Lang.UnityBuiltins.parseInt(roadOffset - (float)one_road_length + 50f) - one_road_length;
+			int distance = UnityScript.Lang.UnityBuiltins.parseInt(roadOffset - one_road_length + 50f) - one_road_length;
 			if (distance >= 0 && distance < 25)
 			{
 				int roadZ = one_road_length * (1 + nowd);
@@ -501,11 +501,11 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		// Above 500 wide the notice has a fixed size. Below that, it is scaled by ScreenDrawer.scale.
 		if (ScreenDrawer.w > 500)
 		{
-			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((ScreenDrawer.w - 420) / 2), (float)(ScreenDrawer.h - 50), (float)420, (float)40), hitStr);
+			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((ScreenDrawer.w - 420) / 2, ScreenDrawer.h - 50, 420, 40), hitStr);
 		}
 		else
 		{
-			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((ScreenDrawer.w - 420 * ScreenDrawer.scale) / 2), (float)ScreenDrawer.h - 50f * ScreenDrawer.scale, 420f * ScreenDrawer.scale, (float)40), hitStr);
+			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((float)((ScreenDrawer.w - 420 * ScreenDrawer.scale) / 2), ScreenDrawer.h - 50f * ScreenDrawer.scale, 420f * ScreenDrawer.scale, 40), hitStr);
 		}
 	}
 

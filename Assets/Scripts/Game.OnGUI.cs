@@ -404,7 +404,7 @@ public partial class Game : MonoBehaviour
             ScreenDrawer.drawNumberString(num1Img, (int)(x + 118 - 60), (int)(resulty + 224), getMoney + "", -2);
             ScreenDrawer.drawNumberString(num1Img, (int)(x + 345 - 60), (int)(resulty + 224), getPts + "", -2);
             // hMySort is a 1-based rank, so rank 1 uses sortImg[0].
-            ScreenDrawer.drawImage(sortImg[(int)(hMySort - 1)], (int)(40 + x + (resultImg.width - 320) / 2 - 60), (int)(resulty + 75));
+            ScreenDrawer.drawImage(sortImg[hMySort - 1], (int)(40 + x + (resultImg.width - 320) / 2 - 60), (int)(resulty + 75));
           }
           else
           {
@@ -418,7 +418,7 @@ public partial class Game : MonoBehaviour
             }
             ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 118 * ScreenDrawer.scale), (int)(resulty + 224 * ScreenDrawer.scale), getMoney + "", -2);
             ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 345 * ScreenDrawer.scale), (int)(resulty + 224 * ScreenDrawer.scale), getPts + "", -2);
-            ScreenDrawer.drawImage1(sortImg[(int)(hMySort - 1)], (int)(20 + x + (resultImg.width * ScreenDrawer.scale - 320 * ScreenDrawer.scale) / 2), (int)(resulty + 75 * ScreenDrawer.scale));
+            ScreenDrawer.drawImage1(sortImg[hMySort - 1], (int)(20 + x + (resultImg.width * ScreenDrawer.scale - 320 * ScreenDrawer.scale) / 2), (int)(resulty + 75 * ScreenDrawer.scale));
           }
 
           if (hMySort > 3)
@@ -921,7 +921,7 @@ public partial class Game : MonoBehaviour
     {
       // Pause overlay: it blocks the HUD behind it and offers a menu button (txts[117]) or a
       // resume button (txts[118]).
-      GUI.Box(new Rect((float)(-50), (float)(-50), (float)(ScreenDrawer.w + 100), (float)(ScreenDrawer.h + 100)), "");
+      GUI.Box(new Rect(-50, -50, ScreenDrawer.w + 100, ScreenDrawer.h + 100), "");
       if (ScreenDrawer.w > 500)
       {
         GUI.Label(new Rect((ScreenDrawer.w - 150) / 2, ScreenDrawer.h / 2 - 50, 150 * ScreenDrawer.scale, 36), MainScene.txts[116]);

@@ -97,12 +97,12 @@ public partial class Game : MonoBehaviour
         int num1 = 0;
         // Roads sit end to end 90 units apart; initRoad puts them back at z 0 and -90 and silences
         // the audio left from the previous run.
-        float num2 = (vector3.z = (float)num1);
+        float num2 = (vector3.z = num1);
         Vector3 vector31 = vector3;
         road1.position = vector31;
         Vector3 vector32 = road2.position;
         int num3 = -90;
-        float num4 = (float)num3;
+        float num4 = num3;
         vector32.z = num4;
         Vector3 vector33 = vector32;
         road2.position = vector33;
@@ -267,8 +267,8 @@ public partial class Game : MonoBehaviour
             // Each pickup is about 20 units further than the last, starting 20 ahead of horse1,
             // then jittered 20 to 30 more; e.g. the third (index 2) lands between z+80 and z+90.
             // The cap of 30 is never reached, since at most 11 are made.
-            if (index < num1) y1 = this.horse1.position.z + 20 + (float)index * 20f;
-            this.mobj[i] = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)this.moneyobj, new Vector3((float)UnityEngine.Random.Range(-6, 6), 0.8067284f, UnityEngine.Random.Range(y1 + 20f, y1 + 30f)), Quaternion.identity);
+            if (index < num1) y1 = this.horse1.position.z + 20 + index * 20f;
+            this.mobj[i] = (GameObject)UnityEngine.Object.Instantiate(moneyobj, new Vector3(UnityEngine.Random.Range(-6, 6), 0.8067284f, UnityEngine.Random.Range(y1 + 20f, y1 + 30f)), Quaternion.identity);
             ++index;
             this.monBox[i] = this.mobj[i].transform;
             this.monBox[i].localScale = new Vector3(1.447899f, 1.447899f, 1.447899f);
@@ -285,23 +285,23 @@ public partial class Game : MonoBehaviour
         float z = Game.hHorse[0].position.z + 35f;
         int num1 = UnityEngine.Random.Range(-6, 6);
         Vector3 position1 = this.strBox.position;
-        float num2 = (position1.x = (float)num1);
+        float num2 = (position1.x = num1);
         Vector3 vector31 = position1;
         this.strBox.position = vector31;
         int num3 = UnityEngine.Random.Range(-6, 6);
         Vector3 position2 = this.moneyBox.position;
-        float num4 = (position2.x = (float)num3);
+        float num4 = (position2.x = num3);
         Vector3 vector32 = position2;
         this.moneyBox.position = vector32;
         int num5 = UnityEngine.Random.Range(-6, 6);
         Vector3 position3 = this.foodBox.position;
-        float num6 = (position3.x = (float)num5);
+        float num6 = (position3.x = num5);
         Vector3 vector33 = position3;
         this.foodBox.position = vector33;
         int num7 = UnityEngine.Random.Range(-6, 6);
         Vector3 position4 = this.speedBox.position;
-        float num8 = (float)num7;
-        float num9 = (position4.x = (float)num7);
+        float num8 = num7;
+        float num9 = (position4.x = num7);
         Vector3 vector34 = position4;
         this.speedBox.position = vector34;
         if (Game.starslevel == 0)
@@ -310,32 +310,32 @@ public partial class Game : MonoBehaviour
             // track.
             int num10 = -100;
             Vector3 position5 = this.trapBox.position;
-            float num11 = (position5.x = (float)num10);
+            float num11 = (position5.x = num10);
             Vector3 vector35 = position5;
             this.trapBox.position = vector35;
             int num12 = -100;
             Vector3 position6 = this.mushroom.position;
-            float num13 = (position6.x = (float)num12);
+            float num13 = (position6.x = num12);
             Vector3 vector36 = position6;
             this.mushroom.position = vector36;
             int num14 = -100;
             Vector3 position7 = this.trapBox.position;
-            float num15 = (position7.y = (float)num14);
+            float num15 = (position7.y = num14);
             Vector3 vector37 = position7;
             this.trapBox.position = vector37;
             int num16 = -100;
             Vector3 position8 = this.mushroom.position;
-            float num17 = (position8.y = (float)num16);
+            float num17 = (position8.y = num16);
             Vector3 vector38 = position8;
             this.mushroom.position = vector38;
             int num18 = -100;
             Vector3 position9 = this.trapBox.position;
-            float num19 = (position9.z = (float)num18);
+            float num19 = (position9.z = num18);
             Vector3 vector39 = position9;
             this.trapBox.position = vector39;
             int num20 = -100;
             Vector3 position10 = this.mushroom.position;
-            float num21 = (position10.z = (float)num20);
+            float num21 = (position10.z = num20);
             Vector3 vector310 = position10;
             this.mushroom.position = vector310;
         }
@@ -343,12 +343,12 @@ public partial class Game : MonoBehaviour
         {
             int num10 = UnityEngine.Random.Range(-5, 5);
             Vector3 position5 = this.trapBox.position;
-            float num11 = (position5.x = (float)num10);
+            float num11 = (position5.x = num10);
             Vector3 vector35 = position5;
             this.trapBox.position = vector35;
             int num12 = UnityEngine.Random.Range(-4, 4);
             Vector3 position6 = this.mushroom.position;
-            float num13 = (position6.x = (float)num12);
+            float num13 = (position6.x = num12);
             Vector3 vector36 = position6;
             this.mushroom.position = vector36;
             float num14 = UnityEngine.Random.Range(z, z + 60f);
@@ -395,11 +395,11 @@ public partial class Game : MonoBehaviour
         // setAllHorseRewind.
         if (play)
         {
-            ((Component)Game.hHorse[hid]).animation.Play();
-            ((Component)Game.hHorse[hid]).animation.wrapMode = WrapMode.Loop;
+            Game.hHorse[hid].animation.Play();
+            Game.hHorse[hid].animation.wrapMode = WrapMode.Loop;
         }
         else
-            ((Component)Game.hHorse[hid]).animation.Stop();
+            Game.hHorse[hid].animation.Stop();
     }
 
     public static void setAllHorsePlay(bool play)
@@ -412,7 +412,7 @@ public partial class Game : MonoBehaviour
     public static void setAllHorseRewind()
     {
         for (int index = 0; index < Game.H_MAX; ++index)
-            ((Component)Game.hHorse[index]).animation.Rewind();
+            Game.hHorse[index].animation.Rewind();
     }
 
     public static int checkFoodAndMoney(int stage)

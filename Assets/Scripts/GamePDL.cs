@@ -280,7 +280,7 @@ public class GamePDL : MonoBehaviour
 			float kk = 188 * ScreenDrawer.scale / 5;
 			// The band index is clamped to 0..4, but the up/down flags use the raw aa, so values
 			// outside the range still steer.
-			aa = (int)((int)((hh) / kk));
+			aa = (int)((hh) / kk);
 			ctrlFid = aa;
 			if (ctrlFid < 0)
 				ctrlFid = 0;

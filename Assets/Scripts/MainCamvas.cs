@@ -51,7 +51,7 @@ public class MainCamvas : MonoBehaviour
 	{
 		Component[] vr = null;
 		gbs[index].active = flag;
-		vr = (Component[])gbs[index].GetComponentsInChildren(typeof(Component));
+		vr = gbs[index].GetComponentsInChildren(typeof(Component));
 		// Pushed in index order, so aa[i] lines up with gbs[i].
 		aa.Push(vr);
 		gcount = vr.Length;

@@ -12,7 +12,7 @@ public class MainSHorse : MonoBehaviour
 			int id;
 			// Reads the sixth character of the object's name as a digit from 1 to 9; shorter or
 			// non-numeric names throw.
-			id = ((int)(int.Parse(this.transform.name.Substring(5, 1))))-1;
+			id = int.Parse(this.transform.name.Substring(5, 1)) - 1;
 			if (id == 0) {
 				float zz = this.transform.position.z + 0.16f * ScreenDrawer.speed;
 				Vector3 poi = this.transform.position;

@@ -12,13 +12,13 @@ public partial class MainScene : MonoBehaviour
       Game.myhorsefood [ MainScene.nowHorseId ] = Game.myhorsefood [ MainScene.nowHorseId ] + 10 ; 
       Game.myFood = Game.myFood - 10 ; 
       if ( Game.myFood < 10 ) {
-        MainScene.openWindow ( (object)(10) , (object)(MainScene.WM_BACKBUY) ) ; 
+        MainScene.openWindow (10, MainScene.WM_BACKBUY) ; 
       }
       PlayerPrefs.SetInt (( "my" + (MainScene.nowHorseId+1) + "horsefood")  , Game.myhorsefood [ MainScene.nowHorseId ] ) ; 
       PlayerPrefs.SetInt ( "myFood", Game.myFood ) ; 
     }
     public static  void showIndi (   ) {
-      MainScene.showMessage ( (object)(14) , (object)(MainScene.WM_BACK) , MainScene.txts [ 205 ] ) ; 
+      MainScene.showMessage (14, MainScene.WM_BACK, MainScene.txts [ 205 ] ) ; 
     }
     public static  void buySuccess ( System.Object item ) {
       MainScene.isIndi = false ; 
@@ -229,55 +229,55 @@ public partial class MainScene : MonoBehaviour
         if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 320 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 320 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
-            MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
+            MainScene.openWindow (9, MainScene.WM_BACK) ; 
             return ; 
           }
-          if ( Game.mySpeedPower [ MainScene.nowHorseId ] < Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(0) , (object)(MainScene.WM_BACKBUY) ) ; 
-          if ( Game.mySpeedPower [ MainScene.nowHorseId ] >= Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+          if ( Game.mySpeedPower [ MainScene.nowHorseId ] < Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow (0, MainScene.WM_BACKBUY) ; 
+          if ( Game.mySpeedPower [ MainScene.nowHorseId ] >= Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow (16, MainScene.WM_BACK) ; 
         }
         if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 382 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 382 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
-            MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
+            MainScene.openWindow (9, MainScene.WM_BACK) ; 
             return ; 
           }
-          if ( Game.mySpeed [ MainScene.nowHorseId ] < Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(1) , (object)(MainScene.WM_BACKBUY) ) ; 
-          if ( Game.mySpeed [ MainScene.nowHorseId ] >= Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+          if ( Game.mySpeed [ MainScene.nowHorseId ] < Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow (1, MainScene.WM_BACKBUY) ; 
+          if ( Game.mySpeed [ MainScene.nowHorseId ] >= Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow (16, MainScene.WM_BACK) ; 
         }
         if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 444 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 444 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
-            MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
+            MainScene.openWindow (9, MainScene.WM_BACK) ; 
             return ; 
           }
-          if ( Game.myRecovery [ MainScene.nowHorseId ] < Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(2) , (object)(MainScene.WM_BACKBUY) ) ; 
-          if ( Game.myRecovery [ MainScene.nowHorseId ] >= Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+          if ( Game.myRecovery [ MainScene.nowHorseId ] < Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow (2, MainScene.WM_BACKBUY) ; 
+          if ( Game.myRecovery [ MainScene.nowHorseId ] >= Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow (16, MainScene.WM_BACK) ; 
         }
         if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 506 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 506 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
-            MainScene.openWindow ( (object)(9) , (object)(MainScene.WM_BACK) ) ; 
+            MainScene.openWindow (9, MainScene.WM_BACK) ; 
             return ; 
           }
-          if ( Game.myStamina [ MainScene.nowHorseId ] > Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(3) , (object)(MainScene.WM_BACKBUY) ) ; 
-          if ( Game.myStamina [ MainScene.nowHorseId ] <= Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow ( (object)(16) , (object)(MainScene.WM_BACK) ) ; 
+          if ( Game.myStamina [ MainScene.nowHorseId ] > Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow (3, MainScene.WM_BACKBUY) ; 
+          if ( Game.myStamina [ MainScene.nowHorseId ] <= Game.myStamina_max [ MainScene.nowHorseId ] ) MainScene.openWindow (16, MainScene.WM_BACK) ; 
         }
         if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.scale && dx < ScreenDrawer.w - 20 * ScreenDrawer.scale && dy >= 352 * ScreenDrawer.scale - 10 * ScreenDrawer.scale && dy <= 352 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
-          MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
+          MainScene.openWindow (6, MainScene.WM_BACK) ; 
         }
         if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.scale && dx < ScreenDrawer.w - 20 * ScreenDrawer.scale && dy >= 422 * ScreenDrawer.scale - 10 * ScreenDrawer.scale && dy <= 422 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
-          MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
+          MainScene.openWindow (5, MainScene.WM_BACK) ; 
         }
         if ( MainScene.showpress && MainScene.showWindow == false && dx > ScreenDrawer.w - 120 * ScreenDrawer.scale && dx < ScreenDrawer.w - 20 * ScreenDrawer.scale && dy >= 492 * ScreenDrawer.scale - 10 * ScreenDrawer.scale && dy <= 492 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale + 10 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
-          MainScene.openWindow ( (object)(22)  , (object)(MainScene.WM_BACK) ) ; 
+          MainScene.openWindow (22, MainScene.WM_BACK) ; 
         }
         if ( PlayerPrefs.GetInt ( "giftbuy" ) == 0 && MainScene.showpress && MainScene.showWindow == false && dx > ( ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.scale ) / 2 - 10 * ScreenDrawer.scale && dx < ( ScreenDrawer.w - this.biggift.width * 0.7f * ScreenDrawer.scale ) / 2 + this.biggift.width * 0.7f * ScreenDrawer.scale + 20 * ScreenDrawer.scale && dy > ScreenDrawer.h - 300 * ScreenDrawer.scale && dy < ScreenDrawer.h - 300 * ScreenDrawer.scale + 120 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           MainScene.gifttouched = true ; 
-          MainScene.openWindow ( (object)(25) , (object)(MainScene.WM_DECLARE) ) ; 
+          MainScene.openWindow (25, MainScene.WM_DECLARE) ; 
         }
       }
       if ( MainScene.state == MainScene.ST_STAGE ) {
@@ -286,11 +286,11 @@ public partial class MainScene : MonoBehaviour
         float btnleft  = ( ScreenDrawer.w - 400 * ScreenDrawer.scale ) / 2 ; 
         if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * ScreenDrawer.scale && dx < btnleft + this.addImg.width * ScreenDrawer.scale + 180 * ScreenDrawer.scale && dy >= ScreenDrawer.h - 53 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
-          MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
+          MainScene.openWindow (6, MainScene.WM_BACK) ; 
         }
         if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * ScreenDrawer.scale && dx < btnleft + this.addImg.width * ScreenDrawer.scale + 430 * ScreenDrawer.scale && dy >= ScreenDrawer.h - 53 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
-          MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
+          MainScene.openWindow (5, MainScene.WM_BACK) ; 
         }
         if ( ScreenDrawer.w == 854 ) {
           Debug.Log ( "---------854---------" ) ; 
@@ -348,11 +348,11 @@ public partial class MainScene : MonoBehaviour
         float btnleft  = ( ScreenDrawer.w - 400 * ScreenDrawer.scale ) / 2 ; 
         if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 165 * ScreenDrawer.scale && dx < btnleft + this.addImg.width * ScreenDrawer.scale + 180 * ScreenDrawer.scale && dy >= ScreenDrawer.h - 53 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
-          MainScene.openWindow ( (object)(6) , (object)(MainScene.WM_BACK) ) ; 
+          MainScene.openWindow (6, MainScene.WM_BACK) ; 
         }
         if ( MainScene.showpress && MainScene.showWindow == false && dx > btnleft + 415 * ScreenDrawer.scale && dx < btnleft + this.addImg.width * ScreenDrawer.scale + 430 * ScreenDrawer.scale && dy >= ScreenDrawer.h - 53 * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
-          MainScene.openWindow ( (object)(5) , (object)(MainScene.WM_BACK) ) ; 
+          MainScene.openWindow (5, MainScene.WM_BACK) ; 
         }
         if ( ScreenDrawer.w == 854 ) {
           for ( int i  = 15 ; i < 30 ; i++ ) {
@@ -402,7 +402,7 @@ public partial class MainScene : MonoBehaviour
             dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * 0.9f) ; 
             if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f ) {
               Game.loadGame (  ) ; 
-              MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
+              MainScene.openWindow (12, MainScene.WM_BACK) ; 
             }
             dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f) ; 
             dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f) ; 
@@ -414,7 +414,7 @@ public partial class MainScene : MonoBehaviour
             dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.scale) ; 
             if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
               Game.loadGame (  ) ; 
-              MainScene.openWindow ( (object)(12) , (object)(MainScene.WM_BACK) ) ; 
+              MainScene.openWindow (12, MainScene.WM_BACK) ; 
             }
             dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
             dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale) ; 

@@ -65,7 +65,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				// SA_IN raises the offset toward 0 at 5 × speed per call and clamps it there.
 				// SA_OUT lowers it to MAIN_INIT_Y and then switches to the mount page.
-				MainScene.mainTimes = (int)((float)MainScene.mainTimes + 5f * ScreenDrawer.speed);
+				MainScene.mainTimes = (int)(mainTimes + 5f * ScreenDrawer.speed);
 				if (MainScene.mainTimes > 0)
 				{
 					MainScene.mainTimes = 0;
@@ -74,7 +74,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.stateAction == SA_OUT)
 			{
-				MainScene.mainTimes = (int)((float)MainScene.mainTimes - 5f * ScreenDrawer.speed);
+				MainScene.mainTimes = (int)(mainTimes - 5f * ScreenDrawer.speed);
 				if (MainScene.mainTimes <= MainScene.MAIN_INIT_Y)
 				{
 					MainScene.mainTimes = MainScene.MAIN_INIT_Y;
@@ -89,7 +89,7 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (ScreenDrawer.w > 500)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainImg);
+				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.mainImg);
 			}
 			else
 			{
@@ -107,11 +107,11 @@ public partial class MainScene : MonoBehaviour
 					{
 						if (ScreenDrawer.w > 960)
 						{
-							ScreenDrawer.drawImage3(this.start[5], (int)(((float)ScreenDrawer.w - 250f * ScreenDrawer.scale) / 2f - 60f * ScreenDrawer.scale), (int)(300f * ScreenDrawer.scale));
+							ScreenDrawer.drawImage3(this.start[5], (int)((ScreenDrawer.w - 250f * ScreenDrawer.scale) / 2f - 60f * ScreenDrawer.scale), (int)(300f * ScreenDrawer.scale));
 						}
 						else
 						{
-							ScreenDrawer.drawImage3(this.start[5], (int)(((float)ScreenDrawer.w - 250f * ScreenDrawer.scale) / 2f - 10f * ScreenDrawer.scale), (int)(280f * ScreenDrawer.scale));
+							ScreenDrawer.drawImage3(this.start[5], (int)((ScreenDrawer.w - 250f * ScreenDrawer.scale) / 2f - 10f * ScreenDrawer.scale), (int)(280f * ScreenDrawer.scale));
 						}
 					}
 					else
@@ -127,19 +127,19 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (MainScene.abouttouched)
 					{
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)ScreenDrawer.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[1]);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - moregames[0].width * 0.9f - about[0].width * 0.9f, ScreenDrawer.h - about[0].height * 0.9f, about[0].width * 0.9f, about[0].height * 0.9f), this.about[1]);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * 0.9f - (float)this.about[0].width * 0.9f, (float)ScreenDrawer.h - (float)this.about[0].height * 0.9f, (float)this.about[0].width * 0.9f, (float)this.about[0].height * 0.9f), this.about[0]);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - moregames[0].width * 0.9f - about[0].width * 0.9f, ScreenDrawer.h - about[0].height * 0.9f, about[0].width * 0.9f, about[0].height * 0.9f), this.about[0]);
 					}
 					if (MainScene.moregamestouched)
 					{
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * 0.9f, (float)ScreenDrawer.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[1]);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - moregames[0].width * 0.9f, ScreenDrawer.h - moregames[0].height * 0.9f, moregames[0].width * 0.9f, moregames[0].height * 0.9f), this.moregames[1]);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * 0.9f, (float)ScreenDrawer.h - (float)this.moregames[0].height * 0.9f, (float)this.moregames[0].width * 0.9f, (float)this.moregames[0].height * 0.9f), this.moregames[0]);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - moregames[0].width * 0.9f, ScreenDrawer.h - moregames[0].height * 0.9f, moregames[0].width * 0.9f, moregames[0].height * 0.9f), this.moregames[0]);
 					}
 				}
 			}
@@ -149,7 +149,7 @@ public partial class MainScene : MonoBehaviour
 				{
 					if (MainScene.starttouched)
 					{
-						ScreenDrawer.drawImage3(this.start[5], (int)(((float)ScreenDrawer.w - 250f * ScreenDrawer.scale) / 2f - 10f * ScreenDrawer.scale), (int)(280f * ScreenDrawer.scale));
+						ScreenDrawer.drawImage3(this.start[5], (int)((ScreenDrawer.w - 250f * ScreenDrawer.scale) / 2f - 10f * ScreenDrawer.scale), (int)(280f * ScreenDrawer.scale));
 					}
 					else
 					{
@@ -157,31 +157,31 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (MainScene.abouttouched)
 					{
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * ScreenDrawer.scale * 0.9f - (float)this.about[0].width * ScreenDrawer.scale, (float)ScreenDrawer.h - (float)this.about[0].height * ScreenDrawer.scale * 0.9f, (float)this.about[0].width * 0.9f * ScreenDrawer.scale, (float)this.about[0].height * 0.9f * ScreenDrawer.scale), this.about[1]);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - moregames[0].width * ScreenDrawer.scale * 0.9f - about[0].width * ScreenDrawer.scale, ScreenDrawer.h - about[0].height * ScreenDrawer.scale * 0.9f, about[0].width * 0.9f * ScreenDrawer.scale, about[0].height * 0.9f * ScreenDrawer.scale), this.about[1]);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * ScreenDrawer.scale * 0.9f - (float)this.about[0].width * ScreenDrawer.scale, (float)ScreenDrawer.h - (float)this.about[0].height * ScreenDrawer.scale * 0.9f, (float)this.about[0].width * 0.9f * ScreenDrawer.scale, (float)this.about[0].height * 0.9f * ScreenDrawer.scale), this.about[0]);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - moregames[0].width * ScreenDrawer.scale * 0.9f - about[0].width * ScreenDrawer.scale, ScreenDrawer.h - about[0].height * ScreenDrawer.scale * 0.9f, about[0].width * 0.9f * ScreenDrawer.scale, about[0].height * 0.9f * ScreenDrawer.scale), this.about[0]);
 					}
 					if (MainScene.moregamestouched)
 					{
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * ScreenDrawer.scale * 0.9f, (float)ScreenDrawer.h - (float)this.moregames[0].height * ScreenDrawer.scale * 0.9f, (float)this.moregames[0].width * 0.9f * ScreenDrawer.scale, (float)this.moregames[0].height * 0.9f * ScreenDrawer.scale), this.moregames[1]);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - moregames[0].width * ScreenDrawer.scale * 0.9f, ScreenDrawer.h - moregames[0].height * ScreenDrawer.scale * 0.9f, moregames[0].width * 0.9f * ScreenDrawer.scale, moregames[0].height * 0.9f * ScreenDrawer.scale), this.moregames[1]);
 					}
 					else
 					{
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - (float)this.moregames[0].width * ScreenDrawer.scale * 0.9f, (float)ScreenDrawer.h - (float)this.moregames[0].height * ScreenDrawer.scale * 0.9f, (float)this.moregames[0].width * 0.9f * ScreenDrawer.scale, (float)this.moregames[0].height * 0.9f * ScreenDrawer.scale), this.moregames[0]);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - moregames[0].width * ScreenDrawer.scale * 0.9f, ScreenDrawer.h - moregames[0].height * ScreenDrawer.scale * 0.9f, moregames[0].width * 0.9f * ScreenDrawer.scale, moregames[0].height * 0.9f * ScreenDrawer.scale), this.moregames[0]);
 					}
 				}
 			}
 			if (ScreenDrawer.w > 500)
 			{
-				GUI.DrawTexture(new Rect(((float)ScreenDrawer.w - (float)this.titleBigImg.width * 0.8f) / 2f + 16f, -20f, (float)this.titleBigImg.width * 0.8f, (float)this.titleBigImg.height * 0.8f), this.titleBigImg);
+				GUI.DrawTexture(new Rect((ScreenDrawer.w - titleBigImg.width * 0.8f) / 2f + 16f, -20f, titleBigImg.width * 0.8f, titleBigImg.height * 0.8f), this.titleBigImg);
 			}
 			else
 			{
-				ScreenDrawer.drawImage1(this.titleBigImg, (int)(((float)ScreenDrawer.w - (float)this.titleBigImg.width * ScreenDrawer.scale) / 2f + 16f * ScreenDrawer.scale), (int)(-50f * ScreenDrawer.scale));
+				ScreenDrawer.drawImage1(this.titleBigImg, (int)((ScreenDrawer.w - titleBigImg.width * ScreenDrawer.scale) / 2f + 16f * ScreenDrawer.scale), (int)(-50f * ScreenDrawer.scale));
 			}
-			GUI.DrawTexture(new Rect(0f * ScreenDrawer.scale, (float)ScreenDrawer.h - (float)this.horsebgImg.height * 0.8f * ScreenDrawer.scale, (float)this.horsebgImg.width * 0.8f * ScreenDrawer.scale, (float)this.horsebgImg.height * 0.8f * ScreenDrawer.scale), this.horsebgImg);
+			GUI.DrawTexture(new Rect(0f * ScreenDrawer.scale, ScreenDrawer.h - horsebgImg.height * 0.8f * ScreenDrawer.scale, horsebgImg.width * 0.8f * ScreenDrawer.scale, horsebgImg.height * 0.8f * ScreenDrawer.scale), this.horsebgImg);
 			// The skin is set again after drawing because drawImage calls may change GUI.skin.
 			// Without this reset, the pop-ups below would inherit the wrong font sizes.
 			if (ScreenDrawer.w < 500)
@@ -224,7 +224,7 @@ public partial class MainScene : MonoBehaviour
 					Resources.UnloadUnusedAssets();
 				}
 				float leftX = 10f * ScreenDrawer.scale;
-				float rightX = (float)Screen.width - (float)this.dlgImg.width * ScreenDrawer.scale - 15f * ScreenDrawer.scale;
+				float rightX = Screen.width - dlgImg.width * ScreenDrawer.scale - 15f * ScreenDrawer.scale;
 				int offsetY = 0;
 				MainScene.stopdrawgift = true;
 				if (MainScene.presstimes > 0)
@@ -256,7 +256,7 @@ public partial class MainScene : MonoBehaviour
 				}
 				if (MainScene.stateAction == SA_IN)
 				{
-					MainScene.horseTimes = (int)((float)MainScene.horseTimes + 10f * ScreenDrawer.speed);
+					MainScene.horseTimes = (int)(horseTimes + 10f * ScreenDrawer.speed);
 					if (MainScene.horseTimes > 0)
 					{
 						MainScene.horseTimes = 0;
@@ -271,15 +271,15 @@ public partial class MainScene : MonoBehaviour
 					// Slide-out ends once the offset passes HORSE_INIT_Y × z. stateGo then picks
 					// the next screen: 0 goes to the title, 1 to the Earth map, 4 to the Pandora
 					// map. Any other stateGo value leaves the page stuck off-screen.
-					MainScene.horseTimes = (int)((float)MainScene.horseTimes - 10f * ScreenDrawer.speed);
-					if ((float)MainScene.horseTimes <= (float)MainScene.HORSE_INIT_Y * ScreenDrawer.scale)
+					MainScene.horseTimes = (int)(horseTimes - 10f * ScreenDrawer.speed);
+					if (horseTimes <= HORSE_INIT_Y * ScreenDrawer.scale)
 					{
 						if (MainScene.stateGo == 0)
 						{
-							MainScene.horseTimes = (int)((float)MainScene.HORSE_INIT_Y * ScreenDrawer.scale);
+							MainScene.horseTimes = (int)(HORSE_INIT_Y * ScreenDrawer.scale);
 							MainScene.state = ST_MAIN;
 							MainScene.stateAction = SA_IN;
-							MainScene.mainTimes = (int)((float)MainScene.MAIN_INIT_Y * ScreenDrawer.scale);
+							MainScene.mainTimes = (int)(MAIN_INIT_Y * ScreenDrawer.scale);
 							this.mainstageload();
 						}
 						else
@@ -287,7 +287,7 @@ public partial class MainScene : MonoBehaviour
 							if (MainScene.stateGo == 1)
 							{
 								MainScene.state = ST_STAGE;
-								MainScene.stageTimes = (int)((float)MainScene.STAGE_INIT_Y * ScreenDrawer.scale);
+								MainScene.stageTimes = (int)(STAGE_INIT_Y * ScreenDrawer.scale);
 								MainScene.stateAction = SA_IN;
 								this.earthstageload();
 							}
@@ -296,7 +296,7 @@ public partial class MainScene : MonoBehaviour
 								if (MainScene.stateGo == 4)
 								{
 									MainScene.state = ST_STAGEPDL;
-									MainScene.stageTimes = (int)((float)MainScene.STAGE_INIT_Y * ScreenDrawer.scale);
+									MainScene.stageTimes = (int)(STAGE_INIT_Y * ScreenDrawer.scale);
 									MainScene.stateAction = SA_IN;
 									this.pdlstageload();
 								}
@@ -307,8 +307,8 @@ public partial class MainScene : MonoBehaviour
 				}
 				if (ScreenDrawer.w > 500)
 				{
-					GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
-					GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
+					GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.mainBgImg);
+					GUI.DrawTexture(new Rect(0f, -20f, titleImg.width, titleImg.height), this.titleImg);
 				}
 				else
 				{
@@ -318,16 +318,16 @@ public partial class MainScene : MonoBehaviour
 				// dispOffY shifts every panel drawn between here and its subtraction further down.
 				// The Back and Start buttons and the gift are laid out without it.
 				offsetY += MainScene.dispOffY;
-				GUI.DrawTexture(new Rect(leftX + 50f * ScreenDrawer.scale, -50f * ScreenDrawer.scale + (float)offsetY, 22f * ScreenDrawer.scale, 207f * ScreenDrawer.scale), this.chainImg);
-				GUI.DrawTexture(new Rect(leftX + (float)(this.dlgImg.width - 80) * ScreenDrawer.scale, -50f * ScreenDrawer.scale + (float)offsetY, 22f * ScreenDrawer.scale, 207f * ScreenDrawer.scale), this.chainImg);
-				GUI.DrawTexture(new Rect(leftX, (float)offsetY + 65f * ScreenDrawer.scale - 25f * ScreenDrawer.scale, (float)this.dlgImg.width * ScreenDrawer.scale, (float)this.dlgImg.height * ScreenDrawer.scale), this.dlgImg);
-				GUI.DrawTexture(new Rect(rightX + 50f * ScreenDrawer.scale, -50f * ScreenDrawer.scale + (float)offsetY, 22f * ScreenDrawer.scale, 207f * ScreenDrawer.scale), this.chainImg);
-				GUI.DrawTexture(new Rect(rightX + (float)(this.dlgImg.width - 80) * ScreenDrawer.scale, -50f * ScreenDrawer.scale + (float)offsetY, 22f * ScreenDrawer.scale, 207f * ScreenDrawer.scale), this.chainImg);
-				GUI.DrawTexture(new Rect(rightX, (float)offsetY + 65f * ScreenDrawer.scale - 25f * ScreenDrawer.scale, (float)this.dlgImg.width * ScreenDrawer.scale, (float)this.dlgImg.height * ScreenDrawer.scale), this.dlgImg);
-				GUI.DrawTexture(new Rect(leftX + 80f * ScreenDrawer.scale, (float)offsetY + 100f * ScreenDrawer.scale, 240f * ScreenDrawer.scale, 240f * ScreenDrawer.scale), this.horseRender[MainScene.nowHorseId]);
+				GUI.DrawTexture(new Rect(leftX + 50f * ScreenDrawer.scale, -50f * ScreenDrawer.scale + offsetY, 22f * ScreenDrawer.scale, 207f * ScreenDrawer.scale), this.chainImg);
+				GUI.DrawTexture(new Rect(leftX + (this.dlgImg.width - 80) * ScreenDrawer.scale, -50f * ScreenDrawer.scale + offsetY, 22f * ScreenDrawer.scale, 207f * ScreenDrawer.scale), this.chainImg);
+				GUI.DrawTexture(new Rect(leftX, offsetY + 65f * ScreenDrawer.scale - 25f * ScreenDrawer.scale, dlgImg.width * ScreenDrawer.scale, dlgImg.height * ScreenDrawer.scale), this.dlgImg);
+				GUI.DrawTexture(new Rect(rightX + 50f * ScreenDrawer.scale, -50f * ScreenDrawer.scale + offsetY, 22f * ScreenDrawer.scale, 207f * ScreenDrawer.scale), this.chainImg);
+				GUI.DrawTexture(new Rect(rightX + (this.dlgImg.width - 80) * ScreenDrawer.scale, -50f * ScreenDrawer.scale + offsetY, 22f * ScreenDrawer.scale, 207f * ScreenDrawer.scale), this.chainImg);
+				GUI.DrawTexture(new Rect(rightX, offsetY + 65f * ScreenDrawer.scale - 25f * ScreenDrawer.scale, dlgImg.width * ScreenDrawer.scale, dlgImg.height * ScreenDrawer.scale), this.dlgImg);
+				GUI.DrawTexture(new Rect(leftX + 80f * ScreenDrawer.scale, offsetY + 100f * ScreenDrawer.scale, 240f * ScreenDrawer.scale, 240f * ScreenDrawer.scale), this.horseRender[MainScene.nowHorseId]);
 				if (!MainScene.showWindow && Game.buyHorse[MainScene.nowHorseId] == 0)
 				{
-					if (GUI.Button(new Rect(leftX + 260f * ScreenDrawer.scale, (float)offsetY + 250f * ScreenDrawer.scale, 124f * ScreenDrawer.scale, 58f * ScreenDrawer.scale), MainScene.txts[90]))
+					if (GUI.Button(new Rect(leftX + 260f * ScreenDrawer.scale, offsetY + 250f * ScreenDrawer.scale, 124f * ScreenDrawer.scale, 58f * ScreenDrawer.scale), MainScene.txts[90]))
 					{
 						if (MainScene.nowHorseId == 1)
 						{
@@ -359,15 +359,15 @@ public partial class MainScene : MonoBehaviour
 						}
 					}
 				}
-				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale, (float)offsetY + 180f * ScreenDrawer.scale, (float)this.prevImg.width * ScreenDrawer.scale, (float)this.prevImg.height * ScreenDrawer.scale), this.prevImg);
-				GUI.DrawTexture(new Rect(leftX + 350f * ScreenDrawer.scale, (float)offsetY + 180f * ScreenDrawer.scale, (float)this.nextImg.width * ScreenDrawer.scale, (float)this.nextImg.height * ScreenDrawer.scale), this.nextImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale, offsetY + 180f * ScreenDrawer.scale, prevImg.width * ScreenDrawer.scale, prevImg.height * ScreenDrawer.scale), this.prevImg);
+				GUI.DrawTexture(new Rect(leftX + 350f * ScreenDrawer.scale, offsetY + 180f * ScreenDrawer.scale, nextImg.width * ScreenDrawer.scale, nextImg.height * ScreenDrawer.scale), this.nextImg);
 				if (ScreenDrawer.w > 500)
 				{
-					GUI.Label(new Rect(leftX + 132f * ScreenDrawer.scale, (float)offsetY + 65f * ScreenDrawer.scale, 160f, 36f), MainScene.txts[18]);
+					GUI.Label(new Rect(leftX + 132f * ScreenDrawer.scale, offsetY + 65f * ScreenDrawer.scale, 160f, 36f), MainScene.txts[18]);
 				}
 				else
 				{
-					GUI.Label(new Rect(leftX + 132f * ScreenDrawer.scale, (float)offsetY + 65f * ScreenDrawer.scale, 160f * ScreenDrawer.scale, 36f), MainScene.txts[18]);
+					GUI.Label(new Rect(leftX + 132f * ScreenDrawer.scale, offsetY + 65f * ScreenDrawer.scale, 160f * ScreenDrawer.scale, 36f), MainScene.txts[18]);
 				}
 				// Star count by horse: ids 0 to 3 show id + 1 stars, ids 4 and 5 show 4 stars, and
 				// ids 6 and up show 5.
@@ -375,7 +375,7 @@ public partial class MainScene : MonoBehaviour
 				{
 					for (int i = 0; i < 5; i++)
 					{
-						GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + (float)i * (float)this.starImg.width * 0.51f * ScreenDrawer.scale, 250f * ScreenDrawer.scale + (float)offsetY, (float)this.starImg.width * 0.5f * ScreenDrawer.scale, (float)this.starImg.height * 0.5f * ScreenDrawer.scale), this.starImg);
+						GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + i * (float)this.starImg.width * 0.51f * ScreenDrawer.scale, 250f * ScreenDrawer.scale + offsetY, starImg.width * 0.5f * ScreenDrawer.scale, starImg.height * 0.5f * ScreenDrawer.scale), this.starImg);
 					}
 				}
 				else
@@ -384,28 +384,28 @@ public partial class MainScene : MonoBehaviour
 					{
 						for (int j = 0; j < 4; j++)
 						{
-							GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + (float)j * (float)this.starImg.width * 0.51f * ScreenDrawer.scale, 250f * ScreenDrawer.scale + (float)offsetY, (float)this.starImg.width * 0.5f * ScreenDrawer.scale, (float)this.starImg.height * 0.5f * ScreenDrawer.scale), this.starImg);
+							GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + j * (float)this.starImg.width * 0.51f * ScreenDrawer.scale, 250f * ScreenDrawer.scale + offsetY, starImg.width * 0.5f * ScreenDrawer.scale, starImg.height * 0.5f * ScreenDrawer.scale), this.starImg);
 						}
 					}
 					else
 					{
 						for (int k = 0; k < MainScene.nowHorseId + 1; k++)
 						{
-							GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + (float)k * (float)this.starImg.width * 0.51f * ScreenDrawer.scale, 250f * ScreenDrawer.scale + (float)offsetY, (float)this.starImg.width * 0.5f * ScreenDrawer.scale, (float)this.starImg.height * 0.5f * ScreenDrawer.scale), this.starImg);
+							GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + k * (float)this.starImg.width * 0.51f * ScreenDrawer.scale, 250f * ScreenDrawer.scale + offsetY, starImg.width * 0.5f * ScreenDrawer.scale, starImg.height * 0.5f * ScreenDrawer.scale), this.starImg);
 						}
 					}
 				}
-				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale, (float)offsetY + 325f * ScreenDrawer.scale, (float)this.infoImg.width * ScreenDrawer.scale, (float)this.infoImg.height * ScreenDrawer.scale), this.infoImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale, offsetY + 325f * ScreenDrawer.scale, infoImg.width * ScreenDrawer.scale, infoImg.height * ScreenDrawer.scale), this.infoImg);
 				// The four property bars are drawn at (3 + nowHorseId)/10 of full width. Horse 0
 				// gets 30% and horse 7 gets 100%, so ids above 7 would overflow the frame.
-				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.scale + (float)this.infoImg.width * ScreenDrawer.scale, (float)offsetY + 332f * ScreenDrawer.scale, (float)this.property.width * ScreenDrawer.scale * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * ScreenDrawer.scale), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.scale + (float)this.infoImg.width * ScreenDrawer.scale, (float)offsetY + 394f * ScreenDrawer.scale, (float)this.property.width * ScreenDrawer.scale * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * ScreenDrawer.scale), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.scale + (float)this.infoImg.width * ScreenDrawer.scale, (float)offsetY + 456f * ScreenDrawer.scale, (float)this.property.width * ScreenDrawer.scale * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * ScreenDrawer.scale), this.property);
-				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.scale + (float)this.infoImg.width * ScreenDrawer.scale, (float)offsetY + 518f * ScreenDrawer.scale, (float)this.property.width * ScreenDrawer.scale * (float)(3 + MainScene.nowHorseId) / 10f, (float)this.property.height * ScreenDrawer.scale), this.property);
-				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + 301f * ScreenDrawer.scale, (float)offsetY + 325f * ScreenDrawer.scale - 5f * ScreenDrawer.scale, (float)this.addImg.width * ScreenDrawer.scale, (float)this.addImg.height * ScreenDrawer.scale), this.addImg);
-				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + 301f * ScreenDrawer.scale, (float)offsetY + 387f * ScreenDrawer.scale - 5f * ScreenDrawer.scale, (float)this.addImg.width * ScreenDrawer.scale, (float)this.addImg.height * ScreenDrawer.scale), this.addImg);
-				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + 301f * ScreenDrawer.scale, (float)offsetY + 449f * ScreenDrawer.scale - 5f * ScreenDrawer.scale, (float)this.addImg.width * ScreenDrawer.scale, (float)this.addImg.height * ScreenDrawer.scale), this.addImg);
-				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + 301f * ScreenDrawer.scale, (float)offsetY + 511f * ScreenDrawer.scale - 5f * ScreenDrawer.scale, (float)this.addImg.width * ScreenDrawer.scale, (float)this.addImg.height * ScreenDrawer.scale), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.scale + infoImg.width * ScreenDrawer.scale, offsetY + 332f * ScreenDrawer.scale, property.width * ScreenDrawer.scale * (3 + MainScene.nowHorseId) / 10f, property.height * ScreenDrawer.scale), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.scale + infoImg.width * ScreenDrawer.scale, offsetY + 394f * ScreenDrawer.scale, property.width * ScreenDrawer.scale * (3 + MainScene.nowHorseId) / 10f, property.height * ScreenDrawer.scale), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.scale + infoImg.width * ScreenDrawer.scale, offsetY + 456f * ScreenDrawer.scale, property.width * ScreenDrawer.scale * (3 + MainScene.nowHorseId) / 10f, property.height * ScreenDrawer.scale), this.property);
+				GUI.DrawTexture(new Rect(leftX + 45f * ScreenDrawer.scale + infoImg.width * ScreenDrawer.scale, offsetY + 518f * ScreenDrawer.scale, property.width * ScreenDrawer.scale * (3 + MainScene.nowHorseId) / 10f, property.height * ScreenDrawer.scale), this.property);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + 301f * ScreenDrawer.scale, offsetY + 325f * ScreenDrawer.scale - 5f * ScreenDrawer.scale, addImg.width * ScreenDrawer.scale, addImg.height * ScreenDrawer.scale), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + 301f * ScreenDrawer.scale, offsetY + 387f * ScreenDrawer.scale - 5f * ScreenDrawer.scale, addImg.width * ScreenDrawer.scale, addImg.height * ScreenDrawer.scale), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + 301f * ScreenDrawer.scale, offsetY + 449f * ScreenDrawer.scale - 5f * ScreenDrawer.scale, addImg.width * ScreenDrawer.scale, addImg.height * ScreenDrawer.scale), this.addImg);
+				GUI.DrawTexture(new Rect(leftX + 40f * ScreenDrawer.scale + 301f * ScreenDrawer.scale, offsetY + 511f * ScreenDrawer.scale - 5f * ScreenDrawer.scale, addImg.width * ScreenDrawer.scale, addImg.height * ScreenDrawer.scale), this.addImg);
 				for (int l = 0; l < 4; l++)
 				{
 					if (l == 0)
@@ -466,71 +466,71 @@ public partial class MainScene : MonoBehaviour
 						// The bar width grows with both nowHorseId and level. Example: horse 2 at
 						// level 5 gives width × (1 + 2 + 1.0) / 10 = 0.4 × the image width, scaled
 						// by z.
-						GUI.DrawTexture(new Rect(leftX + 32f * ScreenDrawer.scale + 160f * ScreenDrawer.scale, (float)offsetY + ((float)(325 + 62 * l) * ScreenDrawer.scale + 7f * ScreenDrawer.scale), (float)this.iImg[0].width * ScreenDrawer.scale * (1f + (float)MainScene.nowHorseId + (float)level * 0.2f) / 10f, (float)this.iImg[0].height * ScreenDrawer.scale), this.iImg[l]);
+						GUI.DrawTexture(new Rect(leftX + 32f * ScreenDrawer.scale + 160f * ScreenDrawer.scale, offsetY + ((325 + 62 * l) * ScreenDrawer.scale + 7f * ScreenDrawer.scale), iImg[0].width * ScreenDrawer.scale * (1f + nowHorseId + level * 0.2f) / 10f, iImg[0].height * ScreenDrawer.scale), this.iImg[l]);
 					}
 				}
 				if (ScreenDrawer.w > 500)
 				{
-					GUI.Label(new Rect(rightX + 50f * ScreenDrawer.scale, (float)offsetY + 65f * ScreenDrawer.scale, 180f, 36f), MainScene.txts[19]);
+					GUI.Label(new Rect(rightX + 50f * ScreenDrawer.scale, offsetY + 65f * ScreenDrawer.scale, 180f, 36f), MainScene.txts[19]);
 				}
 				else
 				{
-					GUI.Label(new Rect(rightX + 50f * ScreenDrawer.scale, (float)offsetY + 65f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), MainScene.txts[19]);
+					GUI.Label(new Rect(rightX + 50f * ScreenDrawer.scale, offsetY + 65f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), MainScene.txts[19]);
 				}
-				GUI.DrawTexture(new Rect(rightX + 48f * ScreenDrawer.scale, (float)offsetY + 140f * ScreenDrawer.scale, (float)this.winsImg.width * ScreenDrawer.scale, (float)this.winsImg.height * ScreenDrawer.scale), this.winsImg);
+				GUI.DrawTexture(new Rect(rightX + 48f * ScreenDrawer.scale, offsetY + 140f * ScreenDrawer.scale, winsImg.width * ScreenDrawer.scale, winsImg.height * ScreenDrawer.scale), this.winsImg);
 				if (ScreenDrawer.w > 500)
 				{
-					GUI.Label(new Rect(rightX + 220f * ScreenDrawer.scale - 30f * ScreenDrawer.scale, (float)offsetY + 66f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myPts + string.Empty);
-					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 40f * ScreenDrawer.scale + 30f), (int)((float)offsetY + 266f * ScreenDrawer.scale), Game.my1 + string.Empty, -2);
-					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 160f * ScreenDrawer.scale + 20f), (int)((float)offsetY + 266f * ScreenDrawer.scale), Game.my2 + string.Empty, -2);
-					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 280f * ScreenDrawer.scale + 20f), (int)((float)offsetY + 266f * ScreenDrawer.scale), Game.my3 + string.Empty, -2);
+					GUI.Label(new Rect(rightX + 220f * ScreenDrawer.scale - 30f * ScreenDrawer.scale, offsetY + 66f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myPts + string.Empty);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 40f * ScreenDrawer.scale + 30f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my1 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 160f * ScreenDrawer.scale + 20f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my2 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 280f * ScreenDrawer.scale + 20f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my3 + string.Empty, -2);
 				}
 				else
 				{
-					GUI.Label(new Rect(rightX + 220f * ScreenDrawer.scale - 40f * ScreenDrawer.scale, (float)offsetY + 66f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myPts + string.Empty);
-					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 50f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)((float)offsetY + 266f * ScreenDrawer.scale), Game.my1 + string.Empty, -2);
-					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 170f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)((float)offsetY + 266f * ScreenDrawer.scale), Game.my2 + string.Empty, -2);
-					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 290f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)((float)offsetY + 266f * ScreenDrawer.scale), Game.my3 + string.Empty, -2);
+					GUI.Label(new Rect(rightX + 220f * ScreenDrawer.scale - 40f * ScreenDrawer.scale, offsetY + 66f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myPts + string.Empty);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 50f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my1 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 170f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my2 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 290f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my3 + string.Empty, -2);
 				}
 				if (Game.myFood < 50)
 				{
 					if (ScreenDrawer.w > 500)
 					{
-						ScreenDrawer.drawNumberString(this.numImg2, (int)(rightX + 300f * ScreenDrawer.scale), (int)((float)offsetY + 431f * ScreenDrawer.scale), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+						ScreenDrawer.drawNumberString(this.numImg2, (int)(rightX + 300f * ScreenDrawer.scale), (int)(offsetY + 431f * ScreenDrawer.scale), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 					}
 					else
 					{
-						ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(rightX + 300f * ScreenDrawer.scale), (int)((float)offsetY + 431f * ScreenDrawer.scale), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+						ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(rightX + 300f * ScreenDrawer.scale), (int)(offsetY + 431f * ScreenDrawer.scale), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 					}
 				}
-				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.scale, (float)offsetY + 352f * ScreenDrawer.scale, 100f * ScreenDrawer.scale, 36f), MainScene.txts[20]);
-				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.scale, (float)offsetY + 422f * ScreenDrawer.scale, 100f * ScreenDrawer.scale, 36f), MainScene.txts[21]);
-				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.scale, (float)offsetY + 492f * ScreenDrawer.scale, 100f * ScreenDrawer.scale, 36f), MainScene.txts[22]);
+				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.scale, offsetY + 352f * ScreenDrawer.scale, 100f * ScreenDrawer.scale, 36f), MainScene.txts[20]);
+				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.scale, offsetY + 422f * ScreenDrawer.scale, 100f * ScreenDrawer.scale, 36f), MainScene.txts[21]);
+				GUI.Label(new Rect(rightX + 20f * ScreenDrawer.scale, offsetY + 492f * ScreenDrawer.scale, 100f * ScreenDrawer.scale, 36f), MainScene.txts[22]);
 				if (ScreenDrawer.w > 500)
 				{
-					ScreenDrawer.drawImage(this.dollerImg, (int)(rightX + 110f * ScreenDrawer.scale), (int)((float)offsetY + 346f * ScreenDrawer.scale));
-					ScreenDrawer.drawImage(this.foodImg, (int)(rightX + 110f * ScreenDrawer.scale), (int)((float)offsetY + 416f * ScreenDrawer.scale));
-					ScreenDrawer.drawImage(this.bianzi, (int)(rightX + 110f * ScreenDrawer.scale), (int)((float)offsetY + 486f * ScreenDrawer.scale));
+					ScreenDrawer.drawImage(this.dollerImg, (int)(rightX + 110f * ScreenDrawer.scale), (int)(offsetY + 346f * ScreenDrawer.scale));
+					ScreenDrawer.drawImage(this.foodImg, (int)(rightX + 110f * ScreenDrawer.scale), (int)(offsetY + 416f * ScreenDrawer.scale));
+					ScreenDrawer.drawImage(this.bianzi, (int)(rightX + 110f * ScreenDrawer.scale), (int)(offsetY + 486f * ScreenDrawer.scale));
 				}
 				else
 				{
-					ScreenDrawer.drawImage1(this.dollerImg, (int)(rightX + 110f * ScreenDrawer.scale), (int)((float)offsetY + 346f * ScreenDrawer.scale));
-					ScreenDrawer.drawImage1(this.foodImg, (int)(rightX + 110f * ScreenDrawer.scale), (int)((float)offsetY + 416f * ScreenDrawer.scale));
-					ScreenDrawer.drawImage1(this.bianzi, (int)(rightX + 110f * ScreenDrawer.scale), (int)((float)offsetY + 486f * ScreenDrawer.scale));
+					ScreenDrawer.drawImage1(this.dollerImg, (int)(rightX + 110f * ScreenDrawer.scale), (int)(offsetY + 346f * ScreenDrawer.scale));
+					ScreenDrawer.drawImage1(this.foodImg, (int)(rightX + 110f * ScreenDrawer.scale), (int)(offsetY + 416f * ScreenDrawer.scale));
+					ScreenDrawer.drawImage1(this.bianzi, (int)(rightX + 110f * ScreenDrawer.scale), (int)(offsetY + 486f * ScreenDrawer.scale));
 				}
-				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.scale, (float)offsetY + 357f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
-				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.scale, (float)offsetY + 427f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
-				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.scale, (float)offsetY + 492f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.horsetame[MainScene.nowHorseId] + "/" + Game.horsetame_max[MainScene.nowHorseId]);
+				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.scale, offsetY + 357f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
+				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.scale, offsetY + 427f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
+				GUI.Label(new Rect(rightX + 170f * ScreenDrawer.scale, offsetY + 492f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.horsetame[MainScene.nowHorseId] + "/" + Game.horsetame_max[MainScene.nowHorseId]);
 				if (!MainScene.showWindow)
 				{
-					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.scale, (float)offsetY + 352f * ScreenDrawer.scale, (float)this.addImg.width * ScreenDrawer.scale, (float)this.addImg.height * ScreenDrawer.scale), this.addImg);
-					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.scale, (float)offsetY + 422f * ScreenDrawer.scale, (float)this.addImg.width * ScreenDrawer.scale, (float)this.addImg.height * ScreenDrawer.scale), this.addImg);
-					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.scale, (float)offsetY + 492f * ScreenDrawer.scale, (float)this.addImg.width * ScreenDrawer.scale, (float)this.addImg.height * ScreenDrawer.scale), this.addImg);
+					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.scale, offsetY + 352f * ScreenDrawer.scale, addImg.width * ScreenDrawer.scale, addImg.height * ScreenDrawer.scale), this.addImg);
+					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.scale, offsetY + 422f * ScreenDrawer.scale, addImg.width * ScreenDrawer.scale, addImg.height * ScreenDrawer.scale), this.addImg);
+					GUI.DrawTexture(new Rect(rightX + 350f * ScreenDrawer.scale, offsetY + 492f * ScreenDrawer.scale, addImg.width * ScreenDrawer.scale, addImg.height * ScreenDrawer.scale), this.addImg);
 				}
 				offsetY -= MainScene.dispOffY;
 				if (!MainScene.showWindow)
 				{
-					if (GUI.Button(new Rect(20f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale + (float)offsetY, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
+					if (GUI.Button(new Rect(20f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale + offsetY, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
 					{
 						this.buttonAudio();
 						MainScene.showpress = false;
@@ -547,7 +547,7 @@ public partial class MainScene : MonoBehaviour
 				}
 				if (!MainScene.showWindow)
 				{
-					if (GUI.Button(new Rect((float)startShift + (float)Screen.width - 240f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale + (float)offsetY, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[24]))
+					if (GUI.Button(new Rect(startShift + (float)Screen.width - 240f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale + offsetY, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[24]))
 					{
 						this.buttonAudio();
 						MainScene.showpress = false;
@@ -657,7 +657,7 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (MainScene.stateAction == SA_IN)
 					{
-						MainScene.stageTimes = (int)((float)MainScene.stageTimes + 10f * ScreenDrawer.speed);
+						MainScene.stageTimes = (int)(stageTimes + 10f * ScreenDrawer.speed);
 						if (MainScene.stageTimes > 0)
 						{
 							MainScene.stageTimes = 0;
@@ -667,7 +667,7 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (MainScene.stateAction == SA_OUT)
 					{
-						MainScene.stageTimes = (int)((float)MainScene.stageTimes - 10f * ScreenDrawer.speed);
+						MainScene.stageTimes = (int)(stageTimes - 10f * ScreenDrawer.speed);
 						if (MainScene.stageTimes <= MainScene.MAIN_INIT_Y)
 						{
 							if (MainScene.stateGo == 0)
@@ -696,8 +696,8 @@ public partial class MainScene : MonoBehaviour
 					}
 					if (ScreenDrawer.w > 500)
 					{
-						GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
-						GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
+						GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.mainBgImg);
+						GUI.DrawTexture(new Rect(0f, -20f, titleImg.width, titleImg.height), this.titleImg);
 					}
 					else
 					{
@@ -705,19 +705,19 @@ public partial class MainScene : MonoBehaviour
 						ScreenDrawer.drawImage1(this.titleImg, 0, (int)(-20f * ScreenDrawer.scale));
 					}
 					mapOffsetY = MainScene.stageTimes;
-					GUI.DrawTexture(new Rect(mapX - 55f * ScreenDrawer.scale, -(float)mapOffsetY + 30f * ScreenDrawer.scale, (float)this.mapImg.width * ScreenDrawer.scale * 0.95f, (float)this.mapImg.height * ScreenDrawer.scale * 0.95f), this.mapImg);
-					GUI.DrawTexture(new Rect((float)ScreenDrawer.w - 240f * ScreenDrawer.scale, -(float)mapOffsetY + 130f * ScreenDrawer.scale, (float)this.stageInfoImg.width * ScreenDrawer.scale, (float)this.stageInfoImg.height * ScreenDrawer.scale), this.stageInfoImg);
-					GUI.Label(new Rect((float)ScreenDrawer.w - 280f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 0f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.mapname[MainScene.stageSelect]);
-					GUI.Label(new Rect((float)ScreenDrawer.w - 270f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 102f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
-					GUI.Label(new Rect((float)ScreenDrawer.w - 260f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 204f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
-					GUI.Label(new Rect((float)ScreenDrawer.w - 260f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 306f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
+					GUI.DrawTexture(new Rect(mapX - 55f * ScreenDrawer.scale, -(float)mapOffsetY + 30f * ScreenDrawer.scale, mapImg.width * ScreenDrawer.scale * 0.95f, mapImg.height * ScreenDrawer.scale * 0.95f), this.mapImg);
+					GUI.DrawTexture(new Rect(ScreenDrawer.w - 240f * ScreenDrawer.scale, -(float)mapOffsetY + 130f * ScreenDrawer.scale, stageInfoImg.width * ScreenDrawer.scale, stageInfoImg.height * ScreenDrawer.scale), this.stageInfoImg);
+					GUI.Label(new Rect(ScreenDrawer.w - 280f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 0f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.mapname[MainScene.stageSelect]);
+					GUI.Label(new Rect(ScreenDrawer.w - 270f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 102f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
+					GUI.Label(new Rect(ScreenDrawer.w - 260f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 204f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
+					GUI.Label(new Rect(ScreenDrawer.w - 260f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 306f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
 					if (Game.openStage - 1 <= 14)
 					{
 						this.Drawlight((int)mapX, mapOffsetY);
 					}
-					GUI.DrawTexture(new Rect(mapX - 48f * ScreenDrawer.scale + (float)Game.mapx[MainScene.stageSelect] * ScreenDrawer.scale * 0.95f - 3f * ScreenDrawer.scale, -(float)mapOffsetY + 30f * ScreenDrawer.scale + (float)Game.mapy[MainScene.stageSelect] * ScreenDrawer.scale * 0.95f - 40f * ScreenDrawer.scale, (float)this.flagImg.width * ScreenDrawer.scale, (float)this.flagImg.height * ScreenDrawer.scale), this.flagImg);
-					GUI.DrawTexture(new Rect(719f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 0f * ScreenDrawer.scale, (float)this.trackline.width * ScreenDrawer.scale, (float)this.trackline.height * ScreenDrawer.scale), this.trackline);
-					GUI.DrawTexture(new Rect(718f * ScreenDrawer.scale, -(float)mapOffsetY + 131f * ScreenDrawer.scale + 0f * ScreenDrawer.scale, (float)this.star2.width * ScreenDrawer.scale, (float)this.star2.height * ScreenDrawer.scale), this.star2);
+					GUI.DrawTexture(new Rect(mapX - 48f * ScreenDrawer.scale + Game.mapx[MainScene.stageSelect] * ScreenDrawer.scale * 0.95f - 3f * ScreenDrawer.scale, -(float)mapOffsetY + 30f * ScreenDrawer.scale + Game.mapy[MainScene.stageSelect] * ScreenDrawer.scale * 0.95f - 40f * ScreenDrawer.scale, flagImg.width * ScreenDrawer.scale, flagImg.height * ScreenDrawer.scale), this.flagImg);
+					GUI.DrawTexture(new Rect(719f * ScreenDrawer.scale, -(float)mapOffsetY + 184f * ScreenDrawer.scale + 0f * ScreenDrawer.scale, trackline.width * ScreenDrawer.scale, trackline.height * ScreenDrawer.scale), this.trackline);
+					GUI.DrawTexture(new Rect(718f * ScreenDrawer.scale, -(float)mapOffsetY + 131f * ScreenDrawer.scale + 0f * ScreenDrawer.scale, star2.width * ScreenDrawer.scale, star2.height * ScreenDrawer.scale), this.star2);
 					// The register window returns from OnGUI early. The full-screen Box is drawn
 					// after the window so it blocks clicks on the map beneath. The pop-up block at
 					// the end is skipped for as long as isShowReg stays true.
@@ -739,13 +739,13 @@ public partial class MainScene : MonoBehaviour
 							"\n",
 							MainScene.txts[232]
 						});
-						GUI.Window(1, new Rect(((float)ScreenDrawer.w - 500f * ScreenDrawer.scale) * 0.5f, ((float)ScreenDrawer.h - 600f * ScreenDrawer.scale) * 0.5f, 500f * ScreenDrawer.scale, 600f * ScreenDrawer.scale), new GUI.WindowFunction(this.doREG), text);
-						GUI.Box(new Rect(-50f, -50f, (float)(ScreenDrawer.w + 100), (float)(ScreenDrawer.h + 100)), string.Empty);
+						GUI.Window(1, new Rect((ScreenDrawer.w - 500f * ScreenDrawer.scale) * 0.5f, (ScreenDrawer.h - 600f * ScreenDrawer.scale) * 0.5f, 500f * ScreenDrawer.scale, 600f * ScreenDrawer.scale), new GUI.WindowFunction(this.doREG), text);
+						GUI.Box(new Rect(-50f, -50f, ScreenDrawer.w + 100, ScreenDrawer.h + 100), string.Empty);
 						return;
 					}
 					if (!MainScene.showWindow)
 					{
-						if (GUI.Button(new Rect(20f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale - (float)mapOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
+						if (GUI.Button(new Rect(20f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale - mapOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
 						{
 							MainCamvas.SSS(MainScene.nowHorseId, true);
 							this.buttonAudio();
@@ -755,39 +755,39 @@ public partial class MainScene : MonoBehaviour
 							MainScene.stateGo = 0;
 						}
 					}
-					float barX = ((float)ScreenDrawer.w - 400f * ScreenDrawer.scale) / 2f;
+					float barX = (ScreenDrawer.w - 400f * ScreenDrawer.scale) / 2f;
 					if (Game.myFood < 50)
 					{
 						if (ScreenDrawer.w > 500)
 						{
-							ScreenDrawer.drawNumberString(this.numImg2, (int)(barX + 420f * ScreenDrawer.scale - 50f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 50f * ScreenDrawer.scale - (float)mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+							ScreenDrawer.drawNumberString(this.numImg2, (int)(barX + 420f * ScreenDrawer.scale - 50f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 50f * ScreenDrawer.scale - mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 						}
 						else
 						{
-							ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(barX + 420f * ScreenDrawer.scale - 50f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 50f * ScreenDrawer.scale - (float)mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+							ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(barX + 420f * ScreenDrawer.scale - 50f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 50f * ScreenDrawer.scale - mapOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 						}
 					}
 					if (ScreenDrawer.w > 500)
 					{
-						ScreenDrawer.drawImage(this.dollerImg, (int)(barX - 50f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)mapOffsetY));
-						ScreenDrawer.drawImage(this.addImg, (int)(barX + 150f * ScreenDrawer.scale - 10f), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)mapOffsetY));
-						GUI.Label(new Rect(barX - 10f * ScreenDrawer.scale, (float)ScreenDrawer.h - 55f * ScreenDrawer.scale - (float)mapOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
-						ScreenDrawer.drawImage(this.foodImg, (int)(barX + 235f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)mapOffsetY));
-						ScreenDrawer.drawImage(this.addImg, (int)(barX + 410f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)mapOffsetY));
-						GUI.Label(new Rect(barX + 270f * ScreenDrawer.scale - 20f * ScreenDrawer.scale, (float)ScreenDrawer.h - 55f * ScreenDrawer.scale - (float)mapOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
+						ScreenDrawer.drawImage(this.dollerImg, (int)(barX - 50f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - mapOffsetY));
+						ScreenDrawer.drawImage(this.addImg, (int)(barX + 150f * ScreenDrawer.scale - 10f), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - mapOffsetY));
+						GUI.Label(new Rect(barX - 10f * ScreenDrawer.scale, ScreenDrawer.h - 55f * ScreenDrawer.scale - mapOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
+						ScreenDrawer.drawImage(this.foodImg, (int)(barX + 235f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - mapOffsetY));
+						ScreenDrawer.drawImage(this.addImg, (int)(barX + 410f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - mapOffsetY));
+						GUI.Label(new Rect(barX + 270f * ScreenDrawer.scale - 20f * ScreenDrawer.scale, ScreenDrawer.h - 55f * ScreenDrawer.scale - mapOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
 					}
 					else
 					{
-						ScreenDrawer.drawImage1(this.dollerImg, (int)(barX - 50f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)mapOffsetY));
-						ScreenDrawer.drawImage1(this.addImg, (int)(barX + 185f * ScreenDrawer.scale - 10f), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)mapOffsetY));
-						GUI.Label(new Rect(barX - 10f * ScreenDrawer.scale, (float)ScreenDrawer.h - 55f * ScreenDrawer.scale - (float)mapOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
-						ScreenDrawer.drawImage1(this.foodImg, (int)(barX + 235f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)mapOffsetY));
-						ScreenDrawer.drawImage1(this.addImg, (int)(barX + 410f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)mapOffsetY));
-						GUI.Label(new Rect(barX + 270f * ScreenDrawer.scale - 20f * ScreenDrawer.scale, (float)ScreenDrawer.h - 55f * ScreenDrawer.scale - (float)mapOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
+						ScreenDrawer.drawImage1(this.dollerImg, (int)(barX - 50f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - mapOffsetY));
+						ScreenDrawer.drawImage1(this.addImg, (int)(barX + 185f * ScreenDrawer.scale - 10f), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - mapOffsetY));
+						GUI.Label(new Rect(barX - 10f * ScreenDrawer.scale, ScreenDrawer.h - 55f * ScreenDrawer.scale - mapOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
+						ScreenDrawer.drawImage1(this.foodImg, (int)(barX + 235f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - mapOffsetY));
+						ScreenDrawer.drawImage1(this.addImg, (int)(barX + 410f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - mapOffsetY));
+						GUI.Label(new Rect(barX + 270f * ScreenDrawer.scale - 20f * ScreenDrawer.scale, ScreenDrawer.h - 55f * ScreenDrawer.scale - mapOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
 					}
 					if (!MainScene.showWindow)
 					{
-						if (GUI.Button(new Rect((float)Screen.width - 240f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale - (float)mapOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[107]))
+						if (GUI.Button(new Rect(Screen.width - 240f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale - mapOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[107]))
 						{
 							GameObject admob = GameObject.Find("Admob");
 							admob.SendMessage("HideBanner");
@@ -819,7 +819,7 @@ public partial class MainScene : MonoBehaviour
 						{
 							return;
 						}
-						GUI.Label(new Rect(((float)ScreenDrawer.w - 200f * ScreenDrawer.scale) / 2f, (float)(ScreenDrawer.h / 4 * 3) + ((float)ScreenDrawer.h - 640f * ScreenDrawer.scale) / 3f, 200f * ScreenDrawer.scale, 38f), MainScene.txts[162]);
+						GUI.Label(new Rect((ScreenDrawer.w - 200f * ScreenDrawer.scale) / 2f, ScreenDrawer.h / 4 * 3 + (ScreenDrawer.h - 640f * ScreenDrawer.scale) / 3f, 200f * ScreenDrawer.scale, 38f), MainScene.txts[162]);
 						// The race check runs on exactly one tick of the 500-step countdown.
 						// startTimes starts at 500 and is decremented below, so the check runs on
 						// the third OnGUI call after the press. The "Loading" label from the line
@@ -934,7 +934,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						if (MainScene.stateAction == SA_IN)
 						{
-							MainScene.stageTimes = (int)((float)MainScene.stageTimes + 10f * ScreenDrawer.speed);
+							MainScene.stageTimes = (int)(stageTimes + 10f * ScreenDrawer.speed);
 							if (MainScene.stageTimes > 0)
 							{
 								MainScene.stageTimes = 0;
@@ -944,7 +944,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						if (MainScene.stateAction == SA_OUT)
 						{
-							MainScene.stageTimes = (int)((float)MainScene.stageTimes - 10f * ScreenDrawer.speed);
+							MainScene.stageTimes = (int)(stageTimes - 10f * ScreenDrawer.speed);
 							if (MainScene.stageTimes <= MainScene.MAIN_INIT_Y)
 							{
 								if (MainScene.stateGo == 0)
@@ -973,8 +973,8 @@ public partial class MainScene : MonoBehaviour
 						}
 						if (ScreenDrawer.w > 500)
 						{
-							GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.mainBgImg);
-							GUI.DrawTexture(new Rect(0f, -20f, (float)this.titleImg.width, (float)this.titleImg.height), this.titleImg);
+							GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.mainBgImg);
+							GUI.DrawTexture(new Rect(0f, -20f, titleImg.width, titleImg.height), this.titleImg);
 						}
 						else
 						{
@@ -982,12 +982,12 @@ public partial class MainScene : MonoBehaviour
 							ScreenDrawer.drawImage1(this.titleImg, 0, (int)(-20f * ScreenDrawer.scale));
 						}
 						pdlOffsetY = MainScene.stageTimes;
-						GUI.DrawTexture(new Rect(pdlX - 55f * ScreenDrawer.scale, -(float)pdlOffsetY + 30f * ScreenDrawer.scale, (float)this.pdl.width * ScreenDrawer.scale * 0.95f, (float)this.pdl.height * ScreenDrawer.scale * 0.95f), this.pdl);
-						GUI.DrawTexture(new Rect((float)ScreenDrawer.w - 240f * ScreenDrawer.scale, -(float)pdlOffsetY + 130f * ScreenDrawer.scale, (float)this.stageInfoImg.width * ScreenDrawer.scale, (float)this.stageInfoImg.height * ScreenDrawer.scale), this.stageInfoImg);
-						GUI.Label(new Rect((float)ScreenDrawer.w - 280f * ScreenDrawer.scale, -(float)pdlOffsetY + 184f * ScreenDrawer.scale + 0f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.mapname[MainScene.stageSelect]);
-						GUI.Label(new Rect((float)ScreenDrawer.w - 270f * ScreenDrawer.scale, -(float)pdlOffsetY + 184f * ScreenDrawer.scale + 102f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
-						GUI.Label(new Rect((float)ScreenDrawer.w - 260f * ScreenDrawer.scale, -(float)pdlOffsetY + 184f * ScreenDrawer.scale + 204f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
-						GUI.Label(new Rect((float)ScreenDrawer.w - 260f * ScreenDrawer.scale, -(float)pdlOffsetY + 184f * ScreenDrawer.scale + 306f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
+						GUI.DrawTexture(new Rect(pdlX - 55f * ScreenDrawer.scale, -(float)pdlOffsetY + 30f * ScreenDrawer.scale, pdl.width * ScreenDrawer.scale * 0.95f, pdl.height * ScreenDrawer.scale * 0.95f), this.pdl);
+						GUI.DrawTexture(new Rect(ScreenDrawer.w - 240f * ScreenDrawer.scale, -(float)pdlOffsetY + 130f * ScreenDrawer.scale, stageInfoImg.width * ScreenDrawer.scale, stageInfoImg.height * ScreenDrawer.scale), this.stageInfoImg);
+						GUI.Label(new Rect(ScreenDrawer.w - 280f * ScreenDrawer.scale, -(float)pdlOffsetY + 184f * ScreenDrawer.scale + 0f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.mapname[MainScene.stageSelect]);
+						GUI.Label(new Rect(ScreenDrawer.w - 270f * ScreenDrawer.scale, -(float)pdlOffsetY + 184f * ScreenDrawer.scale + 102f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageM[MainScene.stageSelect] + MainScene.txts[171] + "/" + (Game.hStageF[MainScene.stageSelect] + MainScene.nowHorseId) + MainScene.txts[170]);
+						GUI.Label(new Rect(ScreenDrawer.w - 260f * ScreenDrawer.scale, -(float)pdlOffsetY + 184f * ScreenDrawer.scale + 204f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageD[MainScene.stageSelect] + MainScene.txts[203]);
+						GUI.Label(new Rect(ScreenDrawer.w - 260f * ScreenDrawer.scale, -(float)pdlOffsetY + 184f * ScreenDrawer.scale + 306f * ScreenDrawer.scale, 300f * ScreenDrawer.scale, 36f), Game.hStageG[MainScene.stageSelect] + MainScene.txts[203]);
 						int firstPoint = 0;
 						if (Game.openStage - 1 > 14)
 						{
@@ -999,7 +999,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						for (int pointIndex = firstPoint; pointIndex < Game.H_STAGE_MAX; pointIndex++)
 						{
-							GUI.DrawTexture(new Rect(pdlX - 55f * ScreenDrawer.scale + (float)Game.mapx[pointIndex] * ScreenDrawer.scale * 0.95f - 3f * ScreenDrawer.scale, -(float)pdlOffsetY + 30f * ScreenDrawer.scale + (float)Game.mapy[pointIndex] * ScreenDrawer.scale * 0.95f - 3f * ScreenDrawer.scale, (float)this.pointImg.width * ScreenDrawer.scale, (float)this.pointImg.height * ScreenDrawer.scale), this.pointImg);
+							GUI.DrawTexture(new Rect(pdlX - 55f * ScreenDrawer.scale + Game.mapx[pointIndex] * ScreenDrawer.scale * 0.95f - 3f * ScreenDrawer.scale, -(float)pdlOffsetY + 30f * ScreenDrawer.scale + Game.mapy[pointIndex] * ScreenDrawer.scale * 0.95f - 3f * ScreenDrawer.scale, pointImg.width * ScreenDrawer.scale, pointImg.height * ScreenDrawer.scale), this.pointImg);
 						}
 						if (Game.openStage - 1 > 14)
 						{
@@ -1010,11 +1010,11 @@ public partial class MainScene : MonoBehaviour
 							this.Drawlight1((int)pdlX, pdlOffsetY, 16);
 							this.Drawlight1((int)pdlX, pdlOffsetY, 17);
 						}
-						GUI.DrawTexture(new Rect(pdlX - 48f * ScreenDrawer.scale + (float)Game.mapx[MainScene.stageSelect] * ScreenDrawer.scale * 0.95f - 3f * ScreenDrawer.scale, -(float)pdlOffsetY + 30f * ScreenDrawer.scale + (float)Game.mapy[MainScene.stageSelect] * ScreenDrawer.scale * 0.95f - 40f * ScreenDrawer.scale, (float)this.flagImg.width * ScreenDrawer.scale, (float)this.flagImg.height * ScreenDrawer.scale), this.flagImg);
-						GUI.DrawTexture(new Rect(80f * ScreenDrawer.scale, -(float)pdlOffsetY + 154f * ScreenDrawer.scale + 306f * ScreenDrawer.scale, (float)this.star1.width * ScreenDrawer.scale, (float)this.star1.height * ScreenDrawer.scale), this.star1);
+						GUI.DrawTexture(new Rect(pdlX - 48f * ScreenDrawer.scale + Game.mapx[MainScene.stageSelect] * ScreenDrawer.scale * 0.95f - 3f * ScreenDrawer.scale, -(float)pdlOffsetY + 30f * ScreenDrawer.scale + Game.mapy[MainScene.stageSelect] * ScreenDrawer.scale * 0.95f - 40f * ScreenDrawer.scale, flagImg.width * ScreenDrawer.scale, flagImg.height * ScreenDrawer.scale), this.flagImg);
+						GUI.DrawTexture(new Rect(80f * ScreenDrawer.scale, -(float)pdlOffsetY + 154f * ScreenDrawer.scale + 306f * ScreenDrawer.scale, star1.width * ScreenDrawer.scale, star1.height * ScreenDrawer.scale), this.star1);
 						if (!MainScene.showWindow)
 						{
-							if (GUI.Button(new Rect(20f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale - (float)pdlOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
+							if (GUI.Button(new Rect(20f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale - pdlOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
 							{
 								UnityEngine.Debug.Log("111111111111111111");
 								MainCamvas.SSS(MainScene.nowHorseId, true);
@@ -1030,39 +1030,39 @@ public partial class MainScene : MonoBehaviour
 								UnityEngine.Debug.Log("6666666666666666666666666666666");
 							}
 						}
-						float pdlBarX = ((float)ScreenDrawer.w - 400f * ScreenDrawer.scale) / 2f;
+						float pdlBarX = (ScreenDrawer.w - 400f * ScreenDrawer.scale) / 2f;
 						if (Game.myFood < 50)
 						{
 							if (ScreenDrawer.w > 500)
 							{
-								ScreenDrawer.drawNumberString(this.numImg2, (int)(pdlBarX + 420f * ScreenDrawer.scale - 50f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 50f * ScreenDrawer.scale - (float)pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+								ScreenDrawer.drawNumberString(this.numImg2, (int)(pdlBarX + 420f * ScreenDrawer.scale - 50f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 50f * ScreenDrawer.scale - pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 							}
 							else
 							{
-								ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(pdlBarX + 420f * ScreenDrawer.scale - 50f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 50f * ScreenDrawer.scale - (float)pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
+								ScreenDrawer.drawNumberString(this.numImgsmall2, (int)(pdlBarX + 420f * ScreenDrawer.scale - 50f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 50f * ScreenDrawer.scale - pdlOffsetY), Game.H_FOOD_TIMEDEF + string.Empty, -2);
 							}
 						}
 						if (ScreenDrawer.w > 500)
 						{
-							ScreenDrawer.drawImage(this.dollerImg, (int)(pdlBarX - 50f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)pdlOffsetY));
-							ScreenDrawer.drawImage(this.addImg, (int)(pdlBarX + 185f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)pdlOffsetY));
-							GUI.Label(new Rect(pdlBarX - 10f * ScreenDrawer.scale, (float)ScreenDrawer.h - 55f * ScreenDrawer.scale - (float)pdlOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
-							ScreenDrawer.drawImage(this.foodImg, (int)(pdlBarX + 235f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)pdlOffsetY));
-							ScreenDrawer.drawImage(this.addImg, (int)(pdlBarX + 410f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)pdlOffsetY));
-							GUI.Label(new Rect(pdlBarX + 270f * ScreenDrawer.scale - 20f * ScreenDrawer.scale, (float)ScreenDrawer.h - 55f * ScreenDrawer.scale - (float)pdlOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
+							ScreenDrawer.drawImage(this.dollerImg, (int)(pdlBarX - 50f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - pdlOffsetY));
+							ScreenDrawer.drawImage(this.addImg, (int)(pdlBarX + 185f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX - 10f * ScreenDrawer.scale, ScreenDrawer.h - 55f * ScreenDrawer.scale - pdlOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
+							ScreenDrawer.drawImage(this.foodImg, (int)(pdlBarX + 235f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - pdlOffsetY));
+							ScreenDrawer.drawImage(this.addImg, (int)(pdlBarX + 410f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX + 270f * ScreenDrawer.scale - 20f * ScreenDrawer.scale, ScreenDrawer.h - 55f * ScreenDrawer.scale - pdlOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
 						}
 						else
 						{
-							ScreenDrawer.drawImage1(this.dollerImg, (int)(pdlBarX - 50f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)pdlOffsetY));
-							ScreenDrawer.drawImage1(this.addImg, (int)(pdlBarX + 185f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)pdlOffsetY));
-							GUI.Label(new Rect(pdlBarX - 10f * ScreenDrawer.scale, (float)ScreenDrawer.h - 55f * ScreenDrawer.scale - (float)pdlOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
-							ScreenDrawer.drawImage1(this.foodImg, (int)(pdlBarX + 235f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)pdlOffsetY));
-							ScreenDrawer.drawImage1(this.addImg, (int)(pdlBarX + 410f * ScreenDrawer.scale), (int)((float)ScreenDrawer.h - 63f * ScreenDrawer.scale - (float)pdlOffsetY));
-							GUI.Label(new Rect(pdlBarX + 270f * ScreenDrawer.scale - 20f * ScreenDrawer.scale, (float)ScreenDrawer.h - 55f * ScreenDrawer.scale - (float)pdlOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
+							ScreenDrawer.drawImage1(this.dollerImg, (int)(pdlBarX - 50f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - pdlOffsetY));
+							ScreenDrawer.drawImage1(this.addImg, (int)(pdlBarX + 185f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX - 10f * ScreenDrawer.scale, ScreenDrawer.h - 55f * ScreenDrawer.scale - pdlOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myMoney + string.Empty);
+							ScreenDrawer.drawImage1(this.foodImg, (int)(pdlBarX + 235f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - pdlOffsetY));
+							ScreenDrawer.drawImage1(this.addImg, (int)(pdlBarX + 410f * ScreenDrawer.scale), (int)(ScreenDrawer.h - 63f * ScreenDrawer.scale - pdlOffsetY));
+							GUI.Label(new Rect(pdlBarX + 270f * ScreenDrawer.scale - 20f * ScreenDrawer.scale, ScreenDrawer.h - 55f * ScreenDrawer.scale - pdlOffsetY, 180f * ScreenDrawer.scale, 36f), Game.myFood + string.Empty);
 						}
 						if (!MainScene.showWindow)
 						{
-							if (GUI.Button(new Rect((float)Screen.width - 240f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale - (float)pdlOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[107]))
+							if (GUI.Button(new Rect(Screen.width - 240f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale - pdlOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[107]))
 							{
 								this.buttonAudio();
 								MainScene.startTimes = 500;
@@ -1070,7 +1070,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						if (MainScene.startTimes > 0)
 						{
-							GUI.Label(new Rect(((float)ScreenDrawer.w - 200f * ScreenDrawer.scale) / 2f, (float)(ScreenDrawer.h / 4 * 3) + ((float)ScreenDrawer.h - 640f * ScreenDrawer.scale) / 3f, 200f * ScreenDrawer.scale, 38f), MainScene.txts[162]);
+							GUI.Label(new Rect((ScreenDrawer.w - 200f * ScreenDrawer.scale) / 2f, ScreenDrawer.h / 4 * 3 + (ScreenDrawer.h - 640f * ScreenDrawer.scale) / 3f, 200f * ScreenDrawer.scale, 38f), MainScene.txts[162]);
 							if (MainScene.startTimes == 498)
 							{
 								int pdlCheckResult = Game.checkFoodAndMoney(MainScene.stageSelect + 1);
@@ -1148,7 +1148,7 @@ public partial class MainScene : MonoBehaviour
 		// A window id below zero shows nothing even when showWindow is set.
 		if (MainScene.showWindow && MainScene.windowId >= 0)
 		{
-			GUI.Box(new Rect(-50f, -50f, (float)(ScreenDrawer.w + 100), (float)(ScreenDrawer.h + 100)), string.Empty);
+			GUI.Box(new Rect(-50f, -50f, ScreenDrawer.w + 100, ScreenDrawer.h + 100), string.Empty);
 			MainScene.windowHeight = (int)(550f * ScreenDrawer.scale);
 			MainScene.windowWidth = (int)(500f * ScreenDrawer.scale);
 			if (MainScene.windowId == 0)
@@ -1582,8 +1582,8 @@ public partial class MainScene : MonoBehaviour
 			}
 			// The default window is centred horizontally. Vertically it sits 25 × z above centre,
 			// because 50 × z is taken from the height before halving.
-			int windowX = (int)(((float)ScreenDrawer.w - (float)MainScene.windowWidth) / 2f);
-			float windowY = ((float)(ScreenDrawer.h - MainScene.windowHeight) - 50f * ScreenDrawer.scale) / 2f;
+			int windowX = (int)((ScreenDrawer.w - (float)MainScene.windowWidth) / 2f);
+			float windowY = (ScreenDrawer.h - MainScene.windowHeight - 50f * ScreenDrawer.scale) / 2f;
 			// Purchase windows use a picture texture as their content. The skin names are crossed:
 			// a small screen uses skin3 but sets skin2's font, and a large screen does the
 			// reverse.
@@ -1610,16 +1610,16 @@ public partial class MainScene : MonoBehaviour
 					if (ScreenDrawer.w > 960)
 					{
 						this.giftpic = (Texture2D)Resources.Load("GUI/giftpic1", typeof(Texture2D));
-						windowX = (int)(((float)ScreenDrawer.w - (float)this.giftpic.width * ScreenDrawer.scale) / 2f);
-						windowY = ((float)ScreenDrawer.h - (float)this.giftpic.height * ScreenDrawer.scale) / 2f;
-						GUI.Window(0, new Rect((float)windowX, windowY, (float)this.giftpic.width * ScreenDrawer.scale, (float)this.giftpic.height * ScreenDrawer.scale), new GUI.WindowFunction(this.DoWindow), this.giftpic);
+						windowX = (int)((ScreenDrawer.w - giftpic.width * ScreenDrawer.scale) / 2f);
+						windowY = (ScreenDrawer.h - giftpic.height * ScreenDrawer.scale) / 2f;
+						GUI.Window(0, new Rect(windowX, windowY, giftpic.width * ScreenDrawer.scale, giftpic.height * ScreenDrawer.scale), new GUI.WindowFunction(this.DoWindow), this.giftpic);
 					}
 					else
 					{
 						this.giftpic = (Texture2D)Resources.Load("GUI/giftpic1", typeof(Texture2D));
-						windowX = (int)(((float)ScreenDrawer.w - (float)this.giftpic.width * ScreenDrawer.scale) / 2f);
-						windowY = ((float)ScreenDrawer.h - (float)this.giftpic.height * ScreenDrawer.scale) / 2f;
-						GUI.Window(0, new Rect((float)windowX, windowY, (float)this.giftpic.width * ScreenDrawer.scale, (float)this.giftpic.height * ScreenDrawer.scale), new GUI.WindowFunction(this.DoWindow), this.giftpic);
+						windowX = (int)((ScreenDrawer.w - giftpic.width * ScreenDrawer.scale) / 2f);
+						windowY = (ScreenDrawer.h - giftpic.height * ScreenDrawer.scale) / 2f;
+						GUI.Window(0, new Rect(windowX, windowY, giftpic.width * ScreenDrawer.scale, giftpic.height * ScreenDrawer.scale), new GUI.WindowFunction(this.DoWindow), this.giftpic);
 					}
 				}
 				else
@@ -1629,16 +1629,16 @@ public partial class MainScene : MonoBehaviour
 						if (ScreenDrawer.w > 960)
 						{
 							this.spanishhorse = (Texture2D)Resources.Load("GUI/spanish", typeof(Texture2D));
-							windowX = (int)(((float)ScreenDrawer.w - (float)this.spanishhorse.width * ScreenDrawer.scale) / 2f);
-							windowY = ((float)ScreenDrawer.h - (float)this.spanishhorse.height * ScreenDrawer.scale) / 2f;
-							GUI.Window(0, new Rect((float)windowX, windowY, (float)this.spanishhorse.width * ScreenDrawer.scale * 0.8f, (float)this.spanishhorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
+							windowX = (int)((ScreenDrawer.w - spanishhorse.width * ScreenDrawer.scale) / 2f);
+							windowY = (ScreenDrawer.h - spanishhorse.height * ScreenDrawer.scale) / 2f;
+							GUI.Window(0, new Rect(windowX, windowY, spanishhorse.width * ScreenDrawer.scale * 0.8f, spanishhorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
 						}
 						else
 						{
 							this.spanishhorse = (Texture2D)Resources.Load("GUI/spanish", typeof(Texture2D));
-							windowX = (int)(((float)ScreenDrawer.w - (float)this.spanishhorse.width * ScreenDrawer.scale) / 2f + 80f * ScreenDrawer.scale);
-							windowY = ((float)ScreenDrawer.h - (float)this.spanishhorse.height * ScreenDrawer.scale) / 2f;
-							GUI.Window(0, new Rect((float)windowX, windowY, (float)this.spanishhorse.width * ScreenDrawer.scale * 0.8f, (float)this.spanishhorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
+							windowX = (int)((ScreenDrawer.w - spanishhorse.width * ScreenDrawer.scale) / 2f + 80f * ScreenDrawer.scale);
+							windowY = (ScreenDrawer.h - spanishhorse.height * ScreenDrawer.scale) / 2f;
+							GUI.Window(0, new Rect(windowX, windowY, spanishhorse.width * ScreenDrawer.scale * 0.8f, spanishhorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.spanishhorse);
 						}
 					}
 					else
@@ -1648,16 +1648,16 @@ public partial class MainScene : MonoBehaviour
 							if (ScreenDrawer.w > 960)
 							{
 								this.germanhorse = (Texture2D)Resources.Load("GUI/german", typeof(Texture2D));
-								windowX = (int)(((float)ScreenDrawer.w - (float)this.germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f);
-								windowY = ((float)ScreenDrawer.h - (float)this.germanhorse.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-								GUI.Window(0, new Rect((float)windowX, windowY, (float)this.germanhorse.width * ScreenDrawer.scale * 0.8f, (float)this.germanhorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
+								windowX = (int)((ScreenDrawer.w - germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f);
+								windowY = (ScreenDrawer.h - germanhorse.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+								GUI.Window(0, new Rect(windowX, windowY, germanhorse.width * ScreenDrawer.scale * 0.8f, germanhorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
 							}
 							else
 							{
 								this.germanhorse = (Texture2D)Resources.Load("GUI/german", typeof(Texture2D));
-								windowX = (int)(((float)ScreenDrawer.w - (float)this.germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f);
-								windowY = ((float)ScreenDrawer.h - (float)this.germanhorse.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-								GUI.Window(0, new Rect((float)windowX, windowY, (float)this.germanhorse.width * ScreenDrawer.scale * 0.8f, (float)this.germanhorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
+								windowX = (int)((ScreenDrawer.w - germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f);
+								windowY = (ScreenDrawer.h - germanhorse.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+								GUI.Window(0, new Rect(windowX, windowY, germanhorse.width * ScreenDrawer.scale * 0.8f, germanhorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.germanhorse);
 							}
 						}
 						else
@@ -1667,16 +1667,16 @@ public partial class MainScene : MonoBehaviour
 								if (ScreenDrawer.w > 960)
 								{
 									this.zombiehorse = (Texture2D)Resources.Load("GUI/zombie", typeof(Texture2D));
-									windowX = (int)(((float)ScreenDrawer.w - (float)this.zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f);
-									windowY = ((float)ScreenDrawer.h - (float)this.zombiehorse.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-									GUI.Window(0, new Rect((float)windowX, windowY, (float)this.zombiehorse.width * ScreenDrawer.scale * 0.8f, (float)this.zombiehorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
+									windowX = (int)((ScreenDrawer.w - zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f);
+									windowY = (ScreenDrawer.h - zombiehorse.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+									GUI.Window(0, new Rect(windowX, windowY, zombiehorse.width * ScreenDrawer.scale * 0.8f, zombiehorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
 								}
 								else
 								{
 									this.zombiehorse = (Texture2D)Resources.Load("GUI/zombie", typeof(Texture2D));
-									windowX = (int)(((float)ScreenDrawer.w - (float)this.zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f);
-									windowY = ((float)ScreenDrawer.h - (float)this.zombiehorse.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-									GUI.Window(0, new Rect((float)windowX, windowY, (float)this.zombiehorse.width * ScreenDrawer.scale * 0.8f, (float)this.zombiehorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
+									windowX = (int)((ScreenDrawer.w - zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f);
+									windowY = (ScreenDrawer.h - zombiehorse.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+									GUI.Window(0, new Rect(windowX, windowY, zombiehorse.width * ScreenDrawer.scale * 0.8f, zombiehorse.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.zombiehorse);
 								}
 							}
 							else
@@ -1686,16 +1686,16 @@ public partial class MainScene : MonoBehaviour
 									if (ScreenDrawer.w > 960)
 									{
 										this.liger = (Texture2D)Resources.Load("GUI/liger", typeof(Texture2D));
-										windowX = (int)(((float)ScreenDrawer.w - (float)this.liger.width * ScreenDrawer.scale * 0.8f) / 2f);
-										windowY = ((float)ScreenDrawer.h - (float)this.liger.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-										GUI.Window(0, new Rect((float)windowX, windowY, (float)this.liger.width * ScreenDrawer.scale * 0.8f, (float)this.liger.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
+										windowX = (int)((ScreenDrawer.w - liger.width * ScreenDrawer.scale * 0.8f) / 2f);
+										windowY = (ScreenDrawer.h - liger.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+										GUI.Window(0, new Rect(windowX, windowY, liger.width * ScreenDrawer.scale * 0.8f, liger.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
 									}
 									else
 									{
 										this.liger = (Texture2D)Resources.Load("GUI/liger", typeof(Texture2D));
-										windowX = (int)(((float)ScreenDrawer.w - (float)this.liger.width * ScreenDrawer.scale * 0.8f) / 2f);
-										windowY = ((float)ScreenDrawer.h - (float)this.liger.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-										GUI.Window(0, new Rect((float)windowX, windowY, (float)this.liger.width * ScreenDrawer.scale * 0.8f, (float)this.liger.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
+										windowX = (int)((ScreenDrawer.w - liger.width * ScreenDrawer.scale * 0.8f) / 2f);
+										windowY = (ScreenDrawer.h - liger.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+										GUI.Window(0, new Rect(windowX, windowY, liger.width * ScreenDrawer.scale * 0.8f, liger.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.liger);
 									}
 								}
 								else
@@ -1705,16 +1705,16 @@ public partial class MainScene : MonoBehaviour
 										if (ScreenDrawer.w > 960)
 										{
 											this.eyeworm = (Texture2D)Resources.Load("GUI/eyeworm", typeof(Texture2D));
-											windowX = (int)(((float)ScreenDrawer.w - (float)this.eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f);
-											windowY = ((float)ScreenDrawer.h - (float)this.eyeworm.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-											GUI.Window(0, new Rect((float)windowX, windowY, (float)this.eyeworm.width * ScreenDrawer.scale * 0.8f, (float)this.eyeworm.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
+											windowX = (int)((ScreenDrawer.w - eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f);
+											windowY = (ScreenDrawer.h - eyeworm.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+											GUI.Window(0, new Rect(windowX, windowY, eyeworm.width * ScreenDrawer.scale * 0.8f, eyeworm.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
 										}
 										else
 										{
 											this.eyeworm = (Texture2D)Resources.Load("GUI/eyeworm", typeof(Texture2D));
-											windowX = (int)(((float)ScreenDrawer.w - (float)this.eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f);
-											windowY = ((float)ScreenDrawer.h - (float)this.eyeworm.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-											GUI.Window(0, new Rect((float)windowX, windowY, (float)this.eyeworm.width * ScreenDrawer.scale * 0.8f, (float)this.eyeworm.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
+											windowX = (int)((ScreenDrawer.w - eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f);
+											windowY = (ScreenDrawer.h - eyeworm.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+											GUI.Window(0, new Rect(windowX, windowY, eyeworm.width * ScreenDrawer.scale * 0.8f, eyeworm.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.eyeworm);
 										}
 									}
 									else
@@ -1724,16 +1724,16 @@ public partial class MainScene : MonoBehaviour
 											if (ScreenDrawer.w > 960)
 											{
 												this.horse7 = (Texture2D)Resources.Load("GUI/horse7", typeof(Texture2D));
-												windowX = (int)(((float)ScreenDrawer.w - (float)this.horse7.width * ScreenDrawer.scale * 0.8f) / 2f);
-												windowY = ((float)ScreenDrawer.h - (float)this.horse7.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-												GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse7.width * ScreenDrawer.scale * 0.8f, (float)this.horse7.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
+												windowX = (int)((ScreenDrawer.w - horse7.width * ScreenDrawer.scale * 0.8f) / 2f);
+												windowY = (ScreenDrawer.h - horse7.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+												GUI.Window(0, new Rect(windowX, windowY, horse7.width * ScreenDrawer.scale * 0.8f, horse7.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
 											}
 											else
 											{
 												this.horse7 = (Texture2D)Resources.Load("GUI/horse7", typeof(Texture2D));
-												windowX = (int)(((float)ScreenDrawer.w - (float)this.horse7.width * ScreenDrawer.scale * 0.8f) / 2f);
-												windowY = ((float)ScreenDrawer.h - (float)this.horse7.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-												GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse7.width * ScreenDrawer.scale * 0.8f, (float)this.horse7.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
+												windowX = (int)((ScreenDrawer.w - horse7.width * ScreenDrawer.scale * 0.8f) / 2f);
+												windowY = (ScreenDrawer.h - horse7.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+												GUI.Window(0, new Rect(windowX, windowY, horse7.width * ScreenDrawer.scale * 0.8f, horse7.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse7);
 											}
 										}
 										else
@@ -1743,16 +1743,16 @@ public partial class MainScene : MonoBehaviour
 												if (ScreenDrawer.w > 960)
 												{
 													this.horse8 = (Texture2D)Resources.Load("GUI/horse8", typeof(Texture2D));
-													windowX = (int)(((float)ScreenDrawer.w - (float)this.horse8.width * ScreenDrawer.scale * 0.8f) / 2f);
-													windowY = ((float)ScreenDrawer.h - (float)this.horse8.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-													GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse8.width * ScreenDrawer.scale * 0.8f, (float)this.horse8.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
+													windowX = (int)((ScreenDrawer.w - horse8.width * ScreenDrawer.scale * 0.8f) / 2f);
+													windowY = (ScreenDrawer.h - horse8.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+													GUI.Window(0, new Rect(windowX, windowY, horse8.width * ScreenDrawer.scale * 0.8f, horse8.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
 												}
 												else
 												{
 													this.horse8 = (Texture2D)Resources.Load("GUI/horse8", typeof(Texture2D));
-													windowX = (int)(((float)ScreenDrawer.w - (float)this.horse8.width * ScreenDrawer.scale * 0.8f) / 2f);
-													windowY = ((float)ScreenDrawer.h - (float)this.horse8.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
-													GUI.Window(0, new Rect((float)windowX, windowY, (float)this.horse8.width * ScreenDrawer.scale * 0.8f, (float)this.horse8.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
+													windowX = (int)((ScreenDrawer.w - horse8.width * ScreenDrawer.scale * 0.8f) / 2f);
+													windowY = (ScreenDrawer.h - horse8.height * ScreenDrawer.scale * 0.8f) / 2f - 60f * ScreenDrawer.scale;
+													GUI.Window(0, new Rect(windowX, windowY, horse8.width * ScreenDrawer.scale * 0.8f, horse8.height * ScreenDrawer.scale * 0.8f), new GUI.WindowFunction(this.DoWindow), this.horse8);
 												}
 											}
 										}
@@ -1765,11 +1765,11 @@ public partial class MainScene : MonoBehaviour
 			}
 			else
 			{
-				GUI.Window(0, new Rect((float)windowX, windowY, (float)MainScene.windowWidth, (float)MainScene.windowHeight), new GUI.WindowFunction(this.DoWindow), MainScene.infostr);
+				GUI.Window(0, new Rect(windowX, windowY, windowWidth, windowHeight), new GUI.WindowFunction(this.DoWindow), MainScene.infostr);
 			}
 			if (MainScene.windowMode == WM_BACKBUY)
 			{
-				if (GUI.Button(new Rect(20f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
+				if (GUI.Button(new Rect(20f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
 				{
 					this.buttonAudio();
 					MainScene.showWindow = false;
@@ -1823,7 +1823,7 @@ public partial class MainScene : MonoBehaviour
 					{
 						if (!MainScene.buytime2)
 						{
-							if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.spanishhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, ((float)this.spanishhorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+							if (GUI.Button(new Rect((ScreenDrawer.w + spanishhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (spanishhorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 							{
 								this.buttonAudio();
 								// Every price branch has the same pattern. If there is not enough
@@ -1854,7 +1854,7 @@ public partial class MainScene : MonoBehaviour
 							}
 							if (!MainScene.buytime2 && this.spanishhorse != null)
 							{
-								GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.spanishhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, ((float)this.spanishhorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 10000");
+								GUI.Label(new Rect((ScreenDrawer.w + spanishhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (spanishhorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 10000");
 							}
 						}
 					}
@@ -1871,7 +1871,7 @@ public partial class MainScene : MonoBehaviour
 							{
 								shiftX = -12;
 							}
-							if (GUI.Button(new Rect(((float)(shiftX + shiftX) + (float)ScreenDrawer.w + (float)this.spanishhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)smallShiftY + ((float)this.spanishhorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+							if (GUI.Button(new Rect((shiftX + shiftX + (float)ScreenDrawer.w + spanishhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, smallShiftY + (spanishhorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 							{
 								this.buttonAudio();
 								if (Game.myMoney - 10000 < 0)
@@ -1905,7 +1905,7 @@ public partial class MainScene : MonoBehaviour
 						{
 							if (!MainScene.buytime3)
 							{
-								if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, ((float)this.germanhorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+								if (GUI.Button(new Rect((ScreenDrawer.w + germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (germanhorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 								{
 									this.buttonAudio();
 									if (Game.myMoney - 50000 < 0)
@@ -1930,7 +1930,7 @@ public partial class MainScene : MonoBehaviour
 								}
 								if (!MainScene.buytime3 && this.germanhorse != null)
 								{
-									GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)labelShiftY + ((float)this.germanhorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 50000");
+									GUI.Label(new Rect((ScreenDrawer.w + germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + (germanhorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 50000");
 								}
 							}
 						}
@@ -1947,7 +1947,7 @@ public partial class MainScene : MonoBehaviour
 								{
 									shiftX = -12;
 								}
-								if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)smallShiftY + ((float)this.germanhorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+								if (GUI.Button(new Rect((shiftX + ScreenDrawer.w + germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, smallShiftY + (germanhorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 								{
 									this.buttonAudio();
 									if (Game.myMoney - 50000 < 0)
@@ -1972,7 +1972,7 @@ public partial class MainScene : MonoBehaviour
 								}
 								if (!MainScene.buytime3 && this.germanhorse != null)
 								{
-									GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)(labelShiftY + smallShiftY) + ((float)this.germanhorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 50000");
+									GUI.Label(new Rect((ScreenDrawer.w + germanhorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + smallShiftY + (germanhorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 50000");
 								}
 							}
 						}
@@ -1985,7 +1985,7 @@ public partial class MainScene : MonoBehaviour
 							{
 								if (!MainScene.buytime4)
 								{
-									if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, ((float)this.zombiehorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+									if (GUI.Button(new Rect((ScreenDrawer.w + zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (zombiehorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 									{
 										this.buttonAudio();
 										if (Game.myMoney - 100000 < 0)
@@ -2010,7 +2010,7 @@ public partial class MainScene : MonoBehaviour
 									}
 									if (!MainScene.buytime4 && this.zombiehorse != null)
 									{
-										GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)labelShiftY + ((float)this.zombiehorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 100000");
+										GUI.Label(new Rect((ScreenDrawer.w + zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + (zombiehorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 100000");
 									}
 								}
 							}
@@ -2027,7 +2027,7 @@ public partial class MainScene : MonoBehaviour
 									{
 										shiftX = -12;
 									}
-									if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)smallShiftY + ((float)this.zombiehorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+									if (GUI.Button(new Rect((shiftX + ScreenDrawer.w + zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, smallShiftY + (zombiehorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 									{
 										this.buttonAudio();
 										if (Game.myMoney - 100000 < 0)
@@ -2052,7 +2052,7 @@ public partial class MainScene : MonoBehaviour
 									}
 									if (!MainScene.buytime4 && this.zombiehorse != null)
 									{
-										GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)(labelShiftY + smallShiftY) + ((float)this.zombiehorse.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 100000");
+										GUI.Label(new Rect((ScreenDrawer.w + zombiehorse.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + smallShiftY + (zombiehorse.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 100000");
 									}
 								}
 							}
@@ -2065,7 +2065,7 @@ public partial class MainScene : MonoBehaviour
 								{
 									if (!MainScene.buytime5)
 									{
-										if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.liger.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, ((float)this.liger.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+										if (GUI.Button(new Rect((ScreenDrawer.w + liger.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (liger.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 										{
 											this.buttonAudio();
 											if (Game.myMoney - 200000 < 0)
@@ -2090,7 +2090,7 @@ public partial class MainScene : MonoBehaviour
 										}
 										if (!MainScene.buytime5 && this.liger != null)
 										{
-											GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.liger.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)labelShiftY + ((float)this.liger.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 200000");
+											GUI.Label(new Rect((ScreenDrawer.w + liger.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + (liger.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 200000");
 										}
 									}
 								}
@@ -2107,7 +2107,7 @@ public partial class MainScene : MonoBehaviour
 										{
 											shiftX = -12;
 										}
-										if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.liger.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)smallShiftY + ((float)this.liger.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+										if (GUI.Button(new Rect((shiftX + ScreenDrawer.w + liger.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, smallShiftY + (liger.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 										{
 											this.buttonAudio();
 											if (Game.myMoney - 200000 < 0)
@@ -2132,7 +2132,7 @@ public partial class MainScene : MonoBehaviour
 										}
 										if (!MainScene.buytime5 && this.liger != null)
 										{
-											GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.liger.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)(labelShiftY + smallShiftY) + ((float)this.liger.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 200000");
+											GUI.Label(new Rect((ScreenDrawer.w + liger.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + smallShiftY + (liger.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 200000");
 										}
 									}
 								}
@@ -2145,7 +2145,7 @@ public partial class MainScene : MonoBehaviour
 									{
 										if (!MainScene.buytime6)
 										{
-											if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, ((float)this.eyeworm.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+											if (GUI.Button(new Rect((ScreenDrawer.w + eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (eyeworm.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 											{
 												this.buttonAudio();
 												if (Game.myMoney - 500000 < 0)
@@ -2170,7 +2170,7 @@ public partial class MainScene : MonoBehaviour
 											}
 											if (!MainScene.buytime6 && this.eyeworm != null)
 											{
-												GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)labelShiftY + ((float)this.eyeworm.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 500000");
+												GUI.Label(new Rect((ScreenDrawer.w + eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + (eyeworm.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 500000");
 											}
 										}
 									}
@@ -2187,7 +2187,7 @@ public partial class MainScene : MonoBehaviour
 											{
 												shiftX = -12;
 											}
-											if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)smallShiftY + ((float)this.eyeworm.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+											if (GUI.Button(new Rect((shiftX + ScreenDrawer.w + eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, smallShiftY + (eyeworm.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 											{
 												this.buttonAudio();
 												if (Game.myMoney - 500000 < 0)
@@ -2212,7 +2212,7 @@ public partial class MainScene : MonoBehaviour
 											}
 											if (!MainScene.buytime6 && this.eyeworm != null)
 											{
-												GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)(labelShiftY + smallShiftY) + ((float)this.eyeworm.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 500000");
+												GUI.Label(new Rect((ScreenDrawer.w + eyeworm.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + smallShiftY + (eyeworm.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 500000");
 											}
 										}
 									}
@@ -2225,7 +2225,7 @@ public partial class MainScene : MonoBehaviour
 										{
 											if (!MainScene.buytime7)
 											{
-												if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.horse7.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, ((float)this.horse7.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+												if (GUI.Button(new Rect((ScreenDrawer.w + horse7.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (horse7.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 												{
 													this.buttonAudio();
 													if (Game.myMoney - 1000000 < 0)
@@ -2250,7 +2250,7 @@ public partial class MainScene : MonoBehaviour
 												}
 												if (!MainScene.buytime7 && this.horse7 != null)
 												{
-													GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.horse7.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)labelShiftY + ((float)this.horse7.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 1000000");
+													GUI.Label(new Rect((ScreenDrawer.w + horse7.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + (horse7.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 1000000");
 												}
 											}
 										}
@@ -2267,7 +2267,7 @@ public partial class MainScene : MonoBehaviour
 												{
 													shiftX = -12;
 												}
-												if (GUI.Button(new Rect(((float)(shiftX + shiftX + ScreenDrawer.w) + (float)this.horse7.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)smallShiftY + ((float)this.horse7.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+												if (GUI.Button(new Rect((shiftX + shiftX + ScreenDrawer.w + horse7.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, smallShiftY + (horse7.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 												{
 													this.buttonAudio();
 													if (Game.myMoney - 1000000 < 0)
@@ -2292,7 +2292,7 @@ public partial class MainScene : MonoBehaviour
 												}
 												if (!MainScene.buytime7 && this.horse7 != null)
 												{
-													GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.horse7.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)(labelShiftY + smallShiftY) + ((float)this.horse7.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 1000000");
+													GUI.Label(new Rect((ScreenDrawer.w + horse7.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + smallShiftY + (horse7.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 1000000");
 												}
 											}
 										}
@@ -2305,7 +2305,7 @@ public partial class MainScene : MonoBehaviour
 											{
 												if (!MainScene.buytime8)
 												{
-													if (GUI.Button(new Rect(((float)ScreenDrawer.w + (float)this.horse8.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, ((float)this.horse8.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+													if (GUI.Button(new Rect((ScreenDrawer.w + horse8.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (horse8.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 													{
 														this.buttonAudio();
 														if (Game.myMoney - 2000000 < 0)
@@ -2330,7 +2330,7 @@ public partial class MainScene : MonoBehaviour
 													}
 													if (!MainScene.buytime8 && this.horse8 != null)
 													{
-														GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.horse8.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)labelShiftY + ((float)this.horse8.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 2000000");
+														GUI.Label(new Rect((ScreenDrawer.w + horse8.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + (horse8.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 2000000");
 													}
 												}
 											}
@@ -2347,7 +2347,7 @@ public partial class MainScene : MonoBehaviour
 													{
 														shiftX = -12;
 													}
-													if (GUI.Button(new Rect(((float)(shiftX + ScreenDrawer.w) + (float)this.horse8.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)smallShiftY + ((float)this.horse8.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, (float)this.goldnewb.width * ScreenDrawer.scale * 1f, (float)this.goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
+													if (GUI.Button(new Rect((shiftX + ScreenDrawer.w + horse8.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, smallShiftY + (horse8.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 80f * ScreenDrawer.scale, goldnewb.width * ScreenDrawer.scale * 1f, goldnewb.height * ScreenDrawer.scale * 1.5f), this.goldnewb))
 													{
 														this.buttonAudio();
 														if (Game.myMoney - 2000000 < 0)
@@ -2372,7 +2372,7 @@ public partial class MainScene : MonoBehaviour
 													}
 													if (!MainScene.buytime8 && this.horse8 != null)
 													{
-														GUI.Label(new Rect(((float)ScreenDrawer.w + (float)this.horse8.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, (float)(labelShiftY + smallShiftY) + ((float)this.horse8.height * ScreenDrawer.scale * 0.8f + (float)ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, (float)this.dollarnewb.width * ScreenDrawer.scale * 1f, (float)this.dollarnewb.height * ScreenDrawer.scale * 1.5f), " 2000000");
+														GUI.Label(new Rect((ScreenDrawer.w + horse8.width * ScreenDrawer.scale * 0.8f) / 2f - 270f * ScreenDrawer.scale, labelShiftY + smallShiftY + (horse8.height * ScreenDrawer.scale * 0.8f + ScreenDrawer.h) / 2f - 52f * ScreenDrawer.scale, dollarnewb.width * ScreenDrawer.scale * 1f, dollarnewb.height * ScreenDrawer.scale * 1.5f), " 2000000");
 													}
 												}
 											}
@@ -2388,7 +2388,7 @@ public partial class MainScene : MonoBehaviour
 			{
 				if (MainScene.windowId == 4)
 				{
-					if (GUI.Button(new Rect(20f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
+					if (GUI.Button(new Rect(20f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
 					{
 						this.buttonAudio();
 						MainScene.showWindow = false;
@@ -2396,7 +2396,7 @@ public partial class MainScene : MonoBehaviour
 				}
 				else
 				{
-					if (GUI.Button(new Rect(20f * ScreenDrawer.scale, (float)Screen.height - 70f * ScreenDrawer.scale, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
+					if (GUI.Button(new Rect(20f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale, 200f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
 					{
 						this.buttonAudio();
 						MainScene.showWindow = false;
@@ -2405,12 +2405,12 @@ public partial class MainScene : MonoBehaviour
 			}
 			if (MainScene.windowMode == WM_YESNO && MainScene.windowId == 50)
 			{
-				if (GUI.Button(new Rect((float)windowX, windowY + (float)MainScene.windowHeight + 10f * ScreenDrawer.scale, 150f * ScreenDrawer.scale, 65f * ScreenDrawer.scale), MainScene.txts[5]))
+				if (GUI.Button(new Rect(windowX, windowY + windowHeight + 10f * ScreenDrawer.scale, 150f * ScreenDrawer.scale, 65f * ScreenDrawer.scale), MainScene.txts[5]))
 				{
 					this.buttonAudio();
 					MainScene.showWindow = false;
 				}
-				if (GUI.Button(new Rect((float)(windowX + MainScene.windowWidth) - 150f * ScreenDrawer.scale, windowY + (float)MainScene.windowHeight + 10f * ScreenDrawer.scale, 150f * ScreenDrawer.scale, 65f * ScreenDrawer.scale), MainScene.txts[101]))
+				if (GUI.Button(new Rect(windowX + MainScene.windowWidth - 150f * ScreenDrawer.scale, windowY + windowHeight + 10f * ScreenDrawer.scale, 150f * ScreenDrawer.scale, 65f * ScreenDrawer.scale), MainScene.txts[101]))
 				{
 					this.buttonAudio();
 					MainScene.showWindow = false;
@@ -2426,10 +2426,10 @@ public partial class MainScene : MonoBehaviour
 		MainScene.drawHit();
 		if (MainScene.isIndi)
 		{
-			GUI.Box(new Rect(-50f * ScreenDrawer.scale, -50f * ScreenDrawer.scale, (float)ScreenDrawer.w + 100f * ScreenDrawer.scale, (float)ScreenDrawer.h + 100f * ScreenDrawer.scale), string.Empty);
+			GUI.Box(new Rect(-50f * ScreenDrawer.scale, -50f * ScreenDrawer.scale, ScreenDrawer.w + 100f * ScreenDrawer.scale, ScreenDrawer.h + 100f * ScreenDrawer.scale), string.Empty);
 			// The loading spinner turns 30° × z every 5 OnGUI calls and repeats after 12 steps.
 			// indiTimes is never reset here.
-			ScreenDrawer.drawImage(this.indiImg, (ScreenDrawer.w - this.indiImg.width) / 2, (ScreenDrawer.h - this.indiImg.height) / 2, (float)(MainScene.indiTimes / 5 % 12) * 30f * ScreenDrawer.scale);
+			ScreenDrawer.drawImage(this.indiImg, (ScreenDrawer.w - this.indiImg.width) / 2, (ScreenDrawer.h - this.indiImg.height) / 2, MainScene.indiTimes / 5 % 12 * 30f * ScreenDrawer.scale);
 			MainScene.indiTimes++;
 		}
 	}
