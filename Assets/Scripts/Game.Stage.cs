@@ -94,18 +94,13 @@ public partial class Game : MonoBehaviour
     public virtual void initRoad()
     {
         Vector3 vector3 = road1.position;
-        int num1 = 0;
         // Roads sit end to end 90 units apart; initRoad puts them back at z 0 and -90 and silences
         // the audio left from the previous run.
-        float num2 = (vector3.z = num1);
-        Vector3 vector31 = vector3;
-        road1.position = vector31;
+        vector3.z = 0;
+        road1.position = vector3;
         Vector3 vector32 = road2.position;
-        int num3 = -90;
-        float num4 = num3;
-        vector32.z = num4;
-        Vector3 vector33 = vector32;
-        road2.position = vector33;
+        vector32.z = -90;
+        road2.position = vector32;
         myAudio.Stop();
         myAudio.playOnAwake = false;
     }
@@ -126,19 +121,15 @@ public partial class Game : MonoBehaviour
 
     public virtual void FixedUpdate1()
     {
-        long num1 = this.curCounter;
-        this.curCounter = num1 + 1L;
+        this.curCounter++;
         // Each counter advances one frame per call and the hint image changes every 7 calls,
         // wrapping over its array; e.g. counter 20 with 3 images gives 20 / 7 % 3 = 2.
         this.indexOfImg = (int)(this.curCounter / 7L % this.fingerone.Length);
-        long num2 = this.curCounter2;
-        this.curCounter2 = num2 + 1L;
+        this.curCounter2++;
         this.indexOfImg1 = (int)(this.curCounter2 / 7L % this.fingertwo.Length);
-        long num3 = this.curCounter3;
-        this.curCounter3 = num3 + 1L;
+        this.curCounter3++;
         this.indexOfImg2 = (int)(this.curCounter3 / 7L % this.hsImg1.Length);
-        long num4 = this.curCounter4;
-        this.curCounter4 = num4 + 1L;
+        this.curCounter4++;
         this.indexOfImg3 = (int)(this.curCounter4 / 7L % this.hsImg2.Length);
     }
 
@@ -283,109 +274,72 @@ public partial class Game : MonoBehaviour
         // All pickups land within 35 to 95 units ahead of the lead horse. Integer ranges give
         // lanes -6 to 5 for boxes, -5 to 4 for traps and -4 to 3 for mushrooms.
         float z = Game.hHorse[0].position.z + 35f;
-        int num1 = UnityEngine.Random.Range(-6, 6);
         Vector3 position1 = this.strBox.position;
-        float num2 = (position1.x = num1);
-        Vector3 vector31 = position1;
-        this.strBox.position = vector31;
-        int num3 = UnityEngine.Random.Range(-6, 6);
+        position1.x = UnityEngine.Random.Range(-6, 6);
+        this.strBox.position = position1;
         Vector3 position2 = this.moneyBox.position;
-        float num4 = (position2.x = num3);
-        Vector3 vector32 = position2;
-        this.moneyBox.position = vector32;
-        int num5 = UnityEngine.Random.Range(-6, 6);
+        position2.x = UnityEngine.Random.Range(-6, 6);
+        this.moneyBox.position = position2;
         Vector3 position3 = this.foodBox.position;
-        float num6 = (position3.x = num5);
-        Vector3 vector33 = position3;
-        this.foodBox.position = vector33;
-        int num7 = UnityEngine.Random.Range(-6, 6);
+        position3.x = UnityEngine.Random.Range(-6, 6);
+        this.foodBox.position = position3;
         Vector3 position4 = this.speedBox.position;
-        float num8 = num7;
-        float num9 = (position4.x = num7);
-        Vector3 vector34 = position4;
-        this.speedBox.position = vector34;
+        position4.x = UnityEngine.Random.Range(-6, 6);
+        this.speedBox.position = position4;
         if (Game.starslevel == 0)
         {
             // On starslevel 0 the trap and mushroom are parked at -100 on every axis, out of the
             // track.
-            int num10 = -100;
             Vector3 position5 = this.trapBox.position;
-            float num11 = (position5.x = num10);
-            Vector3 vector35 = position5;
-            this.trapBox.position = vector35;
-            int num12 = -100;
+            position5.x = -100;
+            this.trapBox.position = position5;
             Vector3 position6 = this.mushroom.position;
-            float num13 = (position6.x = num12);
-            Vector3 vector36 = position6;
-            this.mushroom.position = vector36;
-            int num14 = -100;
+            position6.x = -100;
+            this.mushroom.position = position6;
             Vector3 position7 = this.trapBox.position;
-            float num15 = (position7.y = num14);
-            Vector3 vector37 = position7;
-            this.trapBox.position = vector37;
-            int num16 = -100;
+            position7.y = -100;
+            this.trapBox.position = position7;
             Vector3 position8 = this.mushroom.position;
-            float num17 = (position8.y = num16);
-            Vector3 vector38 = position8;
-            this.mushroom.position = vector38;
-            int num18 = -100;
+            position8.y = -100;
+            this.mushroom.position = position8;
             Vector3 position9 = this.trapBox.position;
-            float num19 = (position9.z = num18);
-            Vector3 vector39 = position9;
-            this.trapBox.position = vector39;
-            int num20 = -100;
+            position9.z = -100;
+            this.trapBox.position = position9;
             Vector3 position10 = this.mushroom.position;
-            float num21 = (position10.z = num20);
-            Vector3 vector310 = position10;
-            this.mushroom.position = vector310;
+            position10.z = -100;
+            this.mushroom.position = position10;
         }
         else
         {
-            int num10 = UnityEngine.Random.Range(-5, 5);
             Vector3 position5 = this.trapBox.position;
-            float num11 = (position5.x = num10);
-            Vector3 vector35 = position5;
-            this.trapBox.position = vector35;
-            int num12 = UnityEngine.Random.Range(-4, 4);
+            position5.x = UnityEngine.Random.Range(-5, 5);
+            this.trapBox.position = position5;
             Vector3 position6 = this.mushroom.position;
-            float num13 = (position6.x = num12);
-            Vector3 vector36 = position6;
-            this.mushroom.position = vector36;
-            float num14 = UnityEngine.Random.Range(z, z + 60f);
+            position6.x = UnityEngine.Random.Range(-4, 4);
+            this.mushroom.position = position6;
             Vector3 position7 = this.trapBox.position;
-            float num15 = (position7.z = num14);
-            Vector3 vector37 = position7;
-            this.trapBox.position = vector37;
-            float num16 = UnityEngine.Random.Range(z, z + 60f);
+            position7.z = UnityEngine.Random.Range(z, z + 60f);
+            this.trapBox.position = position7;
             Vector3 position8 = this.mushroom.position;
-            float num17 = (position8.z = num16);
-            Vector3 vector38 = position8;
-            this.mushroom.position = vector38;
+            position8.z = UnityEngine.Random.Range(z, z + 60f);
+            this.mushroom.position = position8;
         }
-        float num22 = UnityEngine.Random.Range(z, z + 60f);
         Vector3 position11 = this.strBox.position;
-        float num23 = (position11.z = num22);
-        Vector3 vector311 = position11;
-        this.strBox.position = vector311;
-        float num24 = UnityEngine.Random.Range(z, z + 60f);
+        position11.z = UnityEngine.Random.Range(z, z + 60f);
+        this.strBox.position = position11;
         Vector3 position12 = this.speedBox.position;
-        float num25 = (position12.z = num24);
-        Vector3 vector312 = position12;
-        this.speedBox.position = vector312;
-        float num26 = UnityEngine.Random.Range(z, z + 60f);
+        position12.z = UnityEngine.Random.Range(z, z + 60f);
+        this.speedBox.position = position12;
         Vector3 position13 = this.moneyBox.position;
-        float num27 = (position13.z = num26);
-        Vector3 vector313 = position13;
-        this.moneyBox.position = vector313;
+        position13.z = UnityEngine.Random.Range(z, z + 60f);
+        this.moneyBox.position = position13;
         // Only about one call in four (values 1 to 4) moves the food box forward; otherwise it
         // keeps its old z with a new lane.
         if (UnityEngine.Random.Range(1, 5) == 2)
         {
-            float num28 = UnityEngine.Random.Range(z, z + 60f);
             Vector3 position14 = this.foodBox.position;
-            float num29 = (position14.z = num28);
-            Vector3 vector314 = position14;
-            this.foodBox.position = vector314;
+            position14.z = UnityEngine.Random.Range(z, z + 60f);
+            this.foodBox.position = position14;
         }
     }
 

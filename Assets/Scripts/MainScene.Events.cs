@@ -147,13 +147,13 @@ public partial class MainScene : MonoBehaviour
         }
       }
     }
-    public static  void showMessage ( System.Object wid , System.Object wmode , System.Object info ) {
-      MainScene.infostr = (string)info ; 
+    public static  void showMessage ( int wid , int wmode , string info ) {
+      MainScene.infostr = info ; 
       MainScene.openWindow ( wid , wmode ) ; 
     }
-    public static  void openWindow ( System.Object wid , System.Object wmode ) {
-      MainScene.windowId = System.Convert.ToInt32 ( wid ) ; 
-      MainScene.windowMode = System.Convert.ToInt32 ( wmode ) ; 
+    public static  void openWindow ( int wid , int wmode ) {
+      MainScene.windowId = wid ; 
+      MainScene.windowMode = wmode ; 
       MainScene.showWindow = true ; 
     }
     public virtual void touchPressed ( int dx , int dy ) {
@@ -384,9 +384,9 @@ public partial class MainScene : MonoBehaviour
         }
       }
     }
-    public static  void showHit ( System.Object msg ) {
+    public static  void showHit ( string msg ) {
       MainScene.hitTimes = 80 ; 
-      MainScene.hitStr = msg as string ; 
+      MainScene.hitStr = msg ; 
     }
     public virtual void touchReleased ( int dx , int dy ) {
       if ( MainScene.state == MainScene.ST_MAIN && MainScene.showWindow == false ) if ( MainScene.gcTouched == true || MainScene.gcTouched1 == true || MainScene.gcTouched2 == true || MainScene.gcTouched3 == true || MainScene.starttouched == true || MainScene.abouttouched == true || MainScene.moregamestouched == true ) {
