@@ -198,10 +198,10 @@ public class RaceSceneTests
 	{
 		Running();
 		GameObject[] models = MainCamvas1.instance.gbs;
-		MainCamvas1.SSS(5, true);
+		MainCamvas1.ShowModel(5, true);
 		Assert.True(models[5].transform.children[0].gameObject.active);
 		Assert.False(models[7].transform.children[0].gameObject.active);
-		MainCamvas1.SSS(0, false);
+		MainCamvas1.ShowModel(0, false);
 		Assert.False(models[0].active);
 		Assert.False(models[0].transform.children[0].gameObject.active);
 	}

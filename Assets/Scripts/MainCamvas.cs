@@ -10,55 +10,55 @@ public class MainCamvas : MonoBehaviour
 	static public MainCamvas instance;
 	public GameObject[] gbs;
 	public int count;
-	public UnityScript.Lang.Array aa;
+	public UnityScript.Lang.Array modelComponents;
 	public int gcount;
 	static public int horseID;
 
 	public void Start()
 	{
 		instance = this;
-		aa = new UnityScript.Lang.Array();
+		modelComponents = new UnityScript.Lang.Array();
 		count = gbs.Length;
 		for (var i = 0; i < count; i++) {
-			SS(i, false);
+			SetModelActiveAndStore(i, false);
 		}
 	}
 
-	static public void SSS(int index, bool flag)
+	static public void ShowModel(int index, bool flag)
 	{
-		GameObject ga = GameObject.Find("FacebookAnalytics");
-		ga.SendMessage("LogOpenChooseHorse");
+		GameObject analytics = GameObject.Find("FacebookAnalytics");
+		analytics.SendMessage("LogOpenChooseHorse");
 		if (flag) {
 			horseID = index;
 		}
-		// Depends on Start having set instance and filled aa; otherwise this throws.
-		instance.OO(index, flag);
+		// Depends on Start having set instance and filled modelComponents; otherwise this throws.
+		instance.SetModelActive(index, flag);
 	}
 
-	public void OO(int index, bool flag)
+	public void SetModelActive(int index, bool flag)
 	{
-		// aa[index] holds the child components that SS collected, so SS must run for every index
-		// before OO is called.
-		Component[] vr = (Component[])aa[index];
-		gcount = vr.Length;
+		// modelComponents[index] holds the child components that SetModelActiveAndStore collected,
+		// so SetModelActiveAndStore must run for every index before SetModelActive is called.
+		Component[] components = (Component[])modelComponents[index];
+		gcount = components.Length;
 		gbs[index].active = flag;
 		for (var i2=0; i2<gcount; i2++) {
-			vr[i2].active = flag;
+			components[i2].active = flag;
 		}
 	}
 
-	public void SS(int index, bool flag)
+	public void SetModelActiveAndStore(int index, bool flag)
 	{
-		Component[] vr = null;
+		Component[] components = null;
 		gbs[index].active = flag;
-		vr = gbs[index].GetComponentsInChildren(typeof(Component));
-		// Pushed in index order, so aa[i] lines up with gbs[i].
-		aa.Push(vr);
-		gcount = vr.Length;
+		components = gbs[index].GetComponentsInChildren(typeof(Component));
+		// Pushed in index order, so modelComponents[i] lines up with gbs[i].
+		modelComponents.Push(components);
+		gcount = components.Length;
 		if (gcount <= 0)
 			return;
 		for (var i2=0; i2<gcount; i2++) {
-			vr[i2].gameObject.active = flag;
+			components[i2].gameObject.active = flag;
 		}
 	}
 }

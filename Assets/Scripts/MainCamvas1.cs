@@ -9,14 +9,14 @@ public class MainCamvas1 : MonoBehaviour
 	
 	public GameObject[] gbs;
 	public int count;
-	public UnityScript.Lang.Array aa;
+	public UnityScript.Lang.Array modelComponents;
 	public int gcount;
 	
 	public void Start()
 	{
-		// SSS needs Start to have run, because it uses instance.
+		// ShowModel needs Start to have run, because it uses instance.
 		instance = this;
-		aa = new UnityScript.Lang.Array(gbs.Length);
+		modelComponents = new UnityScript.Lang.Array(gbs.Length);
 		count = gbs.Length;
 		
 		// horseID 1 or 2 keeps models 0 and 1. horseID 3 keeps 0 and 2. A higher ID keeps only
@@ -25,58 +25,59 @@ public class MainCamvas1 : MonoBehaviour
 		{
 			if (MainCamvas.horseID == 3)
 			{
-				SS(1, false);
+				SetModelActiveAndStore(1, false);
 				
 				for (int i = 3;i < count; i ++)
-					SS(i, false);
+					SetModelActiveAndStore(i, false);
 			}
 			else
 			{
 				for (int i = 0;i < count; i ++)
 					if (i != MainCamvas.horseID - 1)
-						SS(i, false);
+						SetModelActiveAndStore(i, false);
 			}
 		}
 		else
 		{
 			for (int i = 2;i < count; i ++)
-				SS(i, false);
+				SetModelActiveAndStore(i, false);
 		}
 		
 		Debug.Log("ID:" + MainCamvas.horseID);
 	}
 	
-	public static void SSS(int index, bool flag)
+	public static void ShowModel(int index, bool flag)
 	{
-		instance.OO(index, flag);
+		instance.SetModelActive(index, flag);
 	}
 	
-	public void OO(int index, bool flag)
+	public void SetModelActive(int index, bool flag)
 	{
-		Debug.Log ("-----" + aa.length + "-----");
+		Debug.Log ("-----" + modelComponents.length + "-----");
 			
 		
-		// aa[index] holds gbs[index]'s components; a model that Start left shown gets them here.
-		if (aa[index] == null) SS(index, flag);
-		Component[] cpm = (Component[])aa[index];
+		// modelComponents[index] holds gbs[index]'s components; a model that Start left shown gets
+		// them here.
+		if (modelComponents[index] == null) SetModelActiveAndStore(index, flag);
+		Component[] components = (Component[])modelComponents[index];
 		
-		gcount = cpm.Length;
+		gcount = components.Length;
 		gbs[index].active = flag;
 	
 		for (int i = 0;i < gcount; i ++)
-			cpm[i].active = flag;
+			components[i].active = flag;
 	}
 	
-	public void SS(int index, bool flag)
+	public void SetModelActiveAndStore(int index, bool flag)
 	{
-		Component[] cpm = null;
+		Component[] components = null;
 	
 	
 		gbs[index].active = flag;
-		cpm = gbs[index].GetComponentsInChildren(typeof(Component));
+		components = gbs[index].GetComponentsInChildren(typeof(Component));
 		// Components are stored even when empty, at the model's own index.
-		aa[index] = cpm;
-		gcount = cpm.Length;
+		modelComponents[index] = components;
+		gcount = components.Length;
 		
 		Debug.Log ("-----" + gcount + "-----" + flag);
 	
@@ -84,6 +85,6 @@ public class MainCamvas1 : MonoBehaviour
 		    return;
 		    
 		for (int i = 0;i < gcount; i ++)
-		    cpm[i].gameObject.active = flag;
+		    components[i].gameObject.active = flag;
 	}
 }

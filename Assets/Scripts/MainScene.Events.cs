@@ -161,7 +161,7 @@ public partial class MainScene : MonoBehaviour
         if ( dx > ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 10 * ScreenDrawer.scale && dx < ( ScreenDrawer.w - 250 * ScreenDrawer.scale ) / 2 - 10 * ScreenDrawer.scale + this.start [ 0 ].width * 0.7f * ScreenDrawer.scale && dy > 280 * ScreenDrawer.scale && dy < 280 * ScreenDrawer.scale + this.start [ 0 ].height * 0.7f * ScreenDrawer.scale ) {
           MainScene.starttouched = true ; 
           this.buttonAudio (  ) ; 
-          MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
+          MainCamvas.ShowModel ( MainScene.nowHorseId , true ) ; 
         }
           int dbtnx  = 0 ; 
           int dbtny  = 0 ; 
@@ -202,22 +202,22 @@ public partial class MainScene : MonoBehaviour
         float leftx  = 10 * ScreenDrawer.scale ; 
         float rightx  = Screen.width - this.dlgImg.width * ScreenDrawer.scale - 15 * ScreenDrawer.scale ; 
         if ( dx > leftx + 20 * ScreenDrawer.scale && dx <= leftx + 100 * ScreenDrawer.scale && dy > 160 * ScreenDrawer.scale && dy < 250 * ScreenDrawer.scale ) {
-          MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
+          MainCamvas.ShowModel ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId-- ; 
           if ( MainScene.nowHorseId < 0 ) {
             MainScene.nowHorseId = 7 ; 
           }
-          MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
+          MainCamvas.ShowModel ( MainScene.nowHorseId , true ) ; 
           this.buttonAudio (  ) ; 
           return ; 
         }
         if ( dx > leftx + 330 * ScreenDrawer.scale && dx <= leftx + 420 * ScreenDrawer.scale && dy > 160 * ScreenDrawer.scale && dy < 250 * ScreenDrawer.scale ) {
-          MainCamvas.SSS ( MainScene.nowHorseId , false ) ; 
+          MainCamvas.ShowModel ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId++ ; 
           if ( MainScene.nowHorseId > 7 ) {
             MainScene.nowHorseId = 0 ; 
           }
-          MainCamvas.SSS ( MainScene.nowHorseId , true ) ; 
+          MainCamvas.ShowModel ( MainScene.nowHorseId , true ) ; 
           this.buttonAudio (  ) ; 
           return ; 
         }

@@ -537,7 +537,7 @@ public partial class MainScene : MonoBehaviour
 						MainScene.presstimes = 200;
 						MainScene.stateAction = SA_OUT;
 						MainScene.stateGo = 0;
-						MainCamvas.SSS(MainScene.nowHorseId, false);
+						MainCamvas.ShowModel(MainScene.nowHorseId, false);
 					}
 				}
 				int startShift = 0;
@@ -588,7 +588,7 @@ public partial class MainScene : MonoBehaviour
 						}
 						else
 						{
-							MainCamvas.SSS(MainScene.nowHorseId, false);
+							MainCamvas.ShowModel(MainScene.nowHorseId, false);
 							MainScene.stateAction = SA_OUT;
 							// starslevel chooses which world map the Start button leads to. 0
 							// means Earth (stateGo 1) and 1 means Pandora (stateGo 4). Any other
@@ -747,7 +747,7 @@ public partial class MainScene : MonoBehaviour
 					{
 						if (GUI.Button(new Rect(20f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale - mapOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
 						{
-							MainCamvas.SSS(MainScene.nowHorseId, true);
+							MainCamvas.ShowModel(MainScene.nowHorseId, true);
 							this.buttonAudio();
 							MainScene.showpress = false;
 							MainScene.presstimes = 200;
@@ -1017,7 +1017,7 @@ public partial class MainScene : MonoBehaviour
 							if (GUI.Button(new Rect(20f * ScreenDrawer.scale, Screen.height - 70f * ScreenDrawer.scale - pdlOffsetY, 220f * ScreenDrawer.scale, 60f * ScreenDrawer.scale), MainScene.txts[5]))
 							{
 								UnityEngine.Debug.Log("111111111111111111");
-								MainCamvas.SSS(MainScene.nowHorseId, true);
+								MainCamvas.ShowModel(MainScene.nowHorseId, true);
 								this.buttonAudio();
 								UnityEngine.Debug.Log("222222222222222222222222222");
 								MainScene.showpress = false;
