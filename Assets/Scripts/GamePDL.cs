@@ -21,7 +21,7 @@ public class GamePDL : MonoBehaviour
 	static public Transform[] moneyBox;
 	public Transform mushroom;
 	public Transform trapBox;
-	static public GameObject[] obj;
+	static public GameObject[] coins;
 	public GameObject obj1;
 	static public Transform[] hHorse;
 	public int one_road_length;
@@ -53,10 +53,10 @@ public class GamePDL : MonoBehaviour
 	public void moveTheCamara(float z)
 	{
 		if (curBeforeCamaraMoveLength >= 10) {
-			float cz = this.transform.position.z + z;
-			Vector3 poi = this.transform.position;
-			poi.z = cz;
-			this.transform.position = poi;
+			float cameraZ = this.transform.position.z + z;
+			Vector3 position = this.transform.position;
+			position.z = cameraZ;
+			this.transform.position = position;
 		} else {
 			curBeforeCamaraMoveLength += z;
 		}
@@ -66,28 +66,28 @@ public class GamePDL : MonoBehaviour
 	{
 		// The coin count is a random int in 50..59, since the int overload of Random.Range
 		// excludes its upper bound.
-		int vr = UnityEngine.Random.Range(50, 60);
-		moneyBox = new Transform[vr];
-		int cc = 30;
-		obj = new GameObject[vr];
+		int coinCount = UnityEngine.Random.Range(50, 60);
+		moneyBox = new Transform[coinCount];
+		int rowCap = 30;
+		coins = new GameObject[coinCount];
 		horseposition = new Vector3[GamePDL.H_MAX];
 		horseposition[0] = horse1.position;
 
 		obj1 = (GameObject)Resources.Load("Object/Other/money", typeof(GameObject));
-		int ts = 0;
-		float zz = default(float);
+		int row = 0;
+		float rowZ = default(float);
 		for (int i = 0; i < moneyBox.Length; i++) {
-			// Once ts reaches cc (30), zz stops advancing, so every later coin reuses the last
+			// Once row reaches rowCap (30), rowZ stops advancing, so every later coin reuses the last
 			// row's z range and they bunch together there.
-			if (ts < cc) {
-				zz = horse1.position.z + 20 + ts * 20;
+			if (row < rowCap) {
+				rowZ = horse1.position.z + 20 + row * 20;
 			}
-			// Each coin lands at x in -6..5 and z in zz+30..zz+40; for ts = 2 that is 60 to 70
+			// Each coin lands at x in -6..5 and z in rowZ+30..rowZ+40; for row = 2 that is 60 to 70
 			// units past the horse.
-			obj[i] = ((GameObject)(GameObject.Instantiate(obj1, new Vector3(UnityEngine.Random.Range(-6, 6), (float)0.8067284, UnityEngine.Random.Range(zz + 30, zz + 40)), Quaternion.identity)));
-			ts++;
-			moneyBox[i] = obj[i].transform;
-			moneyBox[i].localScale = new Vector3((float)1.447899, (float)1.447899, (float)1.447899);
+			coins[i] = (GameObject)GameObject.Instantiate(obj1, new Vector3(UnityEngine.Random.Range(-6, 6), 0.8067284f, UnityEngine.Random.Range(rowZ + 30, rowZ + 40)), Quaternion.identity);
+			row++;
+			moneyBox[i] = coins[i].transform;
+			moneyBox[i].localScale = new Vector3(1.447899f, 1.447899f, 1.447899f);
 		}
 		hRunning = new int[] { 1 };
 		ScreenDrawer.init();
@@ -104,17 +104,16 @@ public class GamePDL : MonoBehaviour
 
 	public void initRoad()
 	{
-		int cc = 180;
-		Vector3 vv = road1.position;
-		vv.z = cc;
-		road1.position = vv;
+		int roadZ = 180;
+		Vector3 position = road1.position;
+		position.z = roadZ;
+		road1.position = position;
 	}
 
 	public void initGame()
 	{
-		string os = null;
 		// Substring(0, 3) throws if the OS string is shorter than three characters.
-		os = UnityEngine.SystemInfo.operatingSystem.Substring(0, 3);
+		string os = UnityEngine.SystemInfo.operatingSystem.Substring(0, 3);
 		// Desktop platforms run at half the mobile speed and double RTMAX.
 		if (os == "Win" || os == "Mac") {
 			gameSpeed = GAME_SPEED = 1;
@@ -132,12 +131,12 @@ public class GamePDL : MonoBehaviour
 			hHorse = new Transform[1];
 		}
 		hHorse[0] = horse1;
-		// Throws if horse1 has no ParticleEmitter child, since pyy is used without a null check.
-		ParticleEmitter pyy = (ParticleEmitter)hHorse[0].GetComponentInChildren(typeof(ParticleEmitter));
-		pyy.emit = false;
-		Vector3 v = this.transform.position;
-		v.z = horse1.position.z + 3;
-		this.transform.position = v;
+		// Throws if horse1 has no ParticleEmitter child, since emitter is used without a null check.
+		ParticleEmitter emitter = (ParticleEmitter)hHorse[0].GetComponentInChildren(typeof(ParticleEmitter));
+		emitter.emit = false;
+		Vector3 cameraPosition = this.transform.position;
+		cameraPosition.z = horse1.position.z + 3;
+		this.transform.position = cameraPosition;
 		target_startz = (int)getz();
 		obposition();
 		return true;
@@ -150,24 +149,24 @@ public class GamePDL : MonoBehaviour
 
 	public void Update()
 	{
-		float ctdd;
-		int id1, id2;
+		float cycleOffset;
+		int distance1, distance2;
 		// The camera is pinned 3 units ahead of the horse every frame, so moveTheCamara has no
 		// lasting effect while this runs.
-		float zz = horse1.position.z + 3;
-		Vector3 v = this.transform.position;
-		v.z = zz;
-		this.transform.position = v;
+		float cameraZ = horse1.position.z + 3;
+		Vector3 cameraPosition = this.transform.position;
+		cameraPosition.z = cameraZ;
+		this.transform.position = cameraPosition;
 		// Forward speed is per frame, not per second: 0.05 * gameSpeed, i.e. 0.1 at speed 2.
-		float z1 = horse1.position.z + (0.05f * gameSpeed*1);
-		Vector3 poi = horse1.position;
-		poi.z = z1;
-		horse1.position = poi;
+		float horseZ = horse1.position.z + (0.05f * gameSpeed*1);
+		Vector3 horsePosition = horse1.position;
+		horsePosition.z = horseZ;
+		horse1.position = horsePosition;
 		roadx++;
 		nowd = (int)(getz()/one_road_length);
-		// ctdd is the position inside a two-road cycle; the first half decides when road2 leaps
+		// cycleOffset is the position inside a two-road cycle; the first half decides when road2 leaps
 		// ahead, the second half when road1 does.
-		ctdd = (getz()%(one_road_length*2));
+		cycleOffset = (getz()%(one_road_length*2));
 
 		// The cast truncates, so pickups are re-placed while z % 170 lies in [60, 61), which can
 		// span several frames and reroll each time.
@@ -176,23 +175,23 @@ public class GamePDL : MonoBehaviour
 			obposition();
 		}
 
-		if (ctdd <= one_road_length) {
-			// id1 lands in [0, 2) when the horse is 48 to 50 units short of the end of the current
+		if (cycleOffset <= one_road_length) {
+			// distance1 lands in [0, 2) when the horse is 48 to 50 units short of the end of the current
 			// road length, and the road behind then jumps ahead.
-			id1 = (int)(ctdd + 50) - one_road_length;
-			if (id1 >= 0 && id1 < 2) {
-				int z11 = one_road_length * (1 + nowd);
-				Vector3 poq = road2.position;
-				poq.z = z11;
-				road2.position = poq;
+			distance1 = (int)(cycleOffset + 50) - one_road_length;
+			if (distance1 >= 0 && distance1 < 2) {
+				int roadZ = one_road_length * (1 + nowd);
+				Vector3 roadPosition = road2.position;
+				roadPosition.z = roadZ;
+				road2.position = roadPosition;
 			}
 		} else {
-			id2 = (int)(ctdd - one_road_length + 50) - one_road_length;
-			if (id2 >= 0 && id2 < 2) {
-				int z11 = one_road_length * (1 + nowd);
-				Vector3 poq = road1.position;
-				poq.z = z11;
-				road1.position = poq;
+			distance2 = (int)(cycleOffset - one_road_length + 50) - one_road_length;
+			if (distance2 >= 0 && distance2 < 2) {
+				int roadZ = one_road_length * (1 + nowd);
+				Vector3 roadPosition = road1.position;
+				roadPosition.z = roadZ;
+				road1.position = roadPosition;
 			}
 		}
 		myHorseAI();
@@ -204,25 +203,25 @@ public class GamePDL : MonoBehaviour
 
 	public void obposition()
 	{
-		float cc = horse1.position.z+35;
-		int aa = UnityEngine.Random.Range(-6, 6);
-		Vector3 poii = mushroom.position;
-		poii.x = aa;
-		mushroom.position = poii;
-		aa = UnityEngine.Random.Range(-6, 6);
-		poii = trapBox.position;
-		poii.x = aa;
-		trapBox.position = poii;
+		float startZ = horse1.position.z+35;
+		int lane = UnityEngine.Random.Range(-6, 6);
+		Vector3 lanePosition = mushroom.position;
+		lanePosition.x = lane;
+		mushroom.position = lanePosition;
+		lane = UnityEngine.Random.Range(-6, 6);
+		lanePosition = trapBox.position;
+		lanePosition.x = lane;
+		trapBox.position = lanePosition;
 
-		float z11 = UnityEngine.Random.Range(cc, cc+60);
-		Vector3 poq = mushroom.position;
-		poq.z = z11;
-		mushroom.position = poq;
+		float boxZ = UnityEngine.Random.Range(startZ, startZ+60);
+		Vector3 boxPosition = mushroom.position;
+		boxPosition.z = boxZ;
+		mushroom.position = boxPosition;
 
-		z11 = UnityEngine.Random.Range(cc, cc+60);
-		poq = trapBox.position;
-		poq.z = z11;
-		trapBox.position = poq;
+		boxZ = UnityEngine.Random.Range(startZ, startZ+60);
+		boxPosition = trapBox.position;
+		boxPosition.z = boxZ;
+		trapBox.position = boxPosition;
 	}
 
 	public void addSpeed(int hid)
@@ -272,25 +271,25 @@ public class GamePDL : MonoBehaviour
 
 	public void touchMoved(int dx, int dy)
 	{
-		int aa = 0;
+		int band = 0;
 		if (dx < 250) {
 			isCtrlMode = true;
-			float hh = dy - (ScreenDrawer.h - 188 * ScreenDrawer.scale - 20 * ScreenDrawer.scale);
-			// kk is a fifth of the 188 * scale high strip.
-			float kk = 188 * ScreenDrawer.scale / 5;
-			// The band index is clamped to 0..4, but the up/down flags use the raw aa, so values
+			float offset = dy - (ScreenDrawer.h - 188 * ScreenDrawer.scale - 20 * ScreenDrawer.scale);
+			// bandHeight is a fifth of the 188 * scale high strip.
+			float bandHeight = 188 * ScreenDrawer.scale / 5;
+			// The band index is clamped to 0..4, but the up/down flags use the raw band, so values
 			// outside the range still steer.
-			aa = (int)((hh) / kk);
-			ctrlFid = aa;
+			band = (int)((offset) / bandHeight);
+			ctrlFid = band;
 			if (ctrlFid < 0)
 				ctrlFid = 0;
 			if (ctrlFid > 4)
 				ctrlFid = 4;
 			touchDDown = false;
 			touchUDown = false;
-			if (aa < 2)
+			if (band < 2)
 				touchDDown = true;
-			if (aa > 2)
+			if (band > 2)
 				touchUDown = true;
 		}
 	}
@@ -349,28 +348,28 @@ public class GamePDL : MonoBehaviour
 					ctrlFid = 2;
 				}
 			}
-			int zs = 0;
+			int horseIndex = 0;
 			if (touchUDown) {
 				// Sideways movement is confined to x between -6.4 and 6 by these bounds checks,
 				// give or take one step.
 				if (horse1.position.x < 6)
 				{
-					if (hRunning[zs] == 1) {
-						float dd = horse1.position.x + 0.05f * gameSpeed;
-						Vector3 vv = horse1.position;
-						vv.x = dd;
-						horse1.position = vv;
+					if (hRunning[horseIndex] == 1) {
+						float x = horse1.position.x + 0.05f * gameSpeed;
+						Vector3 position = horse1.position;
+						position.x = x;
+						horse1.position = position;
 					}
 				}
 			}
 			if (touchDDown) {
 				if (horse1.position.x > -6.4f)
 				{
-					if (hRunning[zs] == 1) {
-						float dd = horse1.position.x - 0.05f * gameSpeed;
-						Vector3 vv = horse1.position;
-						vv.x = dd;
-						horse1.position = vv;
+					if (hRunning[horseIndex] == 1) {
+						float x = horse1.position.x - 0.05f * gameSpeed;
+						Vector3 position = horse1.position;
+						position.x = x;
+						horse1.position = position;
 					}
 				}
 			}
