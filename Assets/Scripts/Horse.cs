@@ -11,15 +11,15 @@ public class Horse : MonoBehaviour
 	public Transform trapBox;
 	
 	[System.NonSerialized]
-	public static int drtime;
+	public static int dropTime;
 	[System.NonSerialized]
-	public static bool dr;
+	public static bool dropped;
 	[System.NonSerialized]
-	public static int number;
+	public static int droppedIndex;
 	[System.NonSerialized]
-	public static float temphsd;
+	public static float savedSpeed;
 	[System.NonSerialized]
-	public static float temphsad;
+	public static float savedSpeedAdd;
 	
 	public AudioSource myAudio;
 	public AudioSource getAudio;
@@ -37,86 +37,85 @@ public class Horse : MonoBehaviour
 
 	public void dropSpeed()
 	{
-		if (drtime > 0)
+		if (dropTime > 0)
 		{
-		    drtime--;
-		    Game.hSpeed[number] = temphsd - 0.1f;
-		    dr = true;
+		    dropTime--;
+		    Game.hSpeed[droppedIndex] = savedSpeed - 0.1f;
+		    dropped = true;
 		}
 		else
 		{
-		    Game.hSpeed[number] = temphsd;
-		    dr = false;
+		    Game.hSpeed[droppedIndex] = savedSpeed;
+		    dropped = false;
 		}
 	}
 
 	public void Update()
 	{
-		int temp = Game.curState;
+		int state = Game.curState;
 		
-		if (temp == Game.STATE_GAMBLE || temp == Game.STATE_GAMBLE_RACE)
+		if (state == Game.STATE_GAMBLE || state == Game.STATE_GAMBLE_RACE)
 			return;
 		
-		if (temp != Game.STATE_RACE)
+		if (state != Game.STATE_RACE)
 		    return;
 
 		if(!Game.gStart || !Game.hInited || !Game.gInited || Game.isPause)
 			return;
 
-		float tx = 0;
-		tx = Random.Range(0.1f,0.3f);
+		float jitter = Random.Range(0.1f,0.3f);
 		// The character at index 5 of the object's name must be a single digit from 1 to 9, e.g.
 		// '3' gives lane index 2. A shorter name throws.
-		int xx = int.Parse(transform.name.Substring(5, 1)) - 1;
-		Game.hTimes[xx] = Game.hTimes[xx] + 1;
+		int index = int.Parse(transform.name.Substring(5, 1)) - 1;
+		Game.hTimes[index] = Game.hTimes[index] + 1;
 	
 		// Horse 0 starts its sound on its 20th race frame. playOnAwake serves as the
 		// already-played flag, so Play runs only once.
-		if (Game.hTimes[xx] == 20 && xx == 0)
+		if (Game.hTimes[index] == 20 && index == 0)
 		    if (!myAudio.playOnAwake)
 		    {
 		        myAudio.Play();
 		        myAudio.playOnAwake = true;
 		    }
 		
-		if (xx == 0)
+		if (index == 0)
 		{
 			// Trail size and rate grow with the boost. A boost of 0.1 gives size 3 and emission
 			// 20.
-			ParticleEmitter particle = (ParticleEmitter)Game.hHorse[xx].GetComponentInChildren(typeof(ParticleEmitter));
-		    if (!(Game.hSpeedAdd[xx] <= 0))
+			ParticleEmitter particle = (ParticleEmitter)Game.hHorse[index].GetComponentInChildren(typeof(ParticleEmitter));
+		    if (!(Game.hSpeedAdd[index] <= 0))
 		    {
 		        particle.emit = true;
-		        particle.minSize =  1 + Game.hSpeedAdd[xx]*20;
-		        particle.maxSize = 1 + Game.hSpeedAdd[xx]*20;
-		        particle.minEmission = (15 + (int)(Game.hSpeedAdd[xx]*50));
-		        particle.maxEmission = (15 + (int)(Game.hSpeedAdd[xx]*50));
+		        particle.minSize =  1 + Game.hSpeedAdd[index]*20;
+		        particle.maxSize = 1 + Game.hSpeedAdd[index]*20;
+		        particle.minEmission = (15 + (int)(Game.hSpeedAdd[index]*50));
+		        particle.maxEmission = (15 + (int)(Game.hSpeedAdd[index]*50));
 		    }
 		    else
 		       particle.emit = false;
 		}
 		
 		
-		float x1;
-		float z1;
+		float gapZ;
+		float gapX;
 		
 		// The step is per frame and not scaled by frame time.
-		float tempz = transform.position.z + (Game.hSpeed[xx] + Game.hSpeedAdd[xx]) * Game.gameSpeed;
+		float newZ = transform.position.z + (Game.hSpeed[index] + Game.hSpeedAdd[index]) * Game.gameSpeed;
 		    Vector3 position = transform.position;
-		    position.z = tempz;
+		    position.z = newZ;
 		    transform.position = position;
-		if (!(xx >= 0 && xx < Game.H_MAX) || !(transform.position.z < Game.RaceM))
+		if (!(index >= 0 && index < Game.H_MAX) || !(transform.position.z < Game.RaceM))
 		{
 		// hRunning is cleared here, so each horse's finish is handled only once.
-		if (Game.hRunning[xx] == 1)
+		if (Game.hRunning[index] == 1)
 		{
-		    Game.hRunning[xx] = 0;
+		    Game.hRunning[index] = 0;
 		    Game.hEnds++;
 		    // hSort holds the finishing place, starting at 1.
-		    Game.hSort[xx] = Game.hEnds;
+		    Game.hSort[index] = Game.hEnds;
 		    Game.myTimes++;
 		    // Only the player's horse (index 0) earns money and points.
-		    if (xx == 0)
+		    if (index == 0)
 		    {
 		       Game.getMoney = 0;
 				Game.getPts = 0;
@@ -164,34 +163,28 @@ public class Horse : MonoBehaviour
 		        Game.overTimes = 0;
 
 		        // At the finish every pickup is moved back to z = 0.
-		        int tempz2 = 0;
 		        Vector3 position2 = strBox.position;
-		        position2.z = tempz2;
+		        position2.z = 0;
 		        strBox.position = position2;
 		        
-				int tempz4 = 0;
 		        Vector3 position4 = speedBox.position;
-		        position4.z = tempz4;
+		        position4.z = 0;
 		        speedBox.position = position4;
 		        
-				int tempz5 = 0;
 		        Vector3 position5 = foodBox.position;
-		        position5.z = tempz5;
+		        position5.z = 0;
 		        foodBox.position = position5;
 		        
-				int tempz6 = 0;
 		        Vector3 position6 = moneyBox.position;
-		        position6.z = tempz6;
+		        position6.z = 0;
 		        moneyBox.position = position6;
 		        
-				int tempz7 = 0;
 		        Vector3 position7 = mushroom.position;
-		        position7.z = tempz7;
+		        position7.z = 0;
 		        mushroom.position = position7;
 		        
-				int tempz8 = 0;
 		        Vector3 position8 = trapBox.position;
-		        position8.z = tempz8;
+		        position8.z = 0;
 		        trapBox.position = position8;
 		        
 		        Game.gOver = true;
@@ -213,90 +206,84 @@ public class Horse : MonoBehaviour
 		}
 		}
 		
-		// x1 holds the z gap and z1 the x gap. A pickup is hit within 2 units on each axis.
-		x1 = Mathf.Abs(transform.position.z - strBox.position.z);
-		z1 = Mathf.Abs(transform.position.x - strBox.position.x);
-		if (!(x1 > 2) && !(z1 > 2))
+		// A pickup is hit within 2 units on each axis.
+		gapZ = Mathf.Abs(transform.position.z - strBox.position.z);
+		gapX = Mathf.Abs(transform.position.x - strBox.position.x);
+		if (!(gapZ > 2) && !(gapX > 2))
 		{
 		    // A collected pickup goes to z = -100, behind the horses, so it can't be hit again.
-		    int tempz9 = -100;
 		    Vector3 position9 = strBox.position;
-		    position9.z = tempz9;
+		    position9.z = -100;
 		    strBox.position = position9;
-		    Game.hPower[xx] = 36;
+		    Game.hPower[index] = 36;
 		}
 		
-		x1 = Mathf.Abs(transform.position.z - speedBox.position.z);
-		z1 = Mathf.Abs(transform.position.x - speedBox.position.x);
-		if (!(x1 > 2) && !(z1 > 2))
+		gapZ = Mathf.Abs(transform.position.z - speedBox.position.z);
+		gapX = Mathf.Abs(transform.position.x - speedBox.position.x);
+		if (!(gapZ > 2) && !(gapX > 2))
 		{
-		    int tempz10 = -100;
 		    Vector3 position10 = speedBox.position;
-		    position10.z = tempz10;
+		    position10.z = -100;
 		    speedBox.position = position10;
-		    Game.hSpeedAdd[xx] = Game.H_ADD_MAX * 2;
+		    Game.hSpeedAdd[index] = Game.H_ADD_MAX * 2;
 		}
 		
-		x1 = Mathf.Abs(transform.position.z - trapBox.position.z);
-		z1 = Mathf.Abs(transform.position.x - trapBox.position.x);
-		if (!(x1 > 2) && !(z1 > 2))
+		gapZ = Mathf.Abs(transform.position.z - trapBox.position.z);
+		gapX = Mathf.Abs(transform.position.x - trapBox.position.x);
+		if (!(gapZ > 2) && !(gapX > 2))
 		{
-		   int tempz111 = -100;
 		    Vector3 position111 = trapBox.position;
-		    position111.z = tempz111;
+		    position111.z = -100;
 		    trapBox.position = position111;
 		    // Trap state is static and shared. A later trap first gives the slowed horse back its
 		    // speed, then slows this one.
-		    if (Horse.dr)
-		        Game.hSpeed[Horse.number] = Horse.temphsd;
+		    if (Horse.dropped)
+		        Game.hSpeed[Horse.droppedIndex] = Horse.savedSpeed;
 		    Game.droptime = 160;
-		    Horse.drtime = 500;
-		    Game.dropnumber = xx;
-		    Horse.number = xx;
-		    Horse.dr = true;
-		    Horse.temphsd = Game.hSpeed[xx];
+		    Horse.dropTime = 500;
+		    Game.dropnumber = index;
+		    Horse.droppedIndex = index;
+		    Horse.dropped = true;
+		    Horse.savedSpeed = Game.hSpeed[index];
 		}
 		
-		x1 = Mathf.Abs(transform.position.z - mushroom.position.z);
-		z1 = Mathf.Abs(transform.position.x - mushroom.position.x);
+		gapZ = Mathf.Abs(transform.position.z - mushroom.position.z);
+		gapX = Mathf.Abs(transform.position.x - mushroom.position.x);
 		// The mushroom needs a closer z gap, 1 unit instead of 2.
-		if (!(x1 > 1) && !(z1 > 2))
+		if (!(gapZ > 1) && !(gapX > 2))
 		{
-		    int tempz1111 = -100;
 		    Vector3 position1111 = mushroom.position;
-		    position1111.z = tempz1111;
+		    position1111.z = -100;
 		    mushroom.position = position1111;
 		    // Dizziness lasts 500 dizzychange calls and is global, not per horse.
 		    Game.dizzytime = 500;
 		}
 		
-		x1 = Mathf.Abs(transform.position.z - moneyBox.position.z);
-		z1 = Mathf.Abs(transform.position.x - moneyBox.position.x);
-		if (!(x1 > 2) && !(z1 > 2))
+		gapZ = Mathf.Abs(transform.position.z - moneyBox.position.z);
+		gapX = Mathf.Abs(transform.position.x - moneyBox.position.x);
+		if (!(gapZ > 2) && !(gapX > 2))
 		{
-		    int tempz12 = -100;
 		    Vector3 position12 = moneyBox.position;
-		    position12.z = tempz12;
+		    position12.z = -100;
 		    moneyBox.position = position12;
-		    if (xx == 0)
+		    if (index == 0)
 		        Game.myMoney += 100;
 		}
 		
-		x1 = Mathf.Abs(transform.position.z - foodBox.position.z);
-		z1 = Mathf.Abs(transform.position.x - foodBox.position.x);
-		if (!(x1 > 2) && !(z1 > 2))
+		gapZ = Mathf.Abs(transform.position.z - foodBox.position.z);
+		gapX = Mathf.Abs(transform.position.x - foodBox.position.x);
+		if (!(gapZ > 2) && !(gapX > 2))
 		{
-		    int tempz13 = -100;
 		    Vector3 position13 = foodBox.position;
-		    position13.z = tempz13;
+		    position13.z = -100;
 		    foodBox.position = position13;
-		    if (xx == 0)
+		    if (index == 0)
 		        Game.myFood += Game.hStageM[Game.hStage - 1] / 100;
 		}
 		
 		    // Only the player's runner runs these, so the shared timers fall once each frame.
-		    if (Horse.dr && xx == 0)
+		    if (Horse.dropped && index == 0)
 		    dropSpeed();
-		if (xx == 0) dizzychange();
+		if (index == 0) dizzychange();
 	}
 }
