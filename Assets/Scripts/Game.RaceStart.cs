@@ -21,33 +21,26 @@ public partial class Game : MonoBehaviour {
 			mybug1.GetComponent("Horse").active = false;
 			hrchr1.GetComponent("Horse").active = false;
 			drago1.GetComponent("Horse").active = false;
-			int i;
-			Component[] I = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( i = 0 ; i < I.Length ; i++ ) ( I[i] as SkinnedMeshRenderer ).active = true;
+			Component[] tiger1Renderers = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < tiger1Renderers.Length ; i++ ) ( tiger1Renderers[i] as SkinnedMeshRenderer ).active = true;
 			
-			int j;
-			Component[] J = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( j = 0 ; j < J.Length ; j++ ) ( J[j] as SkinnedMeshRenderer ).active = false;
+			Component[] horse1Renderers = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1Renderers.Length ; i++ ) ( horse1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int k;
-			Component[] K = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( k = 0 ; k < K.Length ; k++ ) ( K[k] as SkinnedMeshRenderer ).active = false;
+			Component[] horse1ManRenderers = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1ManRenderers.Length ; i++ ) ( horse1ManRenderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int l;
-			Component[] L = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( l = 0 ; l < L.Length ; l++ ) ( L[l] as SkinnedMeshRenderer ).active = false;
+			Component[] mybug1Renderers = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < mybug1Renderers.Length ; i++ ) ( mybug1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int m;
-			Component[] M = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( m = 0 ; m < M.Length ; m++ ) ( M[m] as SkinnedMeshRenderer ).active = false;
+			Component[] jiangshiRenderers = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < jiangshiRenderers.Length ; i++ ) ( jiangshiRenderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int n;
-			Component[] N = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( n = 0 ; n < N.Length ; n++ ) ( N[n] as SkinnedMeshRenderer ).active = false;
+			Component[] hrchr1Renderers = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < hrchr1Renderers.Length ; i++ ) ( hrchr1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int o;
-			Component[] O = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( o = 0 ; o < O.Length ; o++ ) ( O[o] as SkinnedMeshRenderer ).active = false;
+			Component[] drago1Renderers = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < drago1Renderers.Length ; i++ ) ( drago1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
 			// Slot 0 of hHorse is always the player; the particle lookup, camera placement and
 			// stats below read it, so it must be set before them.
@@ -103,33 +96,26 @@ public partial class Game : MonoBehaviour {
 			mybug1.GetComponent("Horse").active = true;
 			hrchr1.GetComponent("Horse").active = false;
 			drago1.GetComponent("Horse").active = false;
-			int h;
-			Component[] H = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( h = 0 ; h < H.Length ; h++ ) ( H[h] as SkinnedMeshRenderer ).active = false;
+			Component[] tiger1Renderers = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < tiger1Renderers.Length ; i++ ) ( tiger1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int i;
-			Component[] I = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( i = 0 ; i < I.Length ; i++ ) ( I[i] as SkinnedMeshRenderer ).active = false;
+			Component[] horse1Renderers = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1Renderers.Length ; i++ ) ( horse1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int j;
-			Component[] J = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( j = 0 ; j < J.Length ; j++ ) ( J[j] as SkinnedMeshRenderer ).active = false;
+			Component[] horse1ManRenderers = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1ManRenderers.Length ; i++ ) ( horse1ManRenderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int k;
-			Component[] K = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( k = 0 ; k < K.Length ; k++ ) ( K[k] as SkinnedMeshRenderer ).active = true;
+			Component[] mybug1Renderers = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < mybug1Renderers.Length ; i++ ) ( mybug1Renderers[i] as SkinnedMeshRenderer ).active = true;
 			
-			int l;
-			Component[] L = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( l = 0 ; l < L.Length ; l++ ) ( L[l] as SkinnedMeshRenderer ).active = false;
+			Component[] jiangshiRenderers = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < jiangshiRenderers.Length ; i++ ) ( jiangshiRenderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int m;
-			Component[] M = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( m = 0 ; m < M.Length ; m++ ) ( M[m] as SkinnedMeshRenderer ).active = false;
+			Component[] hrchr1Renderers = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < hrchr1Renderers.Length ; i++ ) ( hrchr1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int n;
-			Component[] N = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( n = 0 ; n < N.Length ; n++ ) ( N[n] as SkinnedMeshRenderer ).active = false;
+			Component[] drago1Renderers = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < drago1Renderers.Length ; i++ ) ( drago1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
 			hHorse[0] = mybug1;
 			
@@ -179,33 +165,26 @@ public partial class Game : MonoBehaviour {
 			mybug1.GetComponent("Horse").active = false;
 			hrchr1.GetComponent("Horse").active = true;
 			drago1.GetComponent("Horse").active = false;
-			int P;
-			Component[] p = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( P = 0 ; P < p.Length ; P++ ) ( p[P] as SkinnedMeshRenderer ).active = false;
+			Component[] tiger1Renderers = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < tiger1Renderers.Length ; i++ ) ( tiger1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int q;
-			Component[] Q = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( q = 0 ; q < Q.Length ; q++ ) ( Q[q] as SkinnedMeshRenderer ).active = false;
+			Component[] horse1Renderers = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1Renderers.Length ; i++ ) ( horse1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int r;
-			Component[] R = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( r = 0 ; r < R.Length ; r++ ) ( R[r] as SkinnedMeshRenderer ).active = false;
+			Component[] horse1ManRenderers = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1ManRenderers.Length ; i++ ) ( horse1ManRenderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int s;
-			Component[] S = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( s = 0 ; s < S.Length ; s++ ) ( S[s] as SkinnedMeshRenderer ).active = false;
+			Component[] mybug1Renderers = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < mybug1Renderers.Length ; i++ ) ( mybug1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int t;
-			Component[] T = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( t = 0 ; t < T.Length ; t++ ) ( T[t] as SkinnedMeshRenderer ).active = false;
+			Component[] jiangshiRenderers = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < jiangshiRenderers.Length ; i++ ) ( jiangshiRenderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int u;
-			Component[] U = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( u = 0 ; u < U.Length ; u++ ) ( U[u] as SkinnedMeshRenderer ).active = true;
+			Component[] hrchr1Renderers = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < hrchr1Renderers.Length ; i++ ) ( hrchr1Renderers[i] as SkinnedMeshRenderer ).active = true;
 			
-			int v;
-			Component[] V = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( v = 0 ; v < V.Length ; v++ ) ( V[v] as SkinnedMeshRenderer ).active = false;
+			Component[] drago1Renderers = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < drago1Renderers.Length ; i++ ) ( drago1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
 			hHorse[0] = hrchr1;
 			
@@ -255,33 +234,26 @@ public partial class Game : MonoBehaviour {
 			mybug1.GetComponent("Horse").active = false;
 			hrchr1.GetComponent("Horse").active = false;
 			drago1.GetComponent("Horse").active = true;
-			int W;
-			Component[] w = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( W = 0 ; W < w.Length ; W++ ) ( w[W] as SkinnedMeshRenderer ).active = false;
+			Component[] tiger1Renderers = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < tiger1Renderers.Length ; i++ ) ( tiger1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int x;
-			Component[] X = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( x = 0 ; x < X.Length ; x++ ) ( X[x] as SkinnedMeshRenderer ).active = false;
+			Component[] horse1Renderers = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1Renderers.Length ; i++ ) ( horse1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int y;
-			Component[] Y = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( y = 0 ; y < Y.Length ; y++ ) ( Y[y] as SkinnedMeshRenderer ).active = false;
+			Component[] horse1ManRenderers = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1ManRenderers.Length ; i++ ) ( horse1ManRenderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int z;
-			Component[] Z = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( z = 0 ; z < Z.Length ; z++ ) ( Z[z] as SkinnedMeshRenderer ).active = false;
+			Component[] mybug1Renderers = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < mybug1Renderers.Length ; i++ ) ( mybug1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int aa;
-			Component[] AA = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( aa = 0 ; aa < AA.Length ; aa++ ) ( AA[aa] as SkinnedMeshRenderer ).active = false;
+			Component[] jiangshiRenderers = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < jiangshiRenderers.Length ; i++ ) ( jiangshiRenderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int ab;
-			Component[] AB = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( ab = 0 ; ab < AB.Length ; ab++ ) ( AB[ab] as SkinnedMeshRenderer ).active = false;
+			Component[] hrchr1Renderers = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < hrchr1Renderers.Length ; i++ ) ( hrchr1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int ac;
-			Component[] AC = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( ac = 0 ; ac < AC.Length ; ac++ ) ( AC[ac] as SkinnedMeshRenderer ).active = true;
+			Component[] drago1Renderers = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < drago1Renderers.Length ; i++ ) ( drago1Renderers[i] as SkinnedMeshRenderer ).active = true;
 			
 			hHorse[0] = drago1;
 			
@@ -331,33 +303,26 @@ public partial class Game : MonoBehaviour {
 			mybug1.GetComponent("Horse").active = false;
 			hrchr1.GetComponent("Horse").active = false;
 			drago1.GetComponent("Horse").active = false;
-			int Ad;
-			Component[] ad = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( Ad = 0 ; Ad < ad.Length ; Ad++ ) ( ad[Ad] as SkinnedMeshRenderer ).active = false;
+			Component[] tiger1Renderers = tiger1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < tiger1Renderers.Length ; i++ ) ( tiger1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int ae;
-			Component[] AE = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( ae = 0 ; ae < AE.Length ; ae++ ) ( AE[ae] as SkinnedMeshRenderer ).active = true;
+			Component[] horse1Renderers = horse1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1Renderers.Length ; i++ ) ( horse1Renderers[i] as SkinnedMeshRenderer ).active = true;
 			
-			int af;
-			Component[] AF = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( af = 0 ; af < AF.Length ; af++ ) ( AF[af] as SkinnedMeshRenderer ).active = true;
+			Component[] horse1ManRenderers = horse1Man.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < horse1ManRenderers.Length ; i++ ) ( horse1ManRenderers[i] as SkinnedMeshRenderer ).active = true;
 			
-			int ag;
-			Component[] AG = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( ag = 0 ; ag < AG.Length ; ag++ ) ( AG[ag] as SkinnedMeshRenderer ).active = false;
+			Component[] mybug1Renderers = mybug1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < mybug1Renderers.Length ; i++ ) ( mybug1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int ah;
-			Component[] AH = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( ah = 0 ; ah < AH.Length ; ah++ ) ( AH[ah] as SkinnedMeshRenderer ).active = true;
+			Component[] jiangshiRenderers = jiangshi.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < jiangshiRenderers.Length ; i++ ) ( jiangshiRenderers[i] as SkinnedMeshRenderer ).active = true;
 			
-			int ai;
-			Component[] AI = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( ai = 0 ; ai < AI.Length ; ai++ ) ( AI[ai] as SkinnedMeshRenderer ).active = false;
+			Component[] hrchr1Renderers = hrchr1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < hrchr1Renderers.Length ; i++ ) ( hrchr1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
-			int aj;
-			Component[] AJ = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
-			for( aj = 0 ; aj < AJ.Length ; aj++ ) ( AJ[aj] as SkinnedMeshRenderer ).active = false;
+			Component[] drago1Renderers = drago1.GetComponentsInChildren( typeof(SkinnedMeshRenderer) );
+			for( int i = 0 ; i < drago1Renderers.Length ; i++ ) ( drago1Renderers[i] as SkinnedMeshRenderer ).active = false;
 			
 			hHorse[0] = horse1;
 
@@ -567,11 +532,11 @@ public partial class Game : MonoBehaviour {
 						// The bonus is negative for early stages, where (stage-3) is below zero,
 						// and the check below clamps it to 0; a NaN also fails the >= test and
 						// becomes 0.
-						float bs = 0.1f * ((stage - 3)/30f) * Random.Range(0.5f,1.2f);
-						if(!(bs >= 0))bs = 0;
+						float bonus = 0.1f * ((stage - 3)/30f) * Random.Range(0.5f,1.2f);
+						if(!(bonus >= 0))bonus = 0;
 						// Worked example for stage 31: 30/105 ≈ 0.286 is added to H_SPEED_BASE,
 						// plus a random bonus of 0.1 × (28/30) × 0.5..1.2 ≈ 0.047..0.112.
-						hSpeed[i] = H_SPEED_BASE + ((stage-1)/105f) + bs;
+						hSpeed[i] = H_SPEED_BASE + ((stage-1)/105f) + bonus;
 						hSpeedAdd[i] = 0;
 						hPower[i] = H_POWER_MAX;
 						// Recovery rises and stamina drains less with stage; at stage 101 stamina
@@ -590,17 +555,17 @@ public partial class Game : MonoBehaviour {
 					// From stage 24 on, the easier difficulty freezes the base formulas at stage
 					// 22 and adds only 0.002 speed per stage above it; stage 30 gives 8 × 0.002 =
 					// 0.016 extra.
-					int cc = 17 + 5;
+					int frozenStage = 17 + 5;
 					
 					for(int i2=1;i2<H_MAX;i2++)
 					{
-						float bs2 = 0.1f * ((cc - 3)/30f) * Random.Range(0.5f,1.2f);
-						if(!(bs2 >= 0))bs2 = 0;
-						hSpeed[i2] = H_SPEED_BASE + ((cc-1)/105f) + bs2 + (stage-cc) * 0.002f;
+						float bonus = 0.1f * ((frozenStage - 3)/30f) * Random.Range(0.5f,1.2f);
+						if(!(bonus >= 0))bonus = 0;
+						hSpeed[i2] = H_SPEED_BASE + ((frozenStage-1)/105f) + bonus + (stage-frozenStage) * 0.002f;
 						hSpeedAdd[i2] = 0;
 						hPower[i2] = H_POWER_MAX;
-						hRecovery[i2] = 0.01f + (cc-1)/5000f;
-						hStamina[i2] = 0.0012f - (cc-1)/100000f;
+						hRecovery[i2] = 0.01f + (frozenStage-1)/5000f;
+						hStamina[i2] = 0.0012f - (frozenStage-1)/100000f;
 						hLuck[i2] = (int)Random.Range(0f,0.05f);
 						hTimes[i2] = 0;
 						hSort[i2] = 0;
@@ -614,9 +579,9 @@ public partial class Game : MonoBehaviour {
 				// starslevel value leaves every rival stat at zero.
 				for(int i3=1;i3<H_MAX;i3++)
 				{
-					float bs3 = 0.1f * ((stage - 3)/30f) * Random.Range(0.5f,1.2f);
-					if(!(bs3 >= 0))bs3 = 0;
-					hSpeed[i3] = H_SPEED_BASE + ((stage-1)/105f) + bs3;
+					float bonus = 0.1f * ((stage - 3)/30f) * Random.Range(0.5f,1.2f);
+					if(!(bonus >= 0))bonus = 0;
+					hSpeed[i3] = H_SPEED_BASE + ((stage-1)/105f) + bonus;
 					hSpeedAdd[i3] = 0;
 					hPower[i3] = H_POWER_MAX;
 					hRecovery[i3] = 0.01f + (stage-1)/5000f;
