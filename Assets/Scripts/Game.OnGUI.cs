@@ -5,23 +5,23 @@ public partial class Game : MonoBehaviour
 {
   public virtual void OnGUI()
   {
-    int temp;
-    int firstPos;
+    int barX;
+    int playerBarX;
 
-    int move_x_txt;
-    int money, myGet;
+    int playerLane;
+    int buttonShiftX, homeShiftX;
     float x;
-    int mm, ss;
-    string ggg, hhh;
-    float move_x;
+    int minutes, seconds;
+    string minutesText, secondsText;
+    float retryShiftX;
 
-    int idbug = 0;
+    int giftX, giftY, retryX, retryY, homeX, homeY;
 
-    float h;
+    float runnerBarX;
 
-    int nnn;
+    int fundsCheck;
     GameObject fbObj;
-    int nnn2;
+    int homeOffsetX, homeOffsetY;
     int giftbuy, fails;
     Vector3 pos;
 
@@ -47,18 +47,18 @@ public partial class Game : MonoBehaviour
       GUI.skin = horse_skin;
       ScreenDrawer.drawImage(pauseImg, ScreenDrawer.w - pauseImg.width - 5, 130);
 
-      // Centers the 540 px progress bar. On a 960 px screen temp is 210.
-      temp = (Screen.width - 540) / 2;
+      // Centers the 540 px progress bar. On a 960 px screen barX is 210.
+      barX = (Screen.width - 540) / 2;
 
-      GUI.DrawTexture(new Rect(temp, Screen.height - 45, 540, 35), barImg);
+      GUI.DrawTexture(new Rect(barX, Screen.height - 45, 540, 35), barImg);
       GUI.Label(new Rect((ScreenDrawer.w - 180) / 2, ScreenDrawer.h - 40, 180, 36), MainScene.txts[156] + hStage);
 
       // Picks the index that gets the player icon from the player's sideways x, as (x + 6) / 2.
       // For example, x = 2 gives 4. Any result at or above H_MAX - 1 falls back to 5.
-      move_x_txt = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
-      if (move_x_txt >= H_MAX - 1)
+      playerLane = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
+      if (playerLane >= H_MAX - 1)
       {
-        move_x_txt = 5;
+        playerLane = 5;
       }
 
       for (int k = 0; k < H_MAX; k++)
@@ -66,27 +66,27 @@ public partial class Game : MonoBehaviour
         // Maps forward distance onto the 490 px track of the bar, as z / RaceM * 490. Halfway
         // through the race gives 245. The value is clamped to 490 so a finished runner's icon
         // stays on the bar.
-        firstPos = (int)(hHorse[0].position.z / RaceM * 1.0f * 490);
-        h = (int)(hHorse[k].position.z / RaceM * 1.0f * 490);
-        if (firstPos > 490)
-          firstPos = 490;
+        playerBarX = (int)(hHorse[0].position.z / RaceM * 1.0f * 490);
+        runnerBarX = (int)(hHorse[k].position.z / RaceM * 1.0f * 490);
+        if (playerBarX > 490)
+          playerBarX = 490;
 
-        if (h > 490)
-          h = 490;
+        if (runnerBarX > 490)
+          runnerBarX = 490;
 
         // The player icon is drawn at the player's own progress, but only in the loop pass whose
-        // index equals move_x_txt. Each pass also shifts the icon by k * 2 px right and k * 3 px
+        // index equals playerLane. Each pass also shifts the icon by k * 2 px right and k * 3 px
         // down.
-        if (k == move_x_txt)
+        if (k == playerLane)
         {
-          GUI.DrawTexture(new Rect(temp + firstPos + k * 2 + 8, Screen.height - 75 + k * 3 + 10, 42, 39), hicon1Img);
+          GUI.DrawTexture(new Rect(barX + playerBarX + k * 2 + 8, Screen.height - 75 + k * 3 + 10, 42, 39), hicon1Img);
         }
 
 
         // Index 0 is the player and already has hicon1, so only the other runners get hicon2.
         if (k != 0)
         {
-          GUI.DrawTexture(new Rect(temp + h + k * 2 + 8, Screen.height - 75 + k * 3 + 10, 42, 39), hicon2Img);
+          GUI.DrawTexture(new Rect(barX + runnerBarX + k * 2 + 8, Screen.height - 75 + k * 3 + 10, 42, 39), hicon2Img);
         }
       }
     }
@@ -95,37 +95,37 @@ public partial class Game : MonoBehaviour
       GUI.skin = horse_skin1;
       ScreenDrawer.drawImage1(pauseImg, (int)(ScreenDrawer.w - pauseImg.width * ScreenDrawer.scale - 5 * ScreenDrawer.scale), (int)(150 * ScreenDrawer.scale));
 
-      temp = (int)((Screen.width - 540 * ScreenDrawer.scale) / 2);
+      barX = (int)((Screen.width - 540 * ScreenDrawer.scale) / 2);
 
-      GUI.DrawTexture(new Rect(temp, Screen.height - 45 * ScreenDrawer.scale, 540 * ScreenDrawer.scale, 35 * ScreenDrawer.scale), barImg);
+      GUI.DrawTexture(new Rect(barX, Screen.height - 45 * ScreenDrawer.scale, 540 * ScreenDrawer.scale, 35 * ScreenDrawer.scale), barImg);
       GUI.Label(new Rect((ScreenDrawer.w - 180 * ScreenDrawer.scale) / 2, ScreenDrawer.h - 47 * ScreenDrawer.scale, 180 * ScreenDrawer.scale, 36), MainScene.txts[156] + hStage);
 
       // Same lane and progress mapping as the large layout, but with every offset scaled by ScreenDrawer.scale.
-      move_x_txt = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
-      if (move_x_txt >= H_MAX - 1)
+      playerLane = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
+      if (playerLane >= H_MAX - 1)
       {
-        move_x_txt = 5;
+        playerLane = 5;
       }
 
       for (int k = 0; k < H_MAX; k++)
       {
-        firstPos = (int)(hHorse[0].position.z / RaceM * 1.0f * 490);
-        h = (int)(hHorse[k].position.z / RaceM * 1.0f * 490);
-        if (firstPos > 490)
-          firstPos = 490;
+        playerBarX = (int)(hHorse[0].position.z / RaceM * 1.0f * 490);
+        runnerBarX = (int)(hHorse[k].position.z / RaceM * 1.0f * 490);
+        if (playerBarX > 490)
+          playerBarX = 490;
 
-        if (h > 490)
-          h = 490;
+        if (runnerBarX > 490)
+          runnerBarX = 490;
 
-        if (k == move_x_txt)
+        if (k == playerLane)
         {
-          GUI.DrawTexture(new Rect(temp + firstPos * ScreenDrawer.scale + k * 2 * ScreenDrawer.scale + 8 * ScreenDrawer.scale, Screen.height - 75 * ScreenDrawer.scale + k * 3 * ScreenDrawer.scale + 10 * ScreenDrawer.scale, 42 * ScreenDrawer.scale, 39 * ScreenDrawer.scale), hicon1Img);
+          GUI.DrawTexture(new Rect(barX + playerBarX * ScreenDrawer.scale + k * 2 * ScreenDrawer.scale + 8 * ScreenDrawer.scale, Screen.height - 75 * ScreenDrawer.scale + k * 3 * ScreenDrawer.scale + 10 * ScreenDrawer.scale, 42 * ScreenDrawer.scale, 39 * ScreenDrawer.scale), hicon1Img);
         }
 
 
         if (k != 0)
         {
-          GUI.DrawTexture(new Rect(temp + h * ScreenDrawer.scale + k * 2 * ScreenDrawer.scale + 8 * ScreenDrawer.scale, Screen.height - 75 * ScreenDrawer.scale + k * 3 * ScreenDrawer.scale + 10 * ScreenDrawer.scale, 42 * ScreenDrawer.scale, 39 * ScreenDrawer.scale), hicon2Img);
+          GUI.DrawTexture(new Rect(barX + runnerBarX * ScreenDrawer.scale + k * 2 * ScreenDrawer.scale + 8 * ScreenDrawer.scale, Screen.height - 75 * ScreenDrawer.scale + k * 3 * ScreenDrawer.scale + 10 * ScreenDrawer.scale, 42 * ScreenDrawer.scale, 39 * ScreenDrawer.scale), hicon2Img);
         }
       }
     }
@@ -280,47 +280,47 @@ public partial class Game : MonoBehaviour
         ScreenDrawer.drawNumberString(num1Imgsmall, (int)(x + 350 * ScreenDrawer.scale), (int)(28 * ScreenDrawer.scale), myFood + "", -2);
       }
 
-      // The timestamp difference is treated as seconds. For example, 125 s gives mm = 2 and ss =
-      // 5, shown as "02" and "05".
-      mm = (k_getTimestamp() - startTime) / 60;
-      ss = k_getTimestamp() - startTime - mm * 60;
+      // The timestamp difference is treated as seconds. For example, 125 s gives minutes = 2 and
+      // seconds = 5, shown as "02" and "05".
+      minutes = (k_getTimestamp() - startTime) / 60;
+      seconds = k_getTimestamp() - startTime - minutes * 60;
 
 
       // While racing, the running time is copied into mmTemp and ssTemp. After the finish those
       // frozen values are shown. Before the start, 00:00 is shown.
       if (gStart && !gOver)
       {
-        mmTemp = mm;
-        ssTemp = ss;
+        mmTemp = minutes;
+        ssTemp = seconds;
       }
       if (!gStart || gOver)
       {
-        mm = 0;
-        ss = 0;
+        minutes = 0;
+        seconds = 0;
       }
 
-      ggg = mm + "";
-      hhh = ss + "";
+      minutesText = minutes + "";
+      secondsText = seconds + "";
 
       if (gOver)
       {
-        ggg = mmTemp + "";
-        hhh = ssTemp + "";
+        minutesText = mmTemp + "";
+        secondsText = ssTemp + "";
       }
 
       if (gOver)
       {
         if (mmTemp < 10)
-          ggg = "0" + mmTemp;
+          minutesText = "0" + mmTemp;
         if (ssTemp < 10)
-          hhh = "0" + ssTemp;
+          secondsText = "0" + ssTemp;
       }
       else
       {
-        if (mm < 10)
-          ggg = "0" + mm;
-        if (ss < 10)
-          hhh = "0" + ss;
+        if (minutes < 10)
+          minutesText = "0" + minutes;
+        if (seconds < 10)
+          secondsText = "0" + seconds;
       }
 
       // Remaining distance is the stage length hStageM[hStage - 1] minus the player's z. hStage
@@ -329,8 +329,8 @@ public partial class Game : MonoBehaviour
 
       if (ScreenDrawer.w > 500)
       {
-        ScreenDrawer.drawNumberString(num2Img, (int)(130 * ScreenDrawer.scale - 12), (int)(35 * ScreenDrawer.scale - 1), ggg, -2);
-        ScreenDrawer.drawNumberString(num2Img, (int)(190 * ScreenDrawer.scale - 4), (int)(35 * ScreenDrawer.scale - 1), hhh + "", -2);
+        ScreenDrawer.drawNumberString(num2Img, (int)(130 * ScreenDrawer.scale - 12), (int)(35 * ScreenDrawer.scale - 1), minutesText, -2);
+        ScreenDrawer.drawNumberString(num2Img, (int)(190 * ScreenDrawer.scale - 4), (int)(35 * ScreenDrawer.scale - 1), secondsText + "", -2);
 
         ScreenDrawer.drawImage(mhImg, (int)(4 + 173 * ScreenDrawer.scale - 8), (int)(35 * ScreenDrawer.scale - 1));
         // Clamping z to the stage length keeps the remaining distance from going negative after
@@ -341,8 +341,8 @@ public partial class Game : MonoBehaviour
       }
       else
       {
-        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(130 * ScreenDrawer.scale), (int)(35 * ScreenDrawer.scale), ggg, -2);
-        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(190 * ScreenDrawer.scale), (int)(35 * ScreenDrawer.scale), hhh + "", -2);
+        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(130 * ScreenDrawer.scale), (int)(35 * ScreenDrawer.scale), minutesText, -2);
+        ScreenDrawer.drawNumberString(num2Imgsmall, (int)(190 * ScreenDrawer.scale), (int)(35 * ScreenDrawer.scale), secondsText + "", -2);
 
         ScreenDrawer.drawImage1(mhImg, (int)(173 * ScreenDrawer.scale), (int)(35 * ScreenDrawer.scale));
         if (x > hStageM[hStage - 1])
@@ -466,12 +466,12 @@ public partial class Game : MonoBehaviour
             }
           }
 
-          // These reused locals hold the offsets of the retry and home buttons. They are set
+          // These locals hold the offsets of the retry and home buttons. They are set
           // differently depending on whether a next-stage button is shown.
-          money = 0;
-          move_x = 0;
-          nnn2 = 0;
-          mm = 0;
+          buttonShiftX = 0;
+          retryShiftX = 0;
+          homeOffsetX = 0;
+          homeOffsetY = 0;
 
           // Next stage is offered only after a win, when a further stage is already unlocked and
           // this is not the last stage.
@@ -479,7 +479,7 @@ public partial class Game : MonoBehaviour
           {
             if (ScreenDrawer.w >= 800)
             {
-              if (GUI.Button(new Rect(x + money * ScreenDrawer.scale + 80 * ScreenDrawer.scale - 100, resulty + resultImg.height * ScreenDrawer.scale + 20 + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[119]))
+              if (GUI.Button(new Rect(x + buttonShiftX * ScreenDrawer.scale + 80 * ScreenDrawer.scale - 100, resulty + resultImg.height * ScreenDrawer.scale + 20 + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[119]))
               {
                 Debug.LogError("hihi");
                 buttonAudio();
@@ -531,15 +531,15 @@ public partial class Game : MonoBehaviour
 
             // After a win the retry button sits 240 units across and the home button shifts down
             // by 70 * ScreenDrawer.scale.
-            move_x = 240;
-            nnn2 = (int)(money * ScreenDrawer.scale + 140 * ScreenDrawer.scale);
-            mm = (int)(70 * ScreenDrawer.scale);
+            retryShiftX = 240;
+            homeOffsetX = (int)(buttonShiftX * ScreenDrawer.scale + 140 * ScreenDrawer.scale);
+            homeOffsetY = (int)(70 * ScreenDrawer.scale);
           }
           else
           {
-            move_x = 240;
-            nnn2 = (int)(money * ScreenDrawer.scale + 20 * ScreenDrawer.scale);
-            mm = (int)(0 * ScreenDrawer.scale);
+            retryShiftX = 240;
+            homeOffsetX = (int)(buttonShiftX * ScreenDrawer.scale + 20 * ScreenDrawer.scale);
+            homeOffsetY = (int)(0 * ScreenDrawer.scale);
 
             // The gift offer appears only if the gift was never bought, there are at least 3
             // recorded fails, and the selected stage is below 5.
@@ -551,19 +551,19 @@ public partial class Game : MonoBehaviour
               {
                 if (MainScene.stageSelect < 5)
                 {
-                  nnn = 0;
-                  idbug = 0;
+                  giftX = 0;
+                  giftY = 0;
                   if (ScreenDrawer.w >= 800)
                   {
-                    nnn = 40;
-                    idbug = 20;
+                    giftX = 40;
+                    giftY = 20;
                   }
                   else
                   {
-                    nnn = 60;
-                    idbug = 0;
+                    giftX = 60;
+                    giftY = 0;
                   }
-                  if (GUI.Button(new Rect(nnn + x + money * ScreenDrawer.scale + 60 * ScreenDrawer.scale - 60, idbug + resulty + resultImg.height * ScreenDrawer.scale + 90 * ScreenDrawer.scale, 350 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[121]))
+                  if (GUI.Button(new Rect(giftX + x + buttonShiftX * ScreenDrawer.scale + 60 * ScreenDrawer.scale - 60, giftY + resulty + resultImg.height * ScreenDrawer.scale + 90 * ScreenDrawer.scale, 350 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[121]))
                   {
                     Debug.LogError("hihi");
 
@@ -579,22 +579,22 @@ public partial class Game : MonoBehaviour
             }
           }
 
-          temp = 0;
-          idbug = 0;
+          retryX = 0;
+          retryY = 0;
           // A width of exactly 480 gets its own button offsets.
           if (ScreenDrawer.w == 480)
           {
-            temp = -15;
-            idbug = -30;
+            retryX = -15;
+            retryY = -30;
           }
 
-          if (GUI.Button(new Rect(temp + x + move_x * ScreenDrawer.scale + 60 * ScreenDrawer.scale + 30 - 40, idbug + resulty + resultImg.height * ScreenDrawer.scale + 20 + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[120]))
+          if (GUI.Button(new Rect(retryX + x + retryShiftX * ScreenDrawer.scale + 60 * ScreenDrawer.scale + 30 - 40, retryY + resulty + resultImg.height * ScreenDrawer.scale + 20 + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[120]))
           {
             Debug.LogError("hihi");
 
             // 消耗食物和代币
-            nnn = checkFoodAndMoney(hStage);
-            if (nnn > 0)
+            fundsCheck = checkFoodAndMoney(hStage);
+            if (fundsCheck > 0)
             {
               // Runner id 4 races with tiger1 and id 5 with mybug1. Any other id races with
               // horse1, together with its rider horse1Man and jiangshi.
@@ -602,11 +602,11 @@ public partial class Game : MonoBehaviour
               {
                 if (hHorse != null)
                 {
-                  for (idbug = 0; idbug < H_MAX; idbug++)
+                  for (int runner = 0; runner < H_MAX; runner++)
                   {
                     // All runners go back to their recorded start positions before the models are
                     // swapped.
-                    hHorse[idbug].position = horseposition[idbug];
+                    hHorse[runner].position = horseposition[runner];
                   }
                 }
 
@@ -692,9 +692,9 @@ public partial class Game : MonoBehaviour
               {
                 if (hHorse != null)
                 {
-                  for (idbug = 0; idbug < H_MAX; idbug++)
+                  for (int runner = 0; runner < H_MAX; runner++)
                   {
-                    hHorse[idbug].position = horseposition[idbug];
+                    hHorse[runner].position = horseposition[runner];
                   }
                 }
 
@@ -765,9 +765,9 @@ public partial class Game : MonoBehaviour
               {
                 if (hHorse != null)
                 {
-                  for (idbug = 0; idbug < H_MAX; idbug++)
+                  for (int runner = 0; runner < H_MAX; runner++)
                   {
-                    hHorse[idbug].position = horseposition[idbug];
+                    hHorse[runner].position = horseposition[runner];
                   }
                 }
 
@@ -835,8 +835,8 @@ public partial class Game : MonoBehaviour
               runStage(hStage);
 
             }
-            else if (nnn == -1)
-            { // your food not enough!	
+            else if (fundsCheck == -1)
+            { // your money not enough!	
               // The starslevel value decides which stage-select screen the menu returns to.
               if (starslevel == 0)
               {
@@ -855,8 +855,8 @@ public partial class Game : MonoBehaviour
               }
 
             }
-            else if (nnn == -2)
-            { // your money not enough!			
+            else if (fundsCheck == -2)
+            { // your food not enough!			
               if (starslevel == 0)
               {
                 MainScene.state = MainScene.ST_STAGE;
@@ -875,36 +875,36 @@ public partial class Game : MonoBehaviour
             }
           }
 
-          temp = 0;
-          idbug = 0;
-          myGet = 0;
+          homeY = 0;
+          homeX = 0;
+          homeShiftX = 0;
 
           // The home button offsets depend on the screen width and on win or loss, because the
           // buttons around it differ in each case.
           if (ScreenDrawer.w == 480)
           {
-            temp = 15;
-            myGet = 0;
+            homeY = 15;
+            homeShiftX = 0;
             if (hMySort > 3)
             {
-              idbug = -26;
-              temp = -9;
+              homeX = -26;
+              homeY = -9;
             }
           }
           else
           {
-            temp = 30;
-            idbug = 15;
-            myGet = 60;
+            homeY = 30;
+            homeX = 15;
+            homeShiftX = 60;
 
             if (hMySort > 3)
             {
-              idbug = -22;
-              temp = 18;
+              homeX = -22;
+              homeY = 18;
             }
           }
 
-          if (GUI.Button(new Rect(idbug + x + nnn2 + 60 * ScreenDrawer.scale - myGet, temp + resulty + resultImg.height * ScreenDrawer.scale + mm + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[117]))
+          if (GUI.Button(new Rect(homeX + x + homeOffsetX + 60 * ScreenDrawer.scale - homeShiftX, homeY + resulty + resultImg.height * ScreenDrawer.scale + homeOffsetY + 20 * ScreenDrawer.scale, 200 * ScreenDrawer.scale, 60 * ScreenDrawer.scale), MainScene.txts[117]))
           {
             buttonAudio();
 
