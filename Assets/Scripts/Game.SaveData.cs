@@ -109,24 +109,20 @@ public partial class Game : MonoBehaviour
 			
 			jiantou2.active = true;
 			
-    			float a1 = -5.1F;
 			Vector3 temppoint = arrow.position;
-			temppoint.x = a1;
+			temppoint.x = -5.1F;
 			arrow.position = temppoint;
 			
-			float a2 = 6.5F;
 			temppoint = arrow.position;
-			temppoint.y = a2;
+			temppoint.y = 6.5F;
 			arrow.position = temppoint;
 			
-			float a3 = -0.57F;
 			temppoint = arrow.position;
-			temppoint.z = a3;
+			temppoint.z = -0.57F;
 			arrow.position = temppoint;
 			
-			float a4 = -100F;
 			temppoint = arrow1.position;
-			temppoint.z = a4;
+			temppoint.z = -100F;
 			arrow1.position = temppoint;
 
     			getCurGambleIndex();
