@@ -590,9 +590,9 @@ public partial class Game : MonoBehaviour
             else { unusual = 2; }
             PlayerPrefs.SetInt("unusual", unusual);
         }
-        my1 = PlayerPrefs.GetInt("my1");
-        my2 = PlayerPrefs.GetInt("my2");
-        my3 = PlayerPrefs.GetInt("my3");
+        firstPlaces = PlayerPrefs.GetInt("my1");
+        secondPlaces = PlayerPrefs.GetInt("my2");
+        thirdPlaces = PlayerPrefs.GetInt("my3");
         my4 = PlayerPrefs.GetInt("my4");
         my5 = PlayerPrefs.GetInt("my5");
         my6 = PlayerPrefs.GetInt("my6");

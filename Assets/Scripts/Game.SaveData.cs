@@ -12,9 +12,9 @@ public partial class Game : MonoBehaviour
 		PlayerPrefs.SetInt ("myMoney", myMoney);
 		PlayerPrefs.SetInt ("myFood", myFood);
 		PlayerPrefs.SetInt ("starslevel", starslevel);
-		PlayerPrefs.SetInt ("my1", my1);
-		PlayerPrefs.SetInt ("my2", my2);
-		PlayerPrefs.SetInt ("my3", my3);
+		PlayerPrefs.SetInt ("my1", firstPlaces);
+		PlayerPrefs.SetInt ("my2", secondPlaces);
+		PlayerPrefs.SetInt ("my3", thirdPlaces);
 		PlayerPrefs.SetInt ("myTimes", myTimes);
 		PlayerPrefs.SetInt ("openStage", openStage);
 		

@@ -204,11 +204,11 @@ public partial class Game : MonoBehaviour {
 	[NonSerialized]
 	public static int failstime = 0;
 	[NonSerialized]
-	public static int my1 = 0;
+	public static int firstPlaces = 0;
 	[NonSerialized]
-	public static int my2 = 0;
+	public static int secondPlaces = 0;
 	[NonSerialized]
-	public static int my3 = 0;
+	public static int thirdPlaces = 0;
 	[NonSerialized]
 	public static int my4 = 0;
 	[NonSerialized]

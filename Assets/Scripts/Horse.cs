@@ -128,7 +128,7 @@ public class Horse : MonoBehaviour
 					Game.getMoney = Game.hStageG[Game.hStage - 1];
 					Game.getPts = Game.hStage * 3;
 		            Game.myMoney += Game.getMoney;
-		            Game.my1++;
+		            Game.firstPlaces++;
 		            Game.myPts += Game.getPts;
 		            Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
 		            // Points added to the horse are capped at its horsetame_max.
@@ -141,7 +141,7 @@ public class Horse : MonoBehaviour
 					Game.getMoney = Game.hStageG[Game.hStage - 1] / 2;
 					Game.getPts = Game.hStage * 2;
 		            Game.myMoney += Game.getMoney;
-		            Game.my2++;
+		            Game.secondPlaces++;
 		            Game.myPts += Game.getPts;
 		            Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
 		            if (Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId])
@@ -153,7 +153,7 @@ public class Horse : MonoBehaviour
 			        Game.getMoney = Game.hStageG[Game.hStage - 1] / 3;
 					Game.getPts = Game.hStage;
 		            Game.myMoney += Game.getMoney;
-		            Game.my3++;
+		            Game.thirdPlaces++;
 		            Game.myPts += Game.getPts;
 		            Game.horsetame[MainScene.nowHorseId] = Game.horsetame[MainScene.nowHorseId] + Game.getPts;
 		            if (Game.horsetame[MainScene.nowHorseId] > Game.horsetame_max[MainScene.nowHorseId])

@@ -481,16 +481,16 @@ public partial class MainScene : MonoBehaviour
 				if (ScreenDrawer.w > 500)
 				{
 					GUI.Label(new Rect(rightX + 220f * ScreenDrawer.scale - 30f * ScreenDrawer.scale, offsetY + 66f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myPts + string.Empty);
-					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 40f * ScreenDrawer.scale + 30f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my1 + string.Empty, -2);
-					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 160f * ScreenDrawer.scale + 20f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my2 + string.Empty, -2);
-					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 280f * ScreenDrawer.scale + 20f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my3 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 40f * ScreenDrawer.scale + 30f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.firstPlaces + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 160f * ScreenDrawer.scale + 20f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.secondPlaces + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImg, (int)(rightX + 280f * ScreenDrawer.scale + 20f), (int)(offsetY + 266f * ScreenDrawer.scale), Game.thirdPlaces + string.Empty, -2);
 				}
 				else
 				{
 					GUI.Label(new Rect(rightX + 220f * ScreenDrawer.scale - 40f * ScreenDrawer.scale, offsetY + 66f * ScreenDrawer.scale, 180f * ScreenDrawer.scale, 36f), Game.myPts + string.Empty);
-					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 50f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my1 + string.Empty, -2);
-					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 170f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my2 + string.Empty, -2);
-					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 290f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.my3 + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 50f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.firstPlaces + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 170f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.secondPlaces + string.Empty, -2);
+					ScreenDrawer.drawNumberString(this.numImgsmall1, (int)(rightX + 290f * ScreenDrawer.scale + 20f * ScreenDrawer.scale), (int)(offsetY + 266f * ScreenDrawer.scale), Game.thirdPlaces + string.Empty, -2);
 				}
 				if (Game.myFood < 50)
 				{
