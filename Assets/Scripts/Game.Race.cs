@@ -122,26 +122,26 @@ public partial class Game : UnityEngine.MonoBehaviour {
         nowd = UnityScript.Lang.UnityBuiltins.parseInt(getz() / one_road_length);
         // Two road pieces take turns. Position within a span of two segment lengths tells which
         // piece is behind the horse and can be moved ahead.
-        float now = getz() % (one_road_length * 2);
-        if(now <= one_road_length) {
+        float cycleOffset = getz() % (one_road_length * 2);
+        if(cycleOffset <= one_road_length) {
             // This fires when the horse is 25 to 50 units short of the end of the current segment.
-            // For example, with a segment length of 200, now between 150 and 175 moves road2 to z
+            // For example, with a segment length of 200, cycleOffset between 150 and 175 moves road2 to z
             // = 200 * (1 + nowd).
-            int r = UnityScript.Lang.UnityBuiltins.parseInt(now + 50) - one_road_length;
+            int distance = UnityScript.Lang.UnityBuiltins.parseInt(cycleOffset + 50) - one_road_length;
             // The window is 25 units wide, so it covers several frames. Reassigning the same z on
             // each of those frames has no further effect.
-            if(r >= 0 && r < 25) {
-                int roadY = one_road_length * (1 + nowd);
+            if(distance >= 0 && distance < 25) {
+                int roadZ = one_road_length * (1 + nowd);
                 UnityEngine.Vector3 road2Pos = road2.position;
-                road2Pos.z = roadY;
+                road2Pos.z = roadZ;
                 road2.position = road2Pos;
             }
         } else {
-            int l = UnityScript.Lang.UnityBuiltins.parseInt(now - one_road_length + 50) - one_road_length;
-            if(l >= 0 && l < 25) {
-                int roadY2 = one_road_length * (1 + nowd);
+            int distance = UnityScript.Lang.UnityBuiltins.parseInt(cycleOffset - one_road_length + 50) - one_road_length;
+            if(distance >= 0 && distance < 25) {
+                int roadZ = one_road_length * (1 + nowd);
                 UnityEngine.Vector3 road1Pos = road1.position;
-                road1Pos.z = roadY2;
+                road1Pos.z = roadZ;
                 road1.position = road1Pos;
             }
         }
@@ -252,11 +252,11 @@ public partial class Game : UnityEngine.MonoBehaviour {
     public virtual void touchMoved(int dx, int dy) {
         if(dx < 250) {
             isCtrlMode = true;
-            float e = dy - (ScreenDrawer.h - 188*ScreenDrawer.scale - 20*ScreenDrawer.scale);
+            float offset = dy - (ScreenDrawer.h - 188*ScreenDrawer.scale - 20*ScreenDrawer.scale);
             // The 188 * ScreenDrawer.scale high strip is split into five bands.
-            float s = 188*ScreenDrawer.scale/5;
-            int i = UnityScript.Lang.UnityBuiltins.parseInt(e/s);
-            ctrlFid = i;
+            float bandHeight = 188*ScreenDrawer.scale/5;
+            int band = UnityScript.Lang.UnityBuiltins.parseInt(offset/bandHeight);
+            ctrlFid = band;
             if(ctrlFid < 0) {
                 ctrlFid = 0;
             }
@@ -267,17 +267,17 @@ public partial class Game : UnityEngine.MonoBehaviour {
             touchUDown = false;
             // While dizzy, the steering directions are swapped.
             if(dizzy) {
-                if(i < 2) {
+                if(band < 2) {
                     touchUDown = true;
                 }
-                if(i > 2) {
+                if(band > 2) {
                     touchDDown = true;
                 }
             } else {
-                if(i < 2) {
+                if(band < 2) {
                     touchDDown = true;
                 }
-                if(i > 2) {
+                if(band > 2) {
                     touchUDown = true;
                 }
             }
@@ -506,32 +506,30 @@ public partial class Game : UnityEngine.MonoBehaviour {
         if(ScreenDrawer.w < 500) {
             UnityEngine.GUI.skin = hosre_skin3;
             hosre_skin2.window.fontSize = 16;
-            int vv1 = 16;
             UnityEngine.Vector2 offset1 = hosre_skin2.window.contentOffset;
-            offset1.y = vv1;
+            offset1.y = 16;
             hosre_skin2.window.contentOffset = offset1;
         } else {
             UnityEngine.GUI.skin = hosre_skin2;
             hosre_skin3.window.fontSize = 32;
-            int vv2 = 32;
             UnityEngine.Vector2 offset2 = hosre_skin3.window.contentOffset;
-            offset2.y = vv2;
+            offset2.y = 32;
             hosre_skin3.window.contentOffset = offset2;
         }
         if(ScreenDrawer.w > 960) {
             if(giftpic == null) {
                 giftpic = ((UnityEngine.Texture2D) (UnityEngine.Resources.Load("GUI/giftpic1", typeof(UnityEngine.Texture2D))));
             }
-            awx = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.scale*1.5f))/2));
-            awy = ((int) (((ScreenDrawer.h-(giftpic.height*ScreenDrawer.scale*1.5f))/2)+(80*ScreenDrawer.scale)));
-            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*ScreenDrawer.scale*1.5f, giftpic.height*ScreenDrawer.scale*1.5f), windowId => DoWindow1(), giftpic);
+            giftWindowX = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.scale*1.5f))/2));
+            giftWindowY = ((int) (((ScreenDrawer.h-(giftpic.height*ScreenDrawer.scale*1.5f))/2)+(80*ScreenDrawer.scale)));
+            UnityEngine.GUI.Window(0, new UnityEngine.Rect(giftWindowX, giftWindowY, giftpic.width*ScreenDrawer.scale*1.5f, giftpic.height*ScreenDrawer.scale*1.5f), windowId => DoWindow1(), giftpic);
         } else {
             if(giftpic == null) {
                 giftpic = ((UnityEngine.Texture2D) (UnityEngine.Resources.Load("GUI/giftpic1", typeof(UnityEngine.Texture2D))));
             }
-            awx = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.scale*1.5f))/2));
-            awy = ((int) ((ScreenDrawer.h-(giftpic.height*ScreenDrawer.scale*1.5f))/2));
-            UnityEngine.GUI.Window(0, new UnityEngine.Rect(awx, awy, giftpic.width*ScreenDrawer.scale*1.5f, giftpic.height*ScreenDrawer.scale*1.5f), windowId => DoWindow1(), giftpic);
+            giftWindowX = ((int) ((ScreenDrawer.w-(giftpic.width*ScreenDrawer.scale*1.5f))/2));
+            giftWindowY = ((int) ((ScreenDrawer.h-(giftpic.height*ScreenDrawer.scale*1.5f))/2));
+            UnityEngine.GUI.Window(0, new UnityEngine.Rect(giftWindowX, giftWindowY, giftpic.width*ScreenDrawer.scale*1.5f, giftpic.height*ScreenDrawer.scale*1.5f), windowId => DoWindow1(), giftpic);
         }
     }
 

@@ -393,9 +393,9 @@ public partial class Game : MonoBehaviour {
 	[NonSerialized]//2014 Feb
 	public static int winH ;
 	[NonSerialized]//2014 Feb
-	public static int awx ;
+	public static int giftWindowX ;
 	[NonSerialized]//2014 Feb
-	public static int awy ;
+	public static int giftWindowY ;
 	[NonSerialized]//2014 Feb
 	public static int winOffset ;
 	[NonSerialized]//2014 Feb
@@ -626,9 +626,8 @@ public partial class Game : MonoBehaviour {
 		//0509
 		int i ;//0509
 		// Parks the highlight at z = -300, which sets its depth the same way before every bet.
-		float hz = -300;
 		Vector3 hp = this.horseLight.transform.position;//0509
-		hz = hp.z = hz;//0509
+		hp.z = -300;//0509
 		this.horseLight.transform.position = hp;//0509
 		//0509
 		for(i = 0 ; i < H_MAX ; i ++ )
@@ -699,8 +698,8 @@ public partial class Game : MonoBehaviour {
 		MAX_WIN_OFFSET = (int)(winW*ScreenDrawer.scale + MIN_WIN_OFFSET);
 		winOffset = MAX_WIN_OFFSET;
 		// Centres the window on screen using ScreenDrawer.w and ScreenDrawer.h as the screen size.
-		awx = (int)((ScreenDrawer.w-winW)*ScreenDrawer.scale/2);
-		awy = (int)((ScreenDrawer.h-winH)*ScreenDrawer.scale/2);
+		giftWindowX = (int)((ScreenDrawer.w-winW)*ScreenDrawer.scale/2);
+		giftWindowY = (int)((ScreenDrawer.h-winH)*ScreenDrawer.scale/2);
 		//2014Feb
 		
 		BUTTON_W = (int)(200*ScreenDrawer.scale);
