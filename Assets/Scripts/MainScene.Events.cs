@@ -163,45 +163,45 @@ public partial class MainScene : MonoBehaviour
           this.buttonAudio (  ) ; 
           MainCamvas.ShowModel ( MainScene.nowHorseId , true ) ; 
         }
-          int dbtnx  = 0 ; 
-          int dbtny  = 0 ; 
-          dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
-          dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * 0.9f) ; 
+          int buttonX  = 0 ; 
+          int buttonY  = 0 ; 
+          buttonX = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
+          buttonY = (int)(ScreenDrawer.h - this.about [ 0 ].height * 0.9f) ; 
           if ( ScreenDrawer.w > 500 ) {
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f ) {
+            if ( MainScene.showpress && dx > buttonX && dx < buttonX + this.about [ 0 ].width * 0.9f && dy > buttonY && dy < buttonY + this.about [ 0 ].height * 0.9f ) {
               MainScene.abouttouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
           else {
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale - this.about [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
-            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.scale) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
+            buttonX = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale - this.about [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
+            buttonY = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.scale) ; 
+            if ( MainScene.showpress && dx > buttonX && dx < buttonX + this.about [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > buttonY && dy < buttonY + this.about [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
               MainScene.abouttouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
-          dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f) ; 
-          dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f) ; 
+          buttonX = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f) ; 
+          buttonY = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f) ; 
           if ( ScreenDrawer.w > 500 ) {
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f ) {
+            if ( MainScene.showpress && dx > buttonX && dx < buttonX + this.moregames [ 0 ].width * 0.9f && dy > buttonY && dy < buttonY + this.moregames [ 0 ].height * 0.9f ) {
               MainScene.moregamestouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
           else {
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
-            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
+            buttonX = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
+            buttonY = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale) ; 
+            if ( MainScene.showpress && dx > buttonX && dx < buttonX + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > buttonY && dy < buttonY + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
               MainScene.moregamestouched = true ; 
               this.buttonAudio (  ) ; 
             }
           }
       }
       if ( MainScene.state == MainScene.ST_HORSE ) {
-        float leftx  = 10 * ScreenDrawer.scale ; 
-        float rightx  = Screen.width - this.dlgImg.width * ScreenDrawer.scale - 15 * ScreenDrawer.scale ; 
-        if ( dx > leftx + 20 * ScreenDrawer.scale && dx <= leftx + 100 * ScreenDrawer.scale && dy > 160 * ScreenDrawer.scale && dy < 250 * ScreenDrawer.scale ) {
+        float leftX  = 10 * ScreenDrawer.scale ; 
+        float rightX  = Screen.width - this.dlgImg.width * ScreenDrawer.scale - 15 * ScreenDrawer.scale ; 
+        if ( dx > leftX + 20 * ScreenDrawer.scale && dx <= leftX + 100 * ScreenDrawer.scale && dy > 160 * ScreenDrawer.scale && dy < 250 * ScreenDrawer.scale ) {
           MainCamvas.ShowModel ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId-- ; 
           if ( MainScene.nowHorseId < 0 ) {
@@ -211,7 +211,7 @@ public partial class MainScene : MonoBehaviour
           this.buttonAudio (  ) ; 
           return ; 
         }
-        if ( dx > leftx + 330 * ScreenDrawer.scale && dx <= leftx + 420 * ScreenDrawer.scale && dy > 160 * ScreenDrawer.scale && dy < 250 * ScreenDrawer.scale ) {
+        if ( dx > leftX + 330 * ScreenDrawer.scale && dx <= leftX + 420 * ScreenDrawer.scale && dy > 160 * ScreenDrawer.scale && dy < 250 * ScreenDrawer.scale ) {
           MainCamvas.ShowModel ( MainScene.nowHorseId , false ) ; 
           MainScene.nowHorseId++ ; 
           if ( MainScene.nowHorseId > 7 ) {
@@ -221,12 +221,12 @@ public partial class MainScene : MonoBehaviour
           this.buttonAudio (  ) ; 
           return ; 
         }
-        int offy  = 0 ; 
+        int offsetY  = 0 ; 
         if ( ScreenDrawer.h > 640 ) {
-          offy = MainScene.dispOffY ; 
+          offsetY = MainScene.dispOffY ; 
           print ( "dispOffY: " + MainScene.dispOffY ) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 320 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 320 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
+        if ( MainScene.showpress && dx >= leftX + 331 * ScreenDrawer.scale && dx <= leftX + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offsetY + 320 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offsetY + 320 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow (9, MainScene.WM_BACK) ; 
@@ -235,7 +235,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.mySpeedPower [ MainScene.nowHorseId ] < Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow (0, MainScene.WM_BACKBUY) ; 
           if ( Game.mySpeedPower [ MainScene.nowHorseId ] >= Game.mySpeedPower_max [ MainScene.nowHorseId ] ) MainScene.openWindow (16, MainScene.WM_BACK) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 382 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 382 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
+        if ( MainScene.showpress && dx >= leftX + 331 * ScreenDrawer.scale && dx <= leftX + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offsetY + 382 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offsetY + 382 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow (9, MainScene.WM_BACK) ; 
@@ -244,7 +244,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.mySpeed [ MainScene.nowHorseId ] < Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow (1, MainScene.WM_BACKBUY) ; 
           if ( Game.mySpeed [ MainScene.nowHorseId ] >= Game.mySpeed_max [ MainScene.nowHorseId ] ) MainScene.openWindow (16, MainScene.WM_BACK) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 444 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 444 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
+        if ( MainScene.showpress && dx >= leftX + 331 * ScreenDrawer.scale && dx <= leftX + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offsetY + 444 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offsetY + 444 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow (9, MainScene.WM_BACK) ; 
@@ -253,7 +253,7 @@ public partial class MainScene : MonoBehaviour
           if ( Game.myRecovery [ MainScene.nowHorseId ] < Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow (2, MainScene.WM_BACKBUY) ; 
           if ( Game.myRecovery [ MainScene.nowHorseId ] >= Game.myRecovery_max [ MainScene.nowHorseId ] ) MainScene.openWindow (16, MainScene.WM_BACK) ; 
         }
-        if ( MainScene.showpress && dx >= leftx + 331 * ScreenDrawer.scale && dx <= leftx + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offy + 506 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offy + 506 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
+        if ( MainScene.showpress && dx >= leftX + 331 * ScreenDrawer.scale && dx <= leftX + 381 * ScreenDrawer.scale + this.addImg.width * ScreenDrawer.scale && dy >= offsetY + 506 * ScreenDrawer.scale - 3 * ScreenDrawer.scale && dy <= offsetY + 506 * ScreenDrawer.scale + 6 * ScreenDrawer.scale + this.addImg.height * ScreenDrawer.scale ) {
           this.buttonAudio (  ) ; 
           if ( Game.buyHorse [ MainScene.nowHorseId ] <= 0 ) {
             MainScene.openWindow (9, MainScene.WM_BACK) ; 
@@ -395,30 +395,30 @@ public partial class MainScene : MonoBehaviour
           MainScene.showpress = false ; 
           MainScene.presstimes = 50 ; 
         }
-          int dbtnx  = 0 ; 
-          int dbtny  = 0 ; 
+          int buttonX  = 0 ; 
+          int buttonY  = 0 ; 
           if ( ScreenDrawer.w > 500 ) {
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
-            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * 0.9f) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f ) {
+            buttonX = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f - this.about [ 0 ].width * 0.9f) ; 
+            buttonY = (int)(ScreenDrawer.h - this.about [ 0 ].height * 0.9f) ; 
+            if ( MainScene.showpress && dx > buttonX && dx < buttonX + this.about [ 0 ].width * 0.9f && dy > buttonY && dy < buttonY + this.about [ 0 ].height * 0.9f ) {
               Game.loadGame (  ) ; 
               MainScene.openWindow (12, MainScene.WM_BACK) ; 
             }
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f) ; 
-            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f ) if ( ScreenDrawer.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            buttonX = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f) ; 
+            buttonY = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f) ; 
+            if ( MainScene.showpress && dx > buttonX && dx < buttonX + this.moregames [ 0 ].width * 0.9f && dy > buttonY && dy < buttonY + this.moregames [ 0 ].height * 0.9f ) if ( ScreenDrawer.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
             else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
           }
           else {
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale - this.about [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
-            dbtny = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.scale) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.about [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.about [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
+            buttonX = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale - this.about [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
+            buttonY = (int)(ScreenDrawer.h - this.about [ 0 ].height * ScreenDrawer.scale) ; 
+            if ( MainScene.showpress && dx > buttonX && dx < buttonX + this.about [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > buttonY && dy < buttonY + this.about [ 0 ].height * 0.9f * ScreenDrawer.scale ) {
               Game.loadGame (  ) ; 
               MainScene.openWindow (12, MainScene.WM_BACK) ; 
             }
-            dbtnx = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
-            dbtny = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale) ; 
-            if ( MainScene.showpress && dx > dbtnx && dx < dbtnx + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > dbtny && dy < dbtny + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale ) if ( ScreenDrawer.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
+            buttonX = (int)(ScreenDrawer.w - this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale) ; 
+            buttonY = (int)(ScreenDrawer.h - this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale) ; 
+            if ( MainScene.showpress && dx > buttonX && dx < buttonX + this.moregames [ 0 ].width * 0.9f * ScreenDrawer.scale && dy > buttonY && dy < buttonY + this.moregames [ 0 ].height * 0.9f * ScreenDrawer.scale ) if ( ScreenDrawer.w == 1024 ) Application.OpenURL ( "http://wapgame.189.cn" ) ; 
             else Application.OpenURL ( "http://wapgame.189.cn" ) ; 
           }
       }

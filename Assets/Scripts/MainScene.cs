@@ -157,10 +157,10 @@ public partial class MainScene : MonoBehaviour {
 	public virtual void  Start (){
 		// Both objects must exist in the scene; GameObject.Find returns null otherwise and the
 		// SendMessage call throws, stopping the rest of Start.
-		GameObject g = GameObject.Find("Admob");
-		g.SendMessage("ShowBanner");
-		GameObject h = GameObject.Find("FacebookAnalytics");
-		h.SendMessage("LogGameMenu");
+		GameObject admob = GameObject.Find("Admob");
+		admob.SendMessage("ShowBanner");
+		GameObject analytics = GameObject.Find("FacebookAnalytics");
+		analytics.SendMessage("LogGameMenu");
 		
 		isReg = PlayerPrefs.GetInt("REG", 0);
 		
