@@ -223,7 +223,7 @@ public partial class Game : MonoBehaviour
         loadGame();
         // Both tables are filled from fields in the inspector; a missing assignment leaves a null
         // that setHorsePlay would hit.
-        Game.hTexture = (Texture2D[])new UnityScript.Lang.Array(7).ToBuiltin(typeof(Texture2D));
+        Game.hTexture = new Texture2D[7];
         Game.hTexture[0] = this.hTexture1;
         Game.hTexture[1] = this.hTexture2;
         Game.hTexture[2] = this.hTexture3;
@@ -231,7 +231,7 @@ public partial class Game : MonoBehaviour
         Game.hTexture[4] = this.hTexture5;
         Game.hTexture[5] = this.hTexture6;
         Game.hTexture[6] = this.hTexture7;
-        Game.hHorse = (Transform[])new UnityScript.Lang.Array(6).ToBuiltin(typeof(Transform));
+        Game.hHorse = new Transform[6];
         Game.hHorse[0] = this.horse1;
         Game.hHorse[1] = this.horse2;
         Game.hHorse[2] = this.horse3;

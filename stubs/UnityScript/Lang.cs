@@ -27,13 +27,6 @@ namespace UnityScript.Lang
 		}
 
 		public void Push(object value) { items.Add(value); }
-
-		public System.Array ToBuiltin(Type type)
-		{
-			System.Array builtin = System.Array.CreateInstance(type, items.Count);
-			for (int i = 0; i < items.Count; i++) builtin.SetValue(items[i], i);
-			return builtin;
-		}
 	}
 
 	public static class UnityBuiltins
