@@ -830,7 +830,7 @@ public partial class Game : MonoBehaviour
               arrow1.position = arrowposition1;
               // Power is reset to its full value of 36 before the gauge images are reloaded and
               // the stage restarts.
-              hPower[0] = 36; // 力度初始为36
+              hPower[0] = H_POWER_MAX; // 力度初始为36
               LoadPowerImage();
               runStage(hStage);
 

@@ -215,7 +215,7 @@ public class Horse : MonoBehaviour
 		    Vector3 position9 = strBox.position;
 		    position9.z = -100;
 		    strBox.position = position9;
-		    Game.hPower[index] = 36;
+		    Game.hPower[index] = Game.H_POWER_MAX;
 		}
 		
 		gapZ = Mathf.Abs(transform.position.z - speedBox.position.z);
