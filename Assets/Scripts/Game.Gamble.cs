@@ -498,7 +498,8 @@ public partial class Game : global::UnityEngine.MonoBehaviour
 		}
 		// Counts down once per draw, so a notice lasts 80 drawHit calls.
 		hitTimes--;
-		// Above 500 wide the notice has a fixed size. Below that, it is scaled by ScreenDrawer.scale.
+		// Above 500 wide the notice has a fixed size. Below that, it is scaled by
+		// ScreenDrawer.scale.
 		if (ScreenDrawer.w > 500)
 		{
 			global::UnityEngine.GUI.Box(new global::UnityEngine.Rect((ScreenDrawer.w - 420) / 2, ScreenDrawer.h - 50, 420, 40), hitStr);

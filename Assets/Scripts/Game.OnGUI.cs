@@ -100,7 +100,8 @@ public partial class Game : MonoBehaviour
       GUI.DrawTexture(new Rect(barX, Screen.height - 45 * ScreenDrawer.scale, 540 * ScreenDrawer.scale, 35 * ScreenDrawer.scale), barImg);
       GUI.Label(new Rect((ScreenDrawer.w - 180 * ScreenDrawer.scale) / 2, ScreenDrawer.h - 47 * ScreenDrawer.scale, 180 * ScreenDrawer.scale, 36), MainScene.txts[156] + hStage);
 
-      // Same lane and progress mapping as the large layout, but with every offset scaled by ScreenDrawer.scale.
+      // Same lane and progress mapping as the large layout, but with every offset scaled by
+      // ScreenDrawer.scale.
       playerLane = UnityBuiltins.parseInt((hHorse[0].position.x + 6) / 2);
       if (playerLane >= H_MAX - 1)
       {

@@ -125,8 +125,8 @@ public partial class Game : UnityEngine.MonoBehaviour {
         float cycleOffset = getz() % (one_road_length * 2);
         if(cycleOffset <= one_road_length) {
             // This fires when the horse is 25 to 50 units short of the end of the current segment.
-            // For example, with a segment length of 200, cycleOffset between 150 and 175 moves road2 to z
-            // = 200 * (1 + nowd).
+            // For example, with a segment length of 200, cycleOffset between 150 and 175 moves
+            // road2 to z = 200 * (1 + nowd).
             int distance = UnityScript.Lang.UnityBuiltins.parseInt(cycleOffset + 50) - one_road_length;
             // The window is 25 units wide, so it covers several frames. Reassigning the same z on
             // each of those frames has no further effect.
@@ -204,8 +204,8 @@ public partial class Game : UnityEngine.MonoBehaviour {
 
     /// <summary>
     /// dy is measured from the top of the screen. Screens wider than 500 use fixed pixel hit boxes,
-    /// while narrower ones scale the boxes by ScreenDrawer.scale. rushTouched stops a held touch from firing a
-    /// second rush.
+    /// while narrower ones scale the boxes by ScreenDrawer.scale. rushTouched stops a held touch
+    /// from firing a second rush.
     /// </summary>
     public virtual void touchPressed(int dx, int dy) {
         if(ScreenDrawer.w > 500) {

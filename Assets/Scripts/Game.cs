@@ -663,8 +663,8 @@ public partial class Game : MonoBehaviour {
 		//0523
 		Game.gambletimes = 0;//0523
 		PlayerPrefs.SetInt("gambletimes",Game.gambletimes);//0523
-		// Once the flag is set, later calls just rebind hHorse to the scene horses and reopen the window at MAX_WIN_OFFSET. All the
-		// arrays and settings below are kept.
+		// Once the flag is set, later calls just rebind hHorse to the scene horses and reopen the
+		// window at MAX_WIN_OFFSET. All the arrays and settings below are kept.
 		if( isGambleDataInited )
 		{
 			

@@ -77,8 +77,8 @@ public class GamePDL : MonoBehaviour
 		int row = 0;
 		float rowZ = default(float);
 		for (int i = 0; i < moneyBox.Length; i++) {
-			// Once row reaches rowCap (30), rowZ stops advancing, so every later coin reuses the last
-			// row's z range and they bunch together there.
+			// Once row reaches rowCap (30), rowZ stops advancing, so every later coin reuses the
+			// last row's z range and they bunch together there.
 			if (row < rowCap) {
 				rowZ = horse1.position.z + 20 + row * 20;
 			}
@@ -131,7 +131,8 @@ public class GamePDL : MonoBehaviour
 			hHorse = new Transform[1];
 		}
 		hHorse[0] = horse1;
-		// Throws if horse1 has no ParticleEmitter child, since emitter is used without a null check.
+		// Throws if horse1 has no ParticleEmitter child, since emitter is used without a null
+		// check.
 		ParticleEmitter emitter = (ParticleEmitter)hHorse[0].GetComponentInChildren(typeof(ParticleEmitter));
 		emitter.emit = false;
 		Vector3 cameraPosition = this.transform.position;
@@ -164,8 +165,8 @@ public class GamePDL : MonoBehaviour
 		horse1.position = horsePosition;
 		roadx++;
 		nowd = (int)(getz()/one_road_length);
-		// cycleOffset is the position inside a two-road cycle; the first half decides when road2 leaps
-		// ahead, the second half when road1 does.
+		// cycleOffset is the position inside a two-road cycle; the first half decides when road2
+		// leaps ahead, the second half when road1 does.
 		cycleOffset = (getz()%(one_road_length*2));
 
 		// The cast truncates, so pickups are re-placed while z % 170 lies in [60, 61), which can
@@ -176,8 +177,8 @@ public class GamePDL : MonoBehaviour
 		}
 
 		if (cycleOffset <= one_road_length) {
-			// distance1 lands in [0, 2) when the horse is 48 to 50 units short of the end of the current
-			// road length, and the road behind then jumps ahead.
+			// distance1 lands in [0, 2) when the horse is 48 to 50 units short of the end of the
+			// current road length, and the road behind then jumps ahead.
 			distance1 = (int)(cycleOffset + 50) - one_road_length;
 			if (distance1 >= 0 && distance1 < 2) {
 				int roadZ = one_road_length * (1 + nowd);

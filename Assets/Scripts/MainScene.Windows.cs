@@ -64,8 +64,8 @@ public partial class MainScene : MonoBehaviour
 		}
 		if(windowId <= 3)
 		{
-			// Stat windows are 450 by 550 units scaled by ScreenDrawer.scale. The X offsets for widths 854 and
-			// 800 are per-resolution tweaks and match no other width.
+			// Stat windows are 450 by 550 units scaled by ScreenDrawer.scale. The X offsets for
+			// widths 854 and 800 are per-resolution tweaks and match no other width.
 			windowHeight = (int)(550 * ScreenDrawer.scale);
 			windowWidth = (int)(450 * ScreenDrawer.scale);
 			windowButtonX = (ScreenDrawer.w - windowWidth) / 2;
