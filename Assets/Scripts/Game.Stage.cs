@@ -243,23 +243,23 @@ public partial class Game : MonoBehaviour
 
     public virtual void initMoneyBox(int stage)
     {
-        int mon;
+        int count;
         int i;
-        float y1 = 0f;
+        float rowZ = 0f;
         // Integer Random.Range excludes the upper bound, so 6 to 11 money pickups are made.
-        mon = UnityEngine.Random.Range(6, 12);
-        this.monBox = new Transform[mon];
-        this.mobj = new GameObject[mon];
+        count = UnityEngine.Random.Range(6, 12);
+        this.monBox = new Transform[count];
+        this.mobj = new GameObject[count];
         this.moneyobj = (GameObject)Resources.Load("Object/Other/money", typeof(GameObject));
         int index = 0;
-        int num1 = 30;
+        int rowCap = 30;
         for (i = 0; i < this.monBox.Length; i++)
         {
             // Each pickup is about 20 units further than the last, starting 20 ahead of horse1,
             // then jittered 20 to 30 more; e.g. the third (index 2) lands between z+80 and z+90.
             // The cap of 30 is never reached, since at most 11 are made.
-            if (index < num1) y1 = this.horse1.position.z + 20 + index * 20f;
-            this.mobj[i] = (GameObject)UnityEngine.Object.Instantiate(moneyobj, new Vector3(UnityEngine.Random.Range(-6, 6), 0.8067284f, UnityEngine.Random.Range(y1 + 20f, y1 + 30f)), Quaternion.identity);
+            if (index < rowCap) rowZ = this.horse1.position.z + 20 + index * 20f;
+            this.mobj[i] = (GameObject)UnityEngine.Object.Instantiate(moneyobj, new Vector3(UnityEngine.Random.Range(-6, 6), 0.8067284f, UnityEngine.Random.Range(rowZ + 20f, rowZ + 30f)), Quaternion.identity);
             ++index;
             this.monBox[i] = this.mobj[i].transform;
             this.monBox[i].localScale = new Vector3(1.447899f, 1.447899f, 1.447899f);

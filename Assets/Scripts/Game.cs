@@ -626,9 +626,9 @@ public partial class Game : MonoBehaviour {
 		//0509
 		int i ;//0509
 		// Parks the highlight at z = -300, which sets its depth the same way before every bet.
-		Vector3 hp = this.horseLight.transform.position;//0509
-		hp.z = -300;//0509
-		this.horseLight.transform.position = hp;//0509
+		Vector3 lightPosition = this.horseLight.transform.position;//0509
+		lightPosition.z = -300;//0509
+		this.horseLight.transform.position = lightPosition;//0509
 		//0509
 		for(i = 0 ; i < H_MAX ; i ++ )
 		{

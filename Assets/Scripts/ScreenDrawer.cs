@@ -48,13 +48,13 @@ public class ScreenDrawer : MonoBehaviour
 		if (w >= 854) scale = 0.78125f;
 		if (w >= 800) scale = 0.76171875f;
 		// Substring throws if the reported system name has fewer than three characters.
-		string  a = SystemInfo.operatingSystem.Substring(0, 3);
-		if (a == "Win") 
+		string  os = SystemInfo.operatingSystem.Substring(0, 3);
+		if (os == "Win") 
 		{
 			OS = OS_WIN;
 			speed = 1;
 		} 
-		else if (a == "Mac") 
+		else if (os == "Mac") 
 		{
 			OS = OS_MAC;
 			speed = 1;
@@ -69,14 +69,14 @@ public class ScreenDrawer : MonoBehaviour
 	public static void  drawNumberString ( Texture img ,int dx ,int dy , string number , int kx )
 	{
 		// The strip holds ten equal frames, so a 200 px wide image gives 20 px per digit.
-		float p = img.width / 10.0f;
-		var l = img.height;
+		float frameWidth = img.width / 10.0f;
+		var frameHeight = img.height;
 		for (int i = 0; i < number.Length; i++) {
 			// Each character is parsed on its own, and that digit picks the frame.
-			int _ch = UnityBuiltins.parseInt((number.Substring(i, 1)));
-			drawTile (img, dx, dy, (int)p, l, _ch);
+			int digit = UnityBuiltins.parseInt((number.Substring(i, 1)));
+			drawTile (img, dx, dy, (int)frameWidth, frameHeight, digit);
 			// Advances by one frame width plus the kx gap, truncated to whole pixels.
-			dx = (int)(dx + (p + kx));
+			dx = (int)(dx + (frameWidth + kx));
 		}
 	}
 	public static void  drawNumberString1 ( Texture img ,  int dx ,  int dy , int number , int kx )
@@ -109,8 +109,8 @@ public class ScreenDrawer : MonoBehaviour
 		if (img == null) return;
 		// For example, dw = 20 on a 200 px texture samples 0.1 of its width, and col 3 starts at
 		// 0.3.
-		float p = dw * 1.0f / img.width * 1.0f;
-		Graphics.DrawTexture (new Rect (dx, dy, dw, dh), img, new Rect (dw * col * 1.0f / img.width * 1.0f, 0, p, 1.0f), 0, 0, 0, 0);
+		float sampleWidth = dw * 1.0f / img.width * 1.0f;
+		Graphics.DrawTexture (new Rect (dx, dy, dw, dh), img, new Rect (dw * col * 1.0f / img.width * 1.0f, 0, sampleWidth, 1.0f), 0, 0, 0, 0);
 	}
 
 	public static void  drawImage1 ( Texture img ,  int dx ,  int dy )
